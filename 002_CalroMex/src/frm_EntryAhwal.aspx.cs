@@ -1,0 +1,102 @@
+using System;
+using System.Linq;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using Npgsql;
+using System.Data;
+using System.Text;
+
+namespace CalroMex
+{
+    public partial class frm_EntryAhwal : System.Web.UI.Page
+    {
+        PdeClassLibrary.clsCommonFunction objcon = new PdeClassLibrary.clsCommonFunction();
+        DataSet dsRpt = new DataSet();
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (!IsPostBack)
+            {
+                showHtml();
+            }
+        }
+
+        public string showHtml()
+        {
+            StringBuilder str = new StringBuilder();
+            dsRpt = objcon.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application", "application_id,district_name,taluka_name,village_name,mut_name,status_msg,application_date", "1<>2", "application_date DESC limit 10");
+
+            str.Append("<!DOCTYPE html>");
+            str.Append("<html>");
+            str.Append("<head>");
+            str.Append("<style> table { width:100%;}table, th, td {border: 1px solid black; border-collapse: collapse;}th, td {padding: 5px;text-align: left;}table#t01 tr:nth-child(even) { background-color: #eee;}table#t01 tr:nth-child(odd) { background-color:#f1f1c1;}table#t01 th {  background-color: CornflowerBlue;color: white;}</style>");
+            str.Append("<title> Entries </title>");
+            str.Append("<head>");
+            str.Append("<body>");
+            str.Append("<center><tr>");
+            str.Append("<strong><span style='font-family: Sakal Marathi; '>  LAST 10 ENTRIES &nbsp;&nbsp;&nbsp;&nbsp; अहवाल दिनांक : " + System.DateTime.Now.ToString("dd/MM/yyyy"));
+            str.Append("</tr></center>");
+            str.Append("<Table style='left: 4px;   border-right: black thin solid; border-top: black thin solid; border-left: black thin solid; border-bottom: black thin solid;' width='100%' id=t01>");
+            str.Append("<tr>");
+            str.Append("<th>");
+            str.Append("<strong><span style='font-family: Sakal Marathi; '> अर्ज क्रमांक ");
+            str.Append("</th>");
+            str.Append("<th>");
+            str.Append("<strong><span style='font-family: Sakal Marathi; '> जिल्हा ");
+            str.Append("</th>");
+            str.Append("<th>");
+            str.Append("<strong><span style='font-family: Sakal Marathi; '> तालुका ");
+            str.Append("</th>");
+            str.Append("<th>");
+            str.Append("<strong><span style='font-family: Sakal Marathi; '> गाव ");
+            str.Append("</th>");
+            str.Append("<th>");
+            str.Append("<strong><span style='font-family: Sakal Marathi; '> फेरफार प्रकार ");
+            str.Append("</th>");
+            str.Append("<th>");
+            str.Append("<strong><span style='font-family: Sakal Marathi; '> अर्ज स्थिती ");
+            str.Append("</th>");
+            str.Append("<th>");
+            str.Append("<strong><span style='font-family: Sakal Marathi; '> अर्ज दिनांक ");
+            str.Append("</th>");
+            str.Append("</tr>");
+            str.Append("<tr>");
+
+            if (dsRpt != null && dsRpt.Tables[0].Rows.Count > 0)
+            {
+                for (int i = 0; i < dsRpt.Tables[0].Rows.Count; i++)
+                {
+                    str.Append("<tr>");
+                    str.Append("<td>");
+                    str.Append(dsRpt.Tables[0].Rows[i]["application_id"].ToString());
+                    str.Append("</td>");
+                    str.Append("<td>");
+                    str.Append(dsRpt.Tables[0].Rows[i]["district_name"].ToString());
+                    str.Append("</td>");
+                    str.Append("<td>");
+                    str.Append(dsRpt.Tables[0].Rows[i]["taluka_name"].ToString());
+                    str.Append("</td>");
+                    str.Append("<td>");
+                    str.Append(dsRpt.Tables[0].Rows[i]["village_name"].ToString());
+                    str.Append("</td>");
+                    str.Append("<td>");
+                    str.Append(dsRpt.Tables[0].Rows[i]["mut_name"].ToString());
+                    str.Append("</td>");
+                    str.Append("<td>");
+                    str.Append(dsRpt.Tables[0].Rows[i]["status_msg"].ToString());
+                    str.Append("</td>");
+                    str.Append("<td>");
+                    str.Append(dsRpt.Tables[0].Rows[i]["application_date"].ToString());
+                    str.Append("</td>");
+                    str.Append("</tr>");
+                }
+                str.Append("</Table>");
+            }
+            str.Append("<center><tr>");
+            str.Append("</table>");
+            Response.Write(str);
+            return Convert.ToString(str);
+        }
+    }
+}
