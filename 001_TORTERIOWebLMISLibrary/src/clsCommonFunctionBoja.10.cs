@@ -7,7 +7,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Data.OleDb;
-using TORTERIO.WebLMIS.DataBaseHandlers;
 using System.Data.SqlClient;
 using System.Data.Common;
 using System.Data.SqlTypes;
@@ -23,14 +22,6 @@ namespace TORTERIO.WebLMISLibrary
 
         #region function for khaedi
 
-        /// <summary>
-        /// Doubles each single quote so the value can sit inside a quoted SQL literal built as
-        /// text. Null and DBNull become an empty string.
-        /// </summary>
-        private static string funSqlText(object value)
-        {
-            return Convert.ToString(value).Replace("'", "''");
-        }
 
         /// <summary>
         /// Saves one mutation for the village in the first row of dtboja and one set of rows per

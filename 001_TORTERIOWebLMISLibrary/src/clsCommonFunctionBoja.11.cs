@@ -167,11 +167,6 @@ namespace TORTERIO.WebLMISLibrary
 
        
 
-        private static string funQuoteText(object value)
-        {
-            string text = Convert.ToString(value);
-            return text == null ? "" : text.Replace("'", "''");
-        }
 
         public void funInsertInputEntry(string DataBaseName, string SchemaName, DataTable dtpintable, ref DataTable dtboja, ref Label lblMessage)
         {

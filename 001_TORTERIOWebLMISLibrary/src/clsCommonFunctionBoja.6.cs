@@ -392,16 +392,5 @@ namespace TORTERIO.WebLMISLibrary
                 throw ex;
             }
         }
-
-        /// <summary>
-        /// Doubles every single quote so a value can sit inside a single-quoted literal in the
-        /// column-value list handed to the stored procedure; for example O'Neil becomes O''Neil. A
-        /// null becomes an empty string, because Convert.ToString on a null object returns
-        /// String.Empty, so the column gets '' rather than SQL NULL.
-        /// </summary>
-        private static string funEscapeLiteral(object value)
-        {
-            return Convert.ToString(value).Replace("'", "''");
-        }
     }
 }

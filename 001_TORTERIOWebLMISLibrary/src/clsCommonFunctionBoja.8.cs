@@ -11,10 +11,8 @@ using System.Data.Common;
 
 namespace TORTERIO.WebLMISLibrary
 {
-    public class clsCommonFunctionBoja
+    public partial class clsCommonFunctionBoja
     {
-        private clsCommonFunc func = new clsCommonFunc();
-        private clsCommonFunction objclscommonfunc = new clsCommonFunction();
 
         public void funInsertUpdateDataInputEntryreallocation(string DataBaseName, string SchemaName, DataTable dtpintable, ref DataTable dtboja, ref Label lblMessage)
         {

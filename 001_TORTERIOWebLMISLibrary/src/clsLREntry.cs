@@ -7,6 +7,7 @@ using System.Linq;
 
 
 
+using PdeClassLibrary;
 namespace TORTERIO.WebLMISLibrary
 {
     public class clsLREntry

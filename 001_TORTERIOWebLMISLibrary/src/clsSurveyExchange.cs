@@ -9,6 +9,7 @@ using System.Web.UI.WebControls;
 using System.Data.Common;
 using System.Security.Cryptography;
 
+using PdeClassLibrary;
 namespace TORTERIO.WebLMISLibrary
 {
 public class clsSurveyExchange
