@@ -626,7 +626,7 @@ namespace TORTERIO.WebLMISLibrary
                 {
                     dbCmd = db.SetCommandText(strsql, CommandType.Text);
                     db.SetInParameter(dbCmd, "@para_srnonotice", DbType.Int32, intReturnValue);
-                    db.SetInParameter(dbCmd, "@para_ccode", DbType.String, documentno);
+                    db.SetInParameter(dbCmd, "@para_ccode", DbType.String, dr["ccode"].ToString());
                     db.SetInParameter(dbCmd, "@para_documentnumber", DbType.Int32, documentno);
                     db.SetInParameter(dbCmd, "@para_docyear", DbType.Int32, year);
                     db.SetInParameter(dbCmd, "@para_mutationno", DbType.Int32, MutNo);

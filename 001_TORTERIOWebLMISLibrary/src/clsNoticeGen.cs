@@ -79,7 +79,7 @@ namespace TORTERIO.WebLMISLibrary
                 {
                     dbCommand = db.SetCommandText(Qry, CommandType.Text);
                     db.SetInParameter(dbCommand, "@para_srnonotice", DbType.Int32, ColCount);
-                    db.SetInParameter(dbCommand, "@para_ccode", DbType.String, documentno);
+                    db.SetInParameter(dbCommand, "@para_ccode", DbType.String, ItemDetails["ccode"].ToString());
                     db.SetInParameter(dbCommand, "@para_documentnumber", DbType.Int32, documentno);
                     db.SetInParameter(dbCommand, "@para_docyear", DbType.Int32, year);
                     db.SetInParameter(dbCommand, "@para_mutationno", DbType.Int32, MutNo);
