@@ -494,7 +494,7 @@ namespace TORTERIO.WebLMISLibrary
             DataBaseHandler dbHandler = new DataBaseHandler(DataBaseName, "Tahsil Connection String");
             string Qry = "SELECT distinct (p.firstname ||' '|| p.middlename || ' ' || p.surname||' '|| p.aliasname )as lname,p.address as pin,i.amount ";
             Qry += " FROM "+ SchemaName + ".tblpartydetails p,"+ SchemaName + ".tblinputentry i " +
-                " WHERE p.documentnumber = " + DocNumber + " and p.docyear = " + DocYear + " and p.partytype='S' and p.documentnumber=i.documentnumber and i.documentnumber="+DocNumber+"and i.docyear="+DocYear;
+                " WHERE p.documentnumber = " + DocNumber + " and p.docyear = " + DocYear + " and p.partytype='S' and p.documentnumber=i.documentnumber and i.documentnumber="+DocNumber+" and i.docyear="+DocYear;
 
             System.Data.Common.DbCommand dbCommand = dbHandler.SetCommandText(Qry, CommandType.Text);
             ds = dbHandler.FillDataset(dbCommand);
@@ -650,7 +650,7 @@ namespace TORTERIO.WebLMISLibrary
             System.Data.Common.DbCommand dbCommand = dbHandler.SetCommandText(qry, CommandType.Text);
             dbHandler.SetInParameter(dbCommand, "@para_documentno", DbType.Int32, documentno);
             dbHandler.SetInParameter(dbCommand, "@para_year", DbType.Int32, year);
-            dbHandler.SetInParameter(dbCommand, "@login_id", DbType.Int32, loginid);
+            dbHandler.SetInParameter(dbCommand, "@login_id", DbType.String, loginid);
             dbHandler.SetInParameter(dbCommand, "@para_mutno", DbType.Int32, mutno);
             dbHandler.SetInParameter(dbCommand, "@para_mutdate", DbType.String, mutdate);
             dbHandler.ExecuteScalar(dbCommand);
@@ -709,7 +709,7 @@ namespace TORTERIO.WebLMISLibrary
             ColValue = "'" + System.Convert.ToString(Dist_code) + "'," + System.Convert.ToString(TalukaCode) + ",'" + System.Convert.ToString(villageccode) + "','" + System.Convert.ToString(response_time)
                       + "','6','" + System.Convert.ToInt32(docno) + "'," + System.Convert.ToInt32(docyear) + ",'"
                       + System.Convert.ToInt32(mutno) + "','" + System.Convert.ToString(loginid) + "','" + System.Convert.ToString(login_id) + "','Push'";
-            System.Data.Common.DbCommand dbCommand = dbHandler.SetCommandText(".sp_insert", CommandType.StoredProcedure);
+            System.Data.Common.DbCommand dbCommand = dbHandler.SetCommandText(schema + ".sp_insert", CommandType.StoredProcedure);
             dbHandler.SetInParameter(dbCommand, "@para_schema_name", DbType.String, schema);
             dbHandler.SetInParameter(dbCommand, "@para_table_name", DbType.String, TableName);
             dbHandler.SetInParameter(dbCommand, "@para_column_name", DbType.String, ColName); dbHandler.SetInParameter(dbCommand, "@para_column_value", DbType.String, ColValue);

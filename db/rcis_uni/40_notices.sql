@@ -11,7 +11,7 @@ ALTER TABLE tblloginmaster ADD COLUMN IF NOT EXISTS loginid text, ADD COLUMN IF 
 -- A registered document as the registration side knows it: whether its notice is out, and its mutation number and date.
 CREATE TABLE IF NOT EXISTS transaction_id ();
 ALTER TABLE transaction_id ADD COLUMN IF NOT EXISTS documentnumber integer, ADD COLUMN IF NOT EXISTS docyear integer,
-  ADD COLUMN IF NOT EXISTS sro_code integer, ADD COLUMN IF NOT EXISTS notice_gen boolean, ADD COLUMN IF NOT EXISTS mutation_number integer,
+  ADD COLUMN IF NOT EXISTS sro_code text, ADD COLUMN IF NOT EXISTS notice_gen boolean, ADD COLUMN IF NOT EXISTS mutation_number integer,
   ADD COLUMN IF NOT EXISTS mutationdate date;
 
 CREATE TABLE IF NOT EXISTS logtable ();
