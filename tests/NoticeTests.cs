@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.Common;
+using System.Linq;
 using System.Web.UI.WebControls;
 using TORTERIO.WebLMISLibrary;
 using Xunit;
@@ -275,6 +276,192 @@ namespace Tests
                 Assert.Equal(new object[] { "15", "P", "Sita", "7", "P", "Gita" }, new[] { k.Rows[1]["khata_no"], k.Rows[1]["partytype"], k.Rows[1]["fname"],
                     k.Rows[2]["khata_no"], k.Rows[2]["partytype"], k.Rows[2]["fname"] });
             }
+        }
+
+        [Fact]
+        public void PendingRegisterGridListsUncheckedEntriesAboveThePendingCount()
+        {
+            Village("902001", 9);
+            Db.Exec("UPDATE " + s + ".m_village_census SET pending_mut_no_cnt = 3 WHERE ccode = '902001'");
+            Register("902001", 3);
+            Register("902001", 5);
+            Register("902001", 6);
+            Register("902001", 7, "Talathi", 100);
+            Register("902001", 8, "Talathi", 9);
+            Db.Exec("UPDATE " + s + ".mutregister SET mutcheck = 'Y' WHERE ccode = '902001' AND mut_no = 6");
+            GridView gv = new GridView();
+            lr.FillMutationGridByTahsilCode(Db.Name, s, "902001", ref gv);
+            Assert.Equal(new[] { "5 - 05/02/2024", "8 - 05/02/2024" }, new[] { Grid(gv).Rows[0]["docnoyear"], Grid(gv).Rows[1]["docnoyear"] });
+            Assert.Equal(2, Grid(gv).Rows.Count);
+        }
+
+        [Fact]
+        public void DownloadGridListsIssuedNoticesOfCertifiedEntries()
+        {
+            Village("902101", 3);
+            Register("902101", 2);
+            Register("902101", 3);
+            Db.Exec("UPDATE " + s + ".mutregister SET notice_issue_date = '2024-02-10', mut_status_code = 0 WHERE ccode = '902101' AND mut_no = 2");
+            GridView gv = new GridView();
+            lr.FillMutationGridByTahsilCodedownloadseven(Db.Name, s, "tal902101", ref gv);
+            DataRow[] rows = Grid(gv).Select("censuscode = '902101'");
+            Assert.Equal(new object[] { "902101", "Gaon902101", "2 - 2024-02-05", "Kharedi" }, rows.Single().ItemArray);
+        }
+
+        [Theory]
+        [InlineData("Talathi", "खरेदी", "Anil Kumar Deshmukh,Sita Ram Joshi,Vasant Rao More")]
+        [InlineData("Talathi", "वारस", "Anil Kumar Deshmukh,Lata Rao More,Sita Ram Joshi")]
+        [InlineData("SRO", "खरेदी", "Sita Ram Joshi")]
+        public void PartiesOfASurveyNumberFollowTheRegisterAndMutationKind(string tableName, string mutType, string names)
+        {
+            string cc = "9022" + (tableName == "SRO" ? 3 : mutType == "वारस" ? 2 : 1) + "1";
+            Village(cc, 1);
+            Register(cc, 4, tableName);
+            Db.Exec("INSERT INTO " + s + ".form7_khata (ccode, pin, khata_no, fname, mname, lname, marked) VALUES (@p0, '12', '15', 'Sita', 'Ram', 'Joshi', 'N'),"
+                + " (@p0, '12', '15', 'Ram', 'Hari', 'Patil', 'N'), (@p0, '12', '16', 'Old', 'Gone', 'Name', 'Y');"
+                + "INSERT INTO " + s + ".mut_kharedi_seller_khata (ccode, mut_no, khata_no, fname, mname, lname) VALUES (@p0, 4, '15', 'Ram', 'Hari', 'Patil');"
+                + "INSERT INTO " + s + ".mut_kharedi_buyer_khata (ccode, mut_no, pin, khata_no, fname, mname, lname) VALUES (@p0, 4, '12', '15', 'Anil', 'Kumar', 'Deshmukh'),"
+                + " (@p0, 4, '12', '17', 'Vasant#Rao#More', '-', '-');"
+                + "INSERT INTO " + s + ".mut_kharedi_buyer (ccode, mut_no, pin, khata_no, fname, mname, lname) VALUES (@p0, 4, '12', '15', 'Anil', 'Kumar', 'Deshmukh'),"
+                + " (@p0, 4, '12', '15', 'Lata', 'Rao', 'More')", cc);
+            string condition = "ccode='" + cc + "' and pin='12'";
+            DataTable t = lr.FillPartyDetailsOnSelectedPIN(Db.Name, s, "", tableName == "SRO" ? "ccode='" + cc + "'" : condition, new GridView(), "4", mutType).Tables[0];
+            Assert.Equal(names, string.Join(",", t.Select("", "FNAME").Select(r => r["FNAME"] + " " + r["MName"] + " " + r["LName"])).Replace("Ram Hari Patil,", ""));
+            Assert.Equal(tableName == "SRO" ? 1 : names.Split(',').Length + 1, t.Rows.Count);
+        }
+
+        [Fact]
+        public void HoldersOfASurveyNumberReadBackEveryWay()
+        {
+            Village("902301", 1);
+            Db.Exec("INSERT INTO " + s + ".form7_khata (ccode, pin, pin1, khata_no, fname, mname, lname, topan_name, marked) VALUES"
+                + " ('902301', '12', '1', '15', 'Sita', 'Ram', 'Joshi', 'Situ', 'N'), ('902301', '12', '1', '16', 'Old', 'Gone', 'Name', '', 'Y'), ('902301', '13', '', '15', 'Other', 'Pin', 'Name', '', 'N');"
+                + "INSERT INTO " + s + ".mut_others (ccode, mut_no, partytype, firstname, middlename, surname, address, khata_no) VALUES ('902301', 2, 'O', 'Kiran', 'V', 'Rao', 'Satara', '15');"
+                + "INSERT INTO " + s + ".mut_kharedi_buyer (ccode, mut_no, pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8) VALUES ('902301', 2, '12', '1', '', '', '', '', '', '', '')");
+            Assert.Equal(2, lr.FillPartyDetailsOnSelectedPIN(Db.Name, s, "P", "ccode='902301' and pin='12'", new GridView()).Tables[0].Rows.Count);
+            Assert.Equal(2, lr.FillPartyDetailsOnSelectedPIN(Db.Name, s, "12/1", "902301").Tables[0].Rows.Count);
+            Assert.Equal("Sita Ram Joshi Situ", lr.FillPartyDetailsOnSelectedPIN1(Db.Name, s, "12/1", "902301").Tables[0].Rows.Cast<DataRow>().Single()["fullname"]);
+            Assert.Equal(new object[] { "O", 0, "Kiran", "V", "Rao", "Satara", "--", false, "15" },
+                lr.FillPartyDetailsOnSelectedPINMut_others(Db.Name, s, "902301", "", new GridView(), "2").Tables[0].Rows[0].ItemArray);
+            GridView gv = new GridView();
+            lr.FillSurveyNoByCensesCode(Db.Name, s, "902301", "2", gv);
+            Assert.Equal(new object[] { "12", "1", "", "", "", "", "", "", "" }, Grid(gv).Rows[0].ItemArray);
+        }
+
+        [Fact]
+        public void NamesOfAnUnregisteredMutationAreStoredAndReadBack()
+        {
+            Village("902401", 1);
+            DataTable parties = new DataTable();
+            foreach (string c in "FNAME,MNAME,LNAME,Address,PinCode,khata_no".Split(',')) parties.Columns.Add(c);
+            parties.Rows.Add("Sita", "Ram", "Jo'shi", "Nashik", "422001", "15");
+            lr.funInsertpartynonreg(Db.Name, s, 6, "902401", parties, ref l);
+
+            Assert.Equal(new object[] { "Sita", "Ram", "Jo'shi", "Nashik" }, lr.FillPartyDetails(Db.Name, s, "6", "902401").Tables[0].Rows[0].ItemArray);
+            Assert.Equal(new object[] { "Sita", "Ram", "Jo'shi", "Nashik" }, gen.FillPartyDetails(Db.Name, s, "6", "902401").Tables[0].Rows[0].ItemArray);
+            Assert.Equal(new object[] { "--", "Sita", "Ram", "Jo'shi", "Nashik", "422001", false, "15" },
+                lr.FillPartyDetailsFromNewNotice(Db.Name, s, "902401", "6").Tables[0].Rows[0].ItemArray);
+            Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM " + s + ".em_log WHERE login_id = 'tal902401' AND table_name = @p0", s + ".new_notice_names"));
+        }
+
+        [Fact]
+        public void NamesAddedToADocumentsNoticeSkipItsOwnParties()
+        {
+            Village("902501", 1);
+            Document(6501, "902501", "N", 2);
+            DataTable parties = new DataTable();
+            foreach (string c in "FNAME,MName,LName,Address,PinCode".Split(',')) parties.Columns.Add(c);
+            parties.Rows.Add("Sita", "Ram", "Joshi", "Nashik", "12/1");
+            parties.Rows.Add("Kiran", "V", "Rao", "Satara", "12/1");
+            Assert.Equal(1, lr.funCheckMutDeatil(Db.Name, s, "tblpartydetails", "6501", "2024", "Sita", "Ram", "Joshi"));
+            Assert.Equal(5, lr.selectmaxusrno(Db.Name, s, 6501, 2024));
+
+            lr.funInsertparty(Db.Name, s, "ntc6501", 6501, 2024, parties, ref l);
+
+            Assert.Equal(new object[] { 6, "Kiran", "V", "Rao", "Satara", "12/1", "T" }, Db.Query("SELECT partysrno, firstname, middlename, surname, address, pins, partytype FROM "
+                + s + ".new_notice_names WHERE documentnumber = 6501 AND docyear = 2024").Rows.Cast<DataRow>().Single().ItemArray);
+        }
+
+        [Theory]
+        [InlineData("902601", "notice", false, null)]
+        [InlineData("902602", "objection", true, 2)]
+        [InlineData("902603", "no objection", false, 1)]
+        [InlineData("902604", "objection decided", true, 3)]
+        [InlineData("902605", "circle", false, null)]
+        public void NoticeStepsMarkTheRegisterEntry(string cc, string step, bool objection, int? code)
+        {
+            Village(cc, 1);
+            Register(cc, 3);
+            int rows = step == "notice" ? lr.funNoticeGenration(Db.Name, s, cc, 3, "2024-02-10", "issued", objection)
+                : step == "circle" ? lr.funNoticeGenration(Db.Name, s, cc, 3, "2024-02-10", "issued", "C1")
+                : step == "objection decided" ? lr.funNoticeGenrationSetObjectionNirgat(Db.Name, s, cc, 3, "2024-02-10", "issued", objection, "")
+                : lr.funNoticeGenrationSetObjection(Db.Name, s, cc, 3, "2024-02-10", "issued", objection);
+            DataRow r = Db.Query("SELECT notice_issue_date, sdo_remark, isobjection, notice_code, circle_id FROM " + s + ".mutregister WHERE ccode = @p0", cc).Rows[0];
+            Assert.Equal(step == "notice" || step == "circle" ? (object)new DateTime(2024, 2, 10) : DBNull.Value, r["notice_issue_date"]);
+            Assert.Equal("issued", r["sdo_remark"]);
+            Assert.Equal(step == "circle" ? DBNull.Value : (object)objection, r["isobjection"]);
+            Assert.Equal((object)code ?? DBNull.Value, r["notice_code"]);
+            Assert.Equal(step == "circle" ? "C1" : (object)DBNull.Value, r["circle_id"]);
+            Assert.Equal(step == "circle" ? 1 : -1, rows);
+        }
+
+        [Fact]
+        public void CheckingSigningAndHolderNumbersUpdateTheirRows()
+        {
+            Village("902701", 1);
+            Register("902701", 3);
+            Db.Exec("INSERT INTO " + s + ".holder_detail (ccode, khata_no, fname, mname, lname) VALUES ('902701', '15', 'Sita', 'Ram', 'Joshi');"
+                + "INSERT INTO " + s + ".form7_khata (ccode, pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8, khata_no, fname, mname, lname)"
+                + " VALUES ('902701', '12', '1', '', '', '', '', '', '', '', '15', 'Sita', 'Ram', 'Joshi');"
+                + "INSERT INTO " + s + ".mut_deal (ccode, mut_no, deal_text) VALUES ('902701', 3, 'old deal')");
+            Assert.Equal(1, lr.UpdatePartyDetailsFromNewNotice(Db.Name, s, "902701", "3", "Y"));
+            Assert.Equal(1, lr.update_mutdigital_sign(Db.Name, s, "902701", "3", "tal-sign"));
+            Assert.Equal(1, lr.update_mutdigital_sign_cir(Db.Name, s, "902701", "3", "cir-sign"));
+            Assert.Equal(1, lr.funupdatehoderdata(Db.Name, s, "902701", "15", "Sita", "Ram", "Joshi", "4"));
+            Assert.Equal(1, lr.funupdatekhata(Db.Name, s, "902701", "15", "Sita", "Ram", "Joshi", "4", "12", "1", "", "", "", "", "", "", ""));
+            lr.funupdatedeal(Db.Name, s, "902701", "3-2024", "new deal");
+            lr.funupdatedeal(Db.Name, s, "902701", "4-2024", "no entry");
+            Assert.Equal(new object[] { "Y", "tal-sign", "cir-sign", 4, 4, "new deal", 1L }, Rows("SELECT m.mutcheck, m.tal_digi, m.cir_digi,"
+                + " (SELECT usrno FROM {s}.holder_detail WHERE ccode = m.ccode), (SELECT usrno FROM {s}.form7_khata WHERE ccode = m.ccode),"
+                + " (SELECT deal_text FROM {s}.mut_deal WHERE ccode = m.ccode AND mut_no = m.mut_no), (SELECT count(*) FROM {s}.mut_deal WHERE ccode = m.ccode)"
+                + " FROM {s}.mutregister m WHERE m.ccode = '902701'").Rows[0].ItemArray);
+        }
+
+        [Fact]
+        public void CheckedEntryIsSentOnWithTheFixedRemark()
+        {
+            Village("902801", 1);
+            Register("902801", 3);
+            Register("902801", 4);
+            Assert.Equal(1, new clsNotice9().mut_check(Db.Name, s, "902801", 3));
+            Assert.Equal(0, new clsNotice9().mut_check(Db.Name, s, "902801", 5));
+            Assert.Equal(1, lr.funupdatemutshara(Db.Name, s, "902801", 4));
+            Assert.Equal(new object[] { "Y", "फ़ेरफ़ार माहीती तपासली व सर्कल ऑफ़ीसर यांच्या कडे पाठवली", "N", "फ़ेरफ़ार माहीती तपासली व सर्कल ऑफ़ीसर यांच्या कडे पाठवली" },
+                Db.Query("SELECT a.mutcheck, a.sdo_remark, b.mutcheck, b.sdo_remark FROM " + s + ".mutregister a, " + s + ".mutregister b"
+                    + " WHERE a.ccode = '902801' AND b.ccode = a.ccode AND a.mut_no = 3 AND b.mut_no = 4").Rows[0].ItemArray);
+        }
+
+        [Fact]
+        public void NoticeDatesAreStoredAndTheEntryDatesReadBack()
+        {
+            Village("902901", 1);
+            Register("902901", 3);
+            clsNotice9 n9 = new clsNotice9();
+            Assert.Equal(1, n9.save_serveDatespgNoticeDates(Db.Name, s, "902901", 3, "2024-02-11", "2024-02-10", "2024-02-26", "2024-02-27", "2024-02-12"));
+
+            Assert.Equal(new object[] { new DateTime(2024, 2, 10), new DateTime(2024, 2, 11), new DateTime(2024, 2, 26), new DateTime(2024, 2, 27), new DateTime(2024, 2, 12) },
+                Db.Query("SELECT notice_issue_date, notice_board_date, notice_last_date, certi_inti_date, from_date FROM " + s + ".mutregister WHERE ccode = '902901'").Rows[0].ItemArray);
+            Assert.Equal(new object[] { "01/02/2024", "05/02/2024" }, n9.fetch_Dates_pgNoticeDates(Db.Name, s, "902901", 3).Tables[0].Rows[0].ItemArray);
+            Assert.Empty(n9.fetch_Dates_pgNoticeDates(Db.Name, s, "902901", 4).Tables[0].Rows);
+        }
+
+        [Theory]
+        [InlineData("15/03/2024", "03/15/2024")]
+        [InlineData("5-3-2024", "3/5/2024")]
+        [InlineData("2024", "")]
+        public void NoticeDateTextSwapsDayAndMonth(string date, string swapped)
+        {
+            Assert.Equal(swapped, gen.ConvertDateToMMddyyyyFormat(date));
         }
     }
 }

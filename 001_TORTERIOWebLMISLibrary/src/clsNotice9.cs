@@ -35,9 +35,9 @@ namespace TORTERIO.WebLMISLibrary
             DataBaseHandler objDatagateway = new DataBaseHandler(DataBaseName, "LRSRO Connection StringMutation");
 
             // The ::date casts turn the converted text into dates inside PostgreSQL, so each
-            // string must be in a form the server's DateStyle reads as a date; notice_issue is
-            // taken but never written here.
+            // string must be in a form the server's DateStyle reads as a date.
             string strQry = "Update " + SchemaName + ".mutregister set notice_board_date=@para_notice_board::date,"
+                            + " notice_issue_date=@para_notice_issue::date,"
                             + " notice_last_date=@para_notice_last::date,"
                             + " certi_inti_date=@para_certi_inti::date,"
                             + " from_date=@para_from::date "
@@ -46,6 +46,7 @@ namespace TORTERIO.WebLMISLibrary
             // Dates come in as text and pass through ConvertDateToMMddyyyyFormat before binding,
             // the reverse of the DD/MM/YYYY text the fetch method returns.
             objDatagateway.SetInParameter(dbCmd, "@para_notice_board", DbType.String, func.ConvertDateToMMddyyyyFormat(notice_board));
+            objDatagateway.SetInParameter(dbCmd, "@para_notice_issue", DbType.String, func.ConvertDateToMMddyyyyFormat(notice_issue));
             objDatagateway.SetInParameter(dbCmd, "@para_notice_last", DbType.String, func.ConvertDateToMMddyyyyFormat(notice_last));
             objDatagateway.SetInParameter(dbCmd, "@para_certi_inti", DbType.String, func.ConvertDateToMMddyyyyFormat(certi_inti));
             objDatagateway.SetInParameter(dbCmd, "@para_from", DbType.String, func.ConvertDateToMMddyyyyFormat(from));

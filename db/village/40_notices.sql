@@ -83,7 +83,10 @@ DO $$ DECLARE t text; BEGIN
   FOREACH t IN ARRAY ARRAY['mut_kharedi_buyer_khata', 'mut_kharedi_seller_khata'] LOOP
     EXECUTE 'ALTER TABLE ' || t || ' ADD COLUMN IF NOT EXISTS ccode text, ADD COLUMN IF NOT EXISTS mut_no integer,
       ADD COLUMN IF NOT EXISTS fname text, ADD COLUMN IF NOT EXISTS mname text, ADD COLUMN IF NOT EXISTS lname text,
-      ADD COLUMN IF NOT EXISTS khata_no text';
+      ADD COLUMN IF NOT EXISTS khata_no text, ADD COLUMN IF NOT EXISTS pin text, ADD COLUMN IF NOT EXISTS pin1 text,
+      ADD COLUMN IF NOT EXISTS pin2 text, ADD COLUMN IF NOT EXISTS pin3 text, ADD COLUMN IF NOT EXISTS pin4 text,
+      ADD COLUMN IF NOT EXISTS pin5 text, ADD COLUMN IF NOT EXISTS pin6 text, ADD COLUMN IF NOT EXISTS pin7 text,
+      ADD COLUMN IF NOT EXISTS pin8 text';
   END LOOP;
 END $$;
 
