@@ -24,7 +24,7 @@ namespace Tests
             System.Web.Util.HttpEncoder.Current = new System.Web.Util.HttpEncoder();
         }
 
-        /// <summary>A village of taluka 0901 whose last mutation number is given, with its talathi 'tal'+ccode and the talathi's mobile.</summary>
+        /// <summary>A village of a taluka (0901 unless given) whose last mutation number is given, with its talathi 'tal'+ccode and the talathi's mobile.</summary>
         private void Village(string ccode, int? mutNo, string taluka = "0901")
         {
             Db.Exec("INSERT INTO " + s + ".m_village_census (ccode, village_name, taluka_code, mut_no, pending_mut_no_cnt) VALUES (@p0, 'Gaon' || @p0, @p2, @p1, 0);"
@@ -94,7 +94,7 @@ namespace Tests
             Assert.Equal(new object[] { "Gaon900101", 5101, 2024, "12/1", "sale of 0.5 H", "tal900101", "Gita Ram Joshi, Id En Tifier, Ram Hari Patil, Sita Ram Joshi",
                 DateTime.Today.ToString("dd'/'MM'/'yyyy") },
                 new[] { n["village_name"], n["documentnumber"], n["docyear"], n["surveynoror"], n["deal"], n["talathiname"], n["partynames"], n["noticedate"] });
-            Assert.Single(new clsMutationLr().FillNoticeInfoTemp(Db.Name, s, "900101", 42).Tables[0].Rows);
+            Assert.Single(lr.FillNoticeInfoTemp(Db.Name, s, "900101", 42).Tables[0].Rows);
         }
 
         [Theory]
@@ -198,6 +198,18 @@ namespace Tests
             Assert.Single(Grid(m).Rows);
             Assert.Equal(new object[] { "900801", "Gaon900801", 4, "5803-2024", "12", "12/1", 0.5m, 1, "P", 12 }, Grid(p).Rows[0].ItemArray);
             Assert.Single(Grid(p).Rows);
+        }
+
+        [Fact]
+        public void CitySurveySchemaSearchesItsDivisions()
+        {
+            string cs = Db.Schema("mhpcpun_mul");
+            Db.Exec("INSERT INTO " + cs + ".basic_info (census_code, division_name) VALUES ('908101', 'Peth 1');"
+                + "INSERT INTO " + cs + ".tblinputentry (documentnumber, docyear, censuscode, taluka_code, mutationno, surveyno, surveynoror, area, mut_type, statusflag)"
+                + " VALUES (8101, 2024, '908101', '0981', 3, '55', '55/2', 0.25, 1, 'P')");
+            GridView gv = new GridView();
+            gen.FillMutationGridBySearch(Db.Name, cs, "0981", " and i.documentnumber = 8101", gv);
+            Assert.Equal(new object[] { "908101", "Peth 1", 3, "8101-2024", "55", "55/2", 0.25m, 1, "P", "-" }, Grid(gv).Rows.Cast<DataRow>().Single().ItemArray);
         }
 
         [Fact]
