@@ -346,10 +346,10 @@ namespace TORTERIO.WebLMISLibrary
                                     dbo.SetInParameter(cmd, "@para_pincode", DbType.String, Convert.ToString(r[5]));
                                     if (r["nave_area"].ToString() == "")
                                         r["nave_area"] = 0;
-                                    dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToString(r["nave_area"]));
+                                    dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToDecimal(r["nave_area"]));
                                     if (r["vikri_area"].ToString() == "")
                                         r["vikri_area"] = 0;
-                                    dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToString(r["vikri_area"]));
+                                    dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToDecimal(r["vikri_area"]));
                                     dbo.SetInParameter(cmd, "@para_khatano", DbType.String, Convert.ToString(r["khata_no"]));
                                     dbo.SetInParameter(cmd, "@para_area", DbType.String, Convert.ToString(r[9]));
                                     dbo.SetInParameter(cmd, "@para_ispresent", DbType.Boolean, Convert.ToBoolean(r[10]));
@@ -376,10 +376,10 @@ namespace TORTERIO.WebLMISLibrary
                                     dbo.SetInParameter(cmd, "@para_pincode", DbType.String, Convert.ToString(r[5]));
                                     if (r["nave_area"].ToString() == "")
                                         r["nave_area"] = 0;
-                                    dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToString(r["nave_area"]));
+                                    dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToDecimal(r["nave_area"]));
                                     if (r["vikri_area"].ToString() == "")
                                         r["vikri_area"] = 0;
-                                    dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToString(r["vikri_area"]));
+                                    dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToDecimal(r["vikri_area"]));
                                     dbo.SetInParameter(cmd, "@para_khatano", DbType.String, Convert.ToString(r["khata_no"]));
                                     dbo.SetInParameter(cmd, "@para_area", DbType.String, Convert.ToString(r[9]));
                                     dbo.SetInParameter(cmd, "@para_ispresent", DbType.Boolean, Convert.ToBoolean(r[10]));
@@ -406,8 +406,8 @@ namespace TORTERIO.WebLMISLibrary
                                         dbo.SetInParameter(cmd, "@para_surname", DbType.String, Convert.ToString(r[3]));
                                         dbo.SetInParameter(cmd, "@para_address", DbType.String, Convert.ToString(r[4]));
                                         dbo.SetInParameter(cmd, "@para_pincode", DbType.String, Convert.ToString(r[5]));
-                                        dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToString(r["nave_area"]));
-                                        dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToString(r["vikri_area"]));
+                                        dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToDecimal(r["nave_area"]));
+                                        dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToDecimal(r["vikri_area"]));
                                         dbo.SetInParameter(cmd, "@para_khatano", DbType.String, Convert.ToString(r["khata_no"]));
                                         dbo.SetInParameter(cmd, "@para_area", DbType.String, Convert.ToString(r[9]));
                                         dbo.SetInParameter(cmd, "@para_ispresent", DbType.Boolean, Convert.ToBoolean(r[10]));
@@ -436,8 +436,8 @@ namespace TORTERIO.WebLMISLibrary
                                         dbo.SetInParameter(cmd, "@para_surname", DbType.String, Convert.ToString(r[3]));
                                         dbo.SetInParameter(cmd, "@para_address", DbType.String, Convert.ToString(r[4]));
                                         dbo.SetInParameter(cmd, "@para_pincode", DbType.String, Convert.ToString(r[5]));
-                                        dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToString(r["nave_area"]));
-                                        dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToString(r["vikri_area"]));
+                                        dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToDecimal(r["nave_area"]));
+                                        dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToDecimal(r["vikri_area"]));
                                         dbo.SetInParameter(cmd, "@para_khatano", DbType.String, Convert.ToString(r["khata_no"]));
                                         dbo.SetInParameter(cmd, "@para_area", DbType.String, Convert.ToString(r[9]));
                                         dbo.SetInParameter(cmd, "@para_ispresent", DbType.Boolean, Convert.ToBoolean(r[10]));
@@ -742,10 +742,10 @@ namespace TORTERIO.WebLMISLibrary
                                     dbo.SetInParameter(cmd, "@para_pincode", DbType.String, Convert.ToString(r[5]));
                                     if (r["nave_area"].ToString() == "")
                                         r["nave_area"] = 0;
-                                    dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToString(r["nave_area"]));
+                                    dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToDecimal(r["nave_area"]));
                                     if (r["vikri_area"].ToString() == "")
                                         r["vikri_area"] = 0;
-                                    dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToString(r["vikri_area"]));
+                                    dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToDecimal(r["vikri_area"]));
                                     dbo.SetInParameter(cmd, "@para_khatano", DbType.String, Convert.ToString(r["khata_no"]));
                                     dbo.SetInParameter(cmd, "@para_area", DbType.String, Convert.ToString(r[9]));
                                     dbo.SetInParameter(cmd, "@para_ispresent", DbType.Boolean, Convert.ToBoolean(r[10]));
@@ -771,10 +771,10 @@ namespace TORTERIO.WebLMISLibrary
                                     dbo.SetInParameter(cmd, "@para_pincode", DbType.String, Convert.ToString(r[5]));
                                     if (r["nave_area"].ToString() == "")
                                         r["nave_area"] = 0;
-                                    dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToString(r["nave_area"]));
+                                    dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToDecimal(r["nave_area"]));
                                     if (r["vikri_area"].ToString() == "")
                                         r["vikri_area"] = 0;
-                                    dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToString(r["vikri_area"]));
+                                    dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToDecimal(r["vikri_area"]));
                                     dbo.SetInParameter(cmd, "@para_khatano", DbType.String, Convert.ToString(r["khata_no"]));
                                     dbo.SetInParameter(cmd, "@para_area", DbType.String, Convert.ToString(r[9]));
                                     dbo.SetInParameter(cmd, "@para_ispresent", DbType.Boolean, Convert.ToBoolean(r[10]));
@@ -800,8 +800,8 @@ namespace TORTERIO.WebLMISLibrary
                                         dbo.SetInParameter(cmd, "@para_surname", DbType.String, Convert.ToString(r[3]));
                                         dbo.SetInParameter(cmd, "@para_address", DbType.String, Convert.ToString(r[4]));
                                         dbo.SetInParameter(cmd, "@para_pincode", DbType.String, Convert.ToString(r[5]));
-                                        dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToString(r["nave_area"]));
-                                        dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToString(r["vikri_area"]));
+                                        dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToDecimal(r["nave_area"]));
+                                        dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToDecimal(r["vikri_area"]));
                                         dbo.SetInParameter(cmd, "@para_khatano", DbType.String, Convert.ToString(r["khata_no"]));
                                         dbo.SetInParameter(cmd, "@para_area", DbType.String, Convert.ToString(r[9]));
                                         dbo.SetInParameter(cmd, "@para_ispresent", DbType.Boolean, Convert.ToBoolean(r[10]));
@@ -829,8 +829,8 @@ namespace TORTERIO.WebLMISLibrary
                                         dbo.SetInParameter(cmd, "@para_surname", DbType.String, Convert.ToString(r[3]));
                                         dbo.SetInParameter(cmd, "@para_address", DbType.String, Convert.ToString(r[4]));
                                         dbo.SetInParameter(cmd, "@para_pincode", DbType.String, Convert.ToString(r[5]));
-                                        dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToString(r["nave_area"]));
-                                        dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToString(r["vikri_area"]));
+                                        dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToDecimal(r["nave_area"]));
+                                        dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToDecimal(r["vikri_area"]));
                                         dbo.SetInParameter(cmd, "@para_khatano", DbType.String, Convert.ToString(r["khata_no"]));
                                         dbo.SetInParameter(cmd, "@para_area", DbType.String, Convert.ToString(r[9]));
                                         dbo.SetInParameter(cmd, "@para_ispresent", DbType.Boolean, Convert.ToBoolean(r[10]));
@@ -962,10 +962,10 @@ namespace TORTERIO.WebLMISLibrary
                                     dbo.SetInParameter(cmd, "@para_pincode", DbType.String, Convert.ToString(r["pins"]));
                                     if (r["nave_area"].ToString() == "")
                                         r["nave_area"] = 0;
-                                    dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToString(r["nave_area"]));
+                                    dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToDecimal(r["nave_area"]));
                                     if (r["vikri_area"].ToString() == "")
                                         r["vikri_area"] = 0;
-                                    dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToString(r["vikri_area"]));
+                                    dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToDecimal(r["vikri_area"]));
                                     dbo.SetInParameter(cmd, "@para_khatano", DbType.String, Convert.ToString(r["khata_no"]));
                                     dbo.SetInParameter(cmd, "@para_area", DbType.String, Convert.ToString(r[9]));
                                     dbo.SetInParameter(cmd, "@para_ispresent", DbType.Boolean, Convert.ToBoolean(r[10]));
@@ -992,10 +992,10 @@ namespace TORTERIO.WebLMISLibrary
                                     dbo.SetInParameter(cmd, "@para_pincode", DbType.String, Convert.ToString(r["pins"]));
                                     if (r["nave_area"].ToString() == "")
                                         r["nave_area"] = 0;
-                                    dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToString(r["nave_area"]));
+                                    dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToDecimal(r["nave_area"]));
                                     if (r["vikri_area"].ToString() == "")
                                         r["vikri_area"] = 0;
-                                    dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToString(r["vikri_area"]));
+                                    dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToDecimal(r["vikri_area"]));
                                     dbo.SetInParameter(cmd, "@para_khatano", DbType.String, Convert.ToString(r["khata_no"]));
                                     dbo.SetInParameter(cmd, "@para_area", DbType.String, Convert.ToString(r[9]));
                                     dbo.SetInParameter(cmd, "@para_ispresent", DbType.Boolean, Convert.ToBoolean(r[10]));
@@ -1022,8 +1022,8 @@ namespace TORTERIO.WebLMISLibrary
                                         dbo.SetInParameter(cmd, "@para_surname", DbType.String, Convert.ToString(r[3]));
                                         dbo.SetInParameter(cmd, "@para_address", DbType.String, Convert.ToString(r[4]));
                                         dbo.SetInParameter(cmd, "@para_pincode", DbType.String, Convert.ToString(r["pins"]));
-                                        dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToString(r["nave_area"]));
-                                        dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToString(r["vikri_area"]));
+                                        dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToDecimal(r["nave_area"]));
+                                        dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToDecimal(r["vikri_area"]));
                                         dbo.SetInParameter(cmd, "@para_khatano", DbType.String, Convert.ToString(r["khata_no"]));
                                         dbo.SetInParameter(cmd, "@para_area", DbType.String, Convert.ToString(r[9]));
                                         dbo.SetInParameter(cmd, "@para_ispresent", DbType.Boolean, Convert.ToBoolean(r[10]));
@@ -1052,8 +1052,8 @@ namespace TORTERIO.WebLMISLibrary
                                         dbo.SetInParameter(cmd, "@para_surname", DbType.String, Convert.ToString(r[3]));
                                         dbo.SetInParameter(cmd, "@para_address", DbType.String, Convert.ToString(r[4]));
                                         dbo.SetInParameter(cmd, "@para_pincode", DbType.String, Convert.ToString(r["pins"]));
-                                        dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToString(r["nave_area"]));
-                                        dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToString(r["vikri_area"]));
+                                        dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToDecimal(r["nave_area"]));
+                                        dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToDecimal(r["vikri_area"]));
                                         dbo.SetInParameter(cmd, "@para_khatano", DbType.String, Convert.ToString(r["khata_no"]));
                                         dbo.SetInParameter(cmd, "@para_area", DbType.String, Convert.ToString(r[9]));
                                         dbo.SetInParameter(cmd, "@para_ispresent", DbType.Boolean, Convert.ToBoolean(r[10]));
@@ -1329,8 +1329,8 @@ namespace TORTERIO.WebLMISLibrary
                                     dbo.SetInParameter(cmd, "@para_surname", DbType.String, Convert.ToString(r[3]));
                                     dbo.SetInParameter(cmd, "@para_address", DbType.String, Convert.ToString(r[4]));
                                     dbo.SetInParameter(cmd, "@para_pincode", DbType.String, Convert.ToString(r[5]));
-                                    dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToString(r["nave_area"]));
-                                    dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToString(r["vikri_area"]));
+                                    dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToDecimal(r["nave_area"]));
+                                    dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToDecimal(r["vikri_area"]));
                                     dbo.SetInParameter(cmd, "@para_khatano", DbType.String, Convert.ToString(r["khata_no"]));
                                     dbo.SetInParameter(cmd, "@para_area", DbType.String, Convert.ToString(r[9]));
                                     dbo.SetInParameter(cmd, "@para_ispresent", DbType.Boolean, Convert.ToBoolean(r[10]));
@@ -1354,8 +1354,8 @@ namespace TORTERIO.WebLMISLibrary
                                     dbo.SetInParameter(cmd, "@para_surname", DbType.String, Convert.ToString(r[3]));
                                     dbo.SetInParameter(cmd, "@para_address", DbType.String, Convert.ToString(r[4]));
                                     dbo.SetInParameter(cmd, "@para_pincode", DbType.String, Convert.ToString(r[5]));
-                                    dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToString(r["nave_area"]));
-                                    dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToString(r["vikri_area"]));
+                                    dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToDecimal(r["nave_area"]));
+                                    dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToDecimal(r["vikri_area"]));
                                     dbo.SetInParameter(cmd, "@para_khatano", DbType.String, Convert.ToString(r["khata_no"]));
                                     dbo.SetInParameter(cmd, "@para_area", DbType.String, Convert.ToString(r[9]));
                                     dbo.SetInParameter(cmd, "@para_ispresent", DbType.Boolean, Convert.ToBoolean(r[10]));
@@ -1381,8 +1381,8 @@ namespace TORTERIO.WebLMISLibrary
                                         dbo.SetInParameter(cmd, "@para_surname", DbType.String, Convert.ToString(r[3]));
                                         dbo.SetInParameter(cmd, "@para_address", DbType.String, Convert.ToString(r[4]));
                                         dbo.SetInParameter(cmd, "@para_pincode", DbType.String, Convert.ToString(r[5]));
-                                        dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToString(r["nave_area"]));
-                                        dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToString(r["vikri_area"]));
+                                        dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToDecimal(r["nave_area"]));
+                                        dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToDecimal(r["vikri_area"]));
                                         dbo.SetInParameter(cmd, "@para_khatano", DbType.String, Convert.ToString(r["khata_no"]));
                                         dbo.SetInParameter(cmd, "@para_area", DbType.String, Convert.ToString(r[9]));
                                         dbo.SetInParameter(cmd, "@para_ispresent", DbType.Boolean, Convert.ToBoolean(r[10]));
@@ -1411,8 +1411,8 @@ namespace TORTERIO.WebLMISLibrary
                                         dbo.SetInParameter(cmd, "@para_surname", DbType.String, Convert.ToString(r[3]));
                                         dbo.SetInParameter(cmd, "@para_address", DbType.String, Convert.ToString(r[4]));
                                         dbo.SetInParameter(cmd, "@para_pincode", DbType.String, Convert.ToString(r[5]));
-                                        dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToString(r["nave_area"]));
-                                        dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToString(r["vikri_area"]));
+                                        dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToDecimal(r["nave_area"]));
+                                        dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToDecimal(r["vikri_area"]));
                                         dbo.SetInParameter(cmd, "@para_khatano", DbType.String, Convert.ToString(r["khata_no"]));
                                         dbo.SetInParameter(cmd, "@para_area", DbType.String, Convert.ToString(r[9]));
                                         dbo.SetInParameter(cmd, "@para_ispresent", DbType.Boolean, Convert.ToBoolean(r[10]));
@@ -1546,8 +1546,8 @@ namespace TORTERIO.WebLMISLibrary
                                     dbo.SetInParameter(cmd, "@para_surname", DbType.String, Convert.ToString(r[3]));
                                     dbo.SetInParameter(cmd, "@para_address", DbType.String, Convert.ToString(r[4]));
                                     dbo.SetInParameter(cmd, "@para_pincode", DbType.String, Convert.ToString(r["pins"]));
-                                    dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToString(r["nave_area"]));
-                                    dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToString(r["vikri_area"]));
+                                    dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToDecimal(r["nave_area"]));
+                                    dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToDecimal(r["vikri_area"]));
                                     dbo.SetInParameter(cmd, "@para_khatano", DbType.String, Convert.ToString(r["khata_no"]));
                                     dbo.SetInParameter(cmd, "@para_area", DbType.String, Convert.ToString(r[9]));
                                     dbo.SetInParameter(cmd, "@para_ispresent", DbType.Boolean, Convert.ToBoolean(r[10]));
@@ -1572,8 +1572,8 @@ namespace TORTERIO.WebLMISLibrary
                                     dbo.SetInParameter(cmd, "@para_surname", DbType.String, Convert.ToString(r[3]));
                                     dbo.SetInParameter(cmd, "@para_address", DbType.String, Convert.ToString(r[4]));
                                     dbo.SetInParameter(cmd, "@para_pincode", DbType.String, Convert.ToString(r["pins"]));
-                                    dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToString(r["nave_area"]));
-                                    dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToString(r["vikri_area"]));
+                                    dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToDecimal(r["nave_area"]));
+                                    dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToDecimal(r["vikri_area"]));
                                     dbo.SetInParameter(cmd, "@para_khatano", DbType.String, Convert.ToString(r["khata_no"]));
                                     dbo.SetInParameter(cmd, "@para_area", DbType.String, Convert.ToString(r[9]));
                                     dbo.SetInParameter(cmd, "@para_ispresent", DbType.Boolean, Convert.ToBoolean(r[10]));
@@ -1600,8 +1600,8 @@ namespace TORTERIO.WebLMISLibrary
                                         dbo.SetInParameter(cmd, "@para_surname", DbType.String, Convert.ToString(r[3]));
                                         dbo.SetInParameter(cmd, "@para_address", DbType.String, Convert.ToString(r[4]));
                                         dbo.SetInParameter(cmd, "@para_pincode", DbType.String, Convert.ToString(r["pins"]));
-                                        dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToString(r["nave_area"]));
-                                        dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToString(r["vikri_area"]));
+                                        dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToDecimal(r["nave_area"]));
+                                        dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToDecimal(r["vikri_area"]));
                                         dbo.SetInParameter(cmd, "@para_khatano", DbType.String, Convert.ToString(r["khata_no"]));
                                         dbo.SetInParameter(cmd, "@para_area", DbType.String, Convert.ToString(r[9]));
                                         dbo.SetInParameter(cmd, "@para_ispresent", DbType.Boolean, Convert.ToBoolean(r[10]));
@@ -1630,8 +1630,8 @@ namespace TORTERIO.WebLMISLibrary
                                         dbo.SetInParameter(cmd, "@para_surname", DbType.String, Convert.ToString(r[3]));
                                         dbo.SetInParameter(cmd, "@para_address", DbType.String, Convert.ToString(r[4]));
                                         dbo.SetInParameter(cmd, "@para_pincode", DbType.String, Convert.ToString(r["pins"]));
-                                        dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToString(r["nave_area"]));
-                                        dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToString(r["vikri_area"]));
+                                        dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToDecimal(r["nave_area"]));
+                                        dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToDecimal(r["vikri_area"]));
                                         dbo.SetInParameter(cmd, "@para_khatano", DbType.String, Convert.ToString(r["khata_no"]));
                                         dbo.SetInParameter(cmd, "@para_area", DbType.String, Convert.ToString(r[9]));
                                         dbo.SetInParameter(cmd, "@para_ispresent", DbType.Boolean, Convert.ToBoolean(r[10]));
