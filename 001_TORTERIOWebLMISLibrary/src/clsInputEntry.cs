@@ -493,7 +493,7 @@ namespace TORTERIO.WebLMISLibrary
             if (dt_others != null)
             {
                 DataBaseHandler dbo = new DataBaseHandler();
-                string strdb = objclscommonfunedit.funReturnSingleValue(DataBaseName, Tablename.Split('.')[0] + ".m_officermast", "username", "ccode=" + QuoteLiteral(ccode) + " and user_type='1'", "");
+                string strdb = objclscommonfunedit.funReturnSingleValue(DataBaseName.Split('#')[1], Tablename.Split('.')[0] + ".m_officermast", "username", "ccode=" + QuoteLiteral(ccode) + " and user_type='1'", "");
 
                 string conn = DataBaseName.Split('#')[0] + "database = " + DataBaseName.Split('#')[1] + ";" + ConfigurationManager.ConnectionStrings["Tahsil Connection String"].ConnectionString.ToString();
                 int rW = 0;

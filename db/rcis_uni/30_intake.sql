@@ -39,3 +39,7 @@ BEGIN
     || CASE WHEN coalesce(para_where, '') <> '' THEN ' WHERE ' || para_where ELSE '' END;
   RETURN c;
 END $$;
+
+-- clsInputEntry.FillDropDownList(DataBaseName, ddl, ...) calls it unqualified, on the database's default search_path.
+CREATE OR REPLACE FUNCTION public.spgetallmasterrecord(para_column text, para_table text, para_where text DEFAULT '')
+RETURNS refcursor LANGUAGE sql AS $$ SELECT rcis_uni.spgetallmasterrecord(para_column, para_table, para_where) $$;
