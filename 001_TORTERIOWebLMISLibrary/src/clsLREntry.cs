@@ -72,7 +72,7 @@ namespace TORTERIO.WebLMISLibrary
             string SQLString = "SELECT firstname,middlename,surname,address,pincode,nave_area,vikri_area,nave_pot,vikri_pot,khata_no,ispresent, (CASE WHEN partytype='P' THEN 'दस्त करुन घेणारा' WHEN partytype='S' THEN 'दस्त करुन देणारा' WHEN partytype='A' THEN 'संमती देणारा' WHEN partytype='R' THEN '7/12 नावे' WHEN partytype='I' THEN 'इतर' END)  AS partytype,mobilenumber ";
             SQLString = SQLString + " FROM " + SchemaName + ".tblpartydetails  ";
             DataBaseHandler bin = new DataBaseHandler(DataBaseName, "Tahsil Connection String");
-            System.Data.Common.DbCommand com = bin.SetCommandText(SQLString + " WHERE (partytype='P' or partytype='S' or partytype='A') and documentnumber = " + DocYear + " and docyear = " + DocNumber + " order by partytype desc", CommandType.Text);
+            System.Data.Common.DbCommand com = bin.SetCommandText(SQLString + " WHERE (partytype='P' or partytype='S' or partytype='A') and documentnumber = " + DocNumber + " and docyear = " + DocYear + " order by partytype desc", CommandType.Text);
             DataSet ds = null;
             ds = bin.FillDataset(com);
             gv.DataSource = ds.Tables[0].DefaultView;
@@ -310,7 +310,7 @@ namespace TORTERIO.WebLMISLibrary
                 {
                     pin = allpin.Replace("'", "");
                     arrpin = pin.Split('/');
-                    ConditionStatement = "loginid='" + QuoteText(loginid) + "' and documentnumber=" + documentno + " and docyear=" + year + " and mutationno=" + MutNo + "and numeric_pin='" + String.Join(null, Regex.Split(arrpin[0], "[^\\d]")) + "' and pin='" + arrpin[0] + "'";
+                    ConditionStatement = "loginid='" + QuoteText(loginid) + "' and documentnumber=" + documentno + " and docyear=" + year + " and mutationno=" + MutNo + " and numeric_pin='" + String.Join(null, Regex.Split(arrpin[0], "[^\\d]")) + "' and pin='" + arrpin[0] + "'";
                     for (int i = 1; i < allpin.Split('/').Length; i++)
                     {
                         ConditionStatement = ConditionStatement + " and pin" + i + " ='" + arrpin[i] + "'";

@@ -1,0 +1,171 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Web.UI.WebControls;
+using TORTERIO.WebLMISLibrary;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>LR party and ROR entry on a taken-in document (clsLREntry), called as the LR pages call it.</summary>
+    public class LREntryTests
+    {
+        private readonly string schema = Db.Schema("t_lrentry");
+        private readonly clsLREntry lr = new clsLREntry();
+
+        // Under Mono the first HTML encoding (a GridView binding rows) would otherwise read the web configuration in place of
+        // the tests' App.config, after which no named connection string is found; a plain encoder set up front keeps it.
+        static LREntryTests()
+        {
+            System.Web.Util.HttpEncoder.Current = new System.Web.Util.HttpEncoder();
+        }
+
+        /// <summary>A taken-in document of village ccode with one seller per khata_no|name given, on survey 45/1; the 7/12 holders given as khata_no|name|mut_no.</summary>
+        private void Document(string ccode, int doc, bool imaginary, string[] sellers, params string[] holders)
+        {
+            Db.Exec("DELETE FROM rcis_uni.tblarticlemaster WHERE article_code=706; INSERT INTO rcis_uni.tblarticlemaster (article_code, m_article_name) VALUES (706,'खरेदी खत')");
+            string sql = "INSERT INTO " + schema + ".m_village_census_check VALUES (@p0, @p1);"
+                + "INSERT INTO " + schema + ".tblinputentry (loginid, documentnumber, docyear, articlecode, censuscode, statusflag) VALUES ('sro1', @p2, 2023, 706, @p0, 'A');";
+            foreach (string s in sellers)
+                sql += "INSERT INTO " + schema + ".tblpartydetails (documentnumber, docyear, partytype, khata_no, firstname, middlename, surname, pins) VALUES (@p2, 2023, 'S', '"
+                    + s.Split('|')[0] + "', '" + s.Split('|')[1] + "', 'V', 'Jadhav', '45/1');";
+            foreach (string h in holders)
+                sql += "INSERT INTO " + schema + ".form7_khata (ccode, pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8, khata_no, fname, mname, lname, marked, mut_no) VALUES (@p0, '45', '1', '', '', '', '', '', '', '', '"
+                    + h.Split('|')[0] + "', '" + h.Split('|')[1] + "', 'V', 'Jadhav', 'N', " + h.Split('|')[2] + ");";
+            Db.Exec(sql, ccode, imaginary, doc);
+        }
+
+        private static DataTable Pins(string pin, string pin1)
+        {
+            DataTable dt = new DataTable();
+            foreach (string c in "pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8".Split(',')) dt.Columns.Add(c);
+            dt.Rows.Add(pin, pin1, "", "", "", "", "", "", "");
+            return dt;
+        }
+
+        /// <summary>7/12 holders in the shape FillPartyDetailsOnSelectedPIN gives them, the survey pins in the PinCode column.</summary>
+        private static DataTable Holders(params string[] names)
+        {
+            DataTable dt = new DataTable();
+            foreach (string c in "PartyType,PartyNo,FNAME,MName,LName,Address,PinCode,nave_area,vikri_area,khata_no,IsPresent,mobilenumber".Split(',')) dt.Columns.Add(c);
+            foreach (string n in names) dt.Rows.Add("45/1", "0", n, "V", "Jadhav", "--", "45/1", "0", "1", "7", "false", "");
+            return dt;
+        }
+
+        private string Check(string ccode, int doc) => lr.funReturnAllChecks(Db.Name, schema, Pins("45", "1"), ccode, doc, 2023, "45", "1", "", "", "", "", "", "", "");
+        private string DefShare(string ccode, int doc) => lr.funReturnDefShare(Db.Name, schema, ccode, "7", doc, 2023, "45", "1", "", "", "", "", "", "", "", "45/1");
+        private int RorRows(int doc) => Convert.ToInt32(Db.Scalar("SELECT count(*) FROM " + schema + ".tblrordetails WHERE documentnumber=@p0", doc));
+
+        [Fact]
+        public void AnLrPartyAndRorEntryIsInsertedCheckedAndDeleted()
+        {
+            Document("270901", 101, false, new[] { "7|Shyam" }, "7|Shyam|10");
+            Label lbl = new Label();
+            lr.funInsertRORPartyEntryWithPIN(Db.Name, schema, "tal1", 101, 2023, 3, "45/1", "mutation", Holders("Shyam"), 'B', ref lbl);
+            Assert.Equal("माहिती साठवली", lbl.Text);
+            DataRow party = lr.FillPartyDetailsOnRORWithPin(Db.Name, schema, 101, 2023, new GridView()).Tables[0].Rows.Cast<DataRow>().Single();
+            Assert.Equal(("Shyam", "45/1"), ((string)party["fname"], (string)party["partytype"]));
+            Assert.Equal("B|45/1|3", Db.Scalar("SELECT statusflag || '|' || lr_surveypin || '|' || mut_type FROM " + schema + ".tblinputentry WHERE documentnumber=101"));
+
+            Assert.Equal(1, lr.funInsertRORDetails(Db.Name, schema, "tal1", 101, 2023, 55, "45/1", ref lbl, "S"));
+            Assert.Equal(" नोटीस माहिती साठवली!", lbl.Text);
+            Assert.Equal("55|45|45|1", Db.Scalar("SELECT mutationno || '|' || numeric_pin || '|' || pin || '|' || pin1 FROM " + schema + ".tblrordetails WHERE documentnumber=101"));
+
+            Assert.Equal("0", Check("270901", 101));
+            Assert.Equal("1", DefShare("270901", 101));
+
+            lr.fundeleteRORDetails(Db.Name, schema, "tal1", 101, 2023, 55, "45/1", ref lbl, "S");
+            Assert.Equal(0, RorRows(101));
+        }
+            [Fact]
+        public void TheRissPartiesOfADocumentAreFoundByItsYearAndNumber()
+        {
+            Document("270902", 102, false, new[] { "7|Shyam" });
+            Db.Exec("INSERT INTO " + schema + ".tblpartydetails (documentnumber, docyear, partytype, firstname) VALUES (102, 2023, 'P', 'Ram'), (102, 2023, 'R', 'Holder')");
+            DataTable parties = lr.FillPartyDetailsOnRISS(Db.Name, schema, 2023, 102, new GridView()).Tables[0];
+            Assert.Equal(new[] { "Shyam", "Ram" }, parties.Rows.Cast<DataRow>().Select(r => (string)r["firstname"]));
+        }
+
+        [Theory]
+        [InlineData("270903", 103, "Shyam", "-", "उपलब्ध नसल्यामुळे")]
+        [InlineData("270904", 104, "Ganesh", "45/1", "नावामध्ये तफावत")]
+        [InlineData("270905", 105, "Shyam", "45/1", null)]
+        public void AllChecksNameADocumentWithoutSurveyOrWithASellerNotOnThe712(string ccode, int doc, string seller, string pins, string message)
+        {
+            Document(ccode, doc, false, new[] { "7|" + seller }, "7|Shyam|10");
+            Db.Exec("INSERT INTO " + schema + ".tblpartydetails (documentnumber, docyear, partytype, firstname, pins) VALUES (@p0, 2023, 'P', 'Ram', @p1)", doc, pins);
+            string result = Check(ccode, doc);
+            if (message == null) Assert.Equal("0", result);
+            else Assert.Contains(message, result);
+        }
+
+        [Theory]
+        [InlineData("270906", 106, "7|Shyam", true, "1")]
+        [InlineData("270907", 107, "7|Shyam", false, "0")]
+        [InlineData("270908", 108, "7|Ram", false, "0")]
+        public void TheDefiniteShareIsWholeWhenEveryCountedHolderOfTheKhataSells(string ccode, int doc, string seller, bool imaginary, string whole)
+        {
+            // the second holder came by a mutation numbered past the imaginary-number limit
+            Document(ccode, doc, imaginary, new[] { seller }, "7|Shyam|10", "7|Ram|150000");
+            Assert.Equal(whole, DefShare(ccode, doc));
+        }
+
+        [Fact]
+        public void PendingMutationsOnTheKhataAreNamed()
+        {
+            Db.Exec("INSERT INTO " + schema + ".m_village_census (ccode, pending_mut_no_cnt) VALUES ('270909', 50);"
+                + "INSERT INTO " + schema + ".mutregister (ccode, mut_no, mut_name, mut_status_code) VALUES ('270909', 60, 'वारस', 1), ('270909', 40, 'बोजा', 1);"
+                + "INSERT INTO " + schema + ".mut_kharedi (ccode, mut_no, pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8, or_code4) VALUES ('270909', 60, '45', '1', '', '', '', '', '', '', '', 0), ('270909', 40, '45', '1', '', '', '', '', '', '', '', 0);"
+                + "INSERT INTO " + schema + ".mut_kharedi_seller_khata (ccode, mut_no, pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8, khata_no) VALUES ('270909', 60, '45', '1', '', '', '', '', '', '', '', '7'), ('270909', 40, '45', '1', '', '', '', '', '', '', '', '7')");
+            string pending = lr.funReturnDefSharemutNo(Db.Name, schema, "270909", "7", "45", "1", "", "", "", "", "", "", "");
+            Assert.Equal("\\nफेरफार : वारस- फेरफार क्र. 60 (खाता क्र.7), \\n", pending);
+            Assert.Equal("0", lr.funReturnDefSharemutNo(Db.Name, schema, "270909", "8", "45", "1", "", "", "", "", "", "", ""));
+        }
+
+        [Fact]
+        public void AnRorPartyEntryReplacesTheEarlierHoldersAndIsLogged()
+        {
+            Document("270910", 110, false, new[] { "7|Shyam" });
+            Label lbl = new Label();
+            lr.funInsertRORPartyEntry(Db.Name, schema, "tal10", 110, 2023, 3, "45/1", "first", Holders("Ram", "Shyam"), 'B', ref lbl);
+            lr.funInsertRORPartyEntry(Db.Name, schema, "tal10", 110, 2023, 3, "45/1", "second", Holders("Gopal"), 'B', ref lbl);
+            Assert.Equal("माहिती साठवली", lbl.Text);
+            DataRow holder = lr.FillPartyDetailsOnROR(Db.Name, schema, 110, 2023, new GridView()).Tables[0].Rows.Cast<DataRow>().Single();
+            Assert.Equal(("Gopal", "7/12 नावे"), ((string)holder["fname"], (string)holder["partytype"]));
+            Assert.Equal("second", Db.Scalar("SELECT otherinfo FROM " + schema + ".tblinputentry WHERE documentnumber=110"));
+            Assert.Equal(7L, Db.Scalar("SELECT count(*) FROM " + schema + ".em_log WHERE login_id='tal10'"));
+        }
+
+        [Fact]
+        public void TheLrPagesReadTheTalukaItsUploadedDocumentsAndTheirSurveysAndProperties()
+        {
+            Db.Exec("DELETE FROM rcis_uni.m_taluka_census WHERE taluka_code='t711'; INSERT INTO rcis_uni.m_taluka_census (taluka_code, taluka_name, sch_name) VALUES ('t711', 'Indapur', @p0);"
+                + "INSERT INTO " + schema + ".m_village_census (ccode, village_name, taluka_code) VALUES ('270911', 'Nimgaon', 't711');"
+                + "INSERT INTO " + schema + ".form7 (ccode, numeric_pin, pin, pin1, pin2) VALUES ('270911', 45, '45', '1', ''), ('270911', 46, '46', '', '');"
+                + "INSERT INTO " + schema + ".form7_khata (ccode, pin, pin1, khata_no, fname, mname, lname) VALUES ('270911', '45', '1', '7', 'Shyam', 'V', 'Jadhav');"
+                + "INSERT INTO " + schema + ".tblpropertydetails (propertysrno, documentnumber, docyear, sro_attributevalue1, hector) VALUES (1, 111, 2023, '45/1', 1)", schema);
+            Document("270911", 111, false, new string[0]);
+            string name = null, sch = null;
+            lr.funSetTahsilCodeDetails(Db.Name, "t711", ref name, ref sch);
+            Assert.Equal(("Indapur", schema), (name, sch));
+
+            DataTable sro = new DataTable();
+            sro.Columns.Add("srocode"); sro.Columns.Add("sromname");
+            sro.Rows.Add("sro1", "Haveli 1");
+            GridView gv = new GridView();
+            lr.FillMutationGridByTahsilCode(Db.Name, schema, "t711", gv, sro);
+            DataRowView doc = ((DataView)gv.DataSource).Cast<DataRowView>().Single();
+            Assert.Equal(("Nimgaon", "111 - 2023", "Haveli 1"), ((string)doc["village_name"], (string)doc["docnoyear"], (string)doc["sroname"]));
+
+            gv = new GridView();
+            lr.FillSurveyNoByCensesCode(Db.Name, schema, "270911", "45/1", gv);
+            Assert.Equal("1", ((DataView)gv.DataSource).Cast<DataRowView>().Single()["pin1"]);
+            Assert.Equal("Shyam", lr.FillPartyDetailsOnSelectedPIN(Db.Name, schema, "45/1", "ccode='270911' and pin='45' and pin1='1'", gv).Tables[0].Rows[0]["fname"]);
+
+            Label lbl = new Label();
+            Assert.Equal(1, lr.FillPropertyDocumentInfo(Db.Name, schema, 2023, 111, new GridView()));
+            lr.funUpdatePropertyDetail(Db.Name, schema, 111, 2023, "45/1अ", "1", ref lbl, "tal11");
+            Assert.Equal("45/1अ", lr.FillPropertyDocumentInfonew(Db.Name, schema, 2023, 111).Tables[0].Rows[0]["lr_newattributevalue"]);
+        }
+    }
+}
