@@ -77,7 +77,7 @@ namespace TORTERIO.WebLMISLibrary
             }
             if (addNames.Flag == "true")
             {
-                this.objclscommonfunedit.funUpdateValueSevarthID(addNames.Database, addNames.Schema + ".mut_kharedi", "or_code4=2", "ccode = '" + SqlText(addNames.Ccode) + "'and  mut_no=" + Convert.ToInt32(addNames.Val) + "and pin='" + SqlText(addNames.Pin) + "' and pin1='" + SqlText(addNames.Pin1) + "' and pin2='" + SqlText(addNames.Pin2) + "' and pin3='" + SqlText(addNames.Pin3) + "' and pin4='" + SqlText(addNames.Pin4) + "' and pin5='" + SqlText(addNames.Pin5) + "' and pin6='" + SqlText(addNames.Pin6) + "' and pin7='" + SqlText(addNames.Pin7) + "' and pin8='" + SqlText(addNames.Pin8) + "'", this.userid, ref dbCmd4);
+                this.objclscommonfunedit.funUpdateValueSevarthID(addNames.Database, addNames.Schema + ".mut_kharedi", "or_code4=2", "ccode = '" + SqlText(addNames.Ccode) + "'and  mut_no=" + Convert.ToInt32(addNames.Val) + " and pin='" + SqlText(addNames.Pin) + "' and pin1='" + SqlText(addNames.Pin1) + "' and pin2='" + SqlText(addNames.Pin2) + "' and pin3='" + SqlText(addNames.Pin3) + "' and pin4='" + SqlText(addNames.Pin4) + "' and pin5='" + SqlText(addNames.Pin5) + "' and pin6='" + SqlText(addNames.Pin6) + "' and pin7='" + SqlText(addNames.Pin7) + "' and pin8='" + SqlText(addNames.Pin8) + "'", this.userid, ref dbCmd4);
                 this.objclscommonfunedit.funUpdateValueSevarthID(addNames.Database, addNames.Schema + ".tblrordetails", "pending_mut_flag='F'", "ccode='" + SqlText(addNames.Ccode) + "' AND mutationno=" + Convert.ToInt32(addNames.Val), this.userid, ref dbCmd4);
             }
             return "true";

@@ -21,7 +21,7 @@ namespace TORTERIO.WebLMISLibrary
 
        DataSet ds8a = new DataSet();
         DataSet flag = new DataSet();
-        DataTable dtform7_mut_no = new DataTable();
+        DataTable dtform7_mut_no = new DataTable { Columns = { "ccode", "mut_no", "pin", "pin1", "pin2", "pin3", "pin4", "pin5", "pin6", "pin7", "pin8" } };
         private string loginid = string.Empty;
       
        public string certifyAmal(objCertify Amal,DbCommand dbCmd4)
@@ -287,7 +287,7 @@ namespace TORTERIO.WebLMISLibrary
                             }
                         }
                     }
-                    objclscommonfunedit.funUpdateValueSevarthID(Amal.Database, Amal.Schema + ".mut_kharedi", "or_code4=2", "ccode = '"+Amal.Ccode+"'and  mut_no=" + (Convert.ToInt32(Amal.Val)) + "and remark='Itar-M'", loginid, ref dbCmd4);
+                    objclscommonfunedit.funUpdateValueSevarthID(Amal.Database, Amal.Schema + ".mut_kharedi", "or_code4=2", "ccode = '"+Amal.Ccode+"'and  mut_no=" + (Convert.ToInt32(Amal.Val)) + " and remark='Itar-M'", loginid, ref dbCmd4);
                     objclscommonfunedit.funUpdateValueSevarthID(Amal.Database, Amal.Schema + ".mutregister", "mut_status_code=2", "ccode = '" + Amal.Ccode + "'and mut_no=" + (Convert.ToInt32(Amal.Val)) + "", loginid, ref dbCmd4);
                     objclscommonfunedit.funUpdateValueSevarthID(Amal.Database, Amal.Schema + ".tblrordetails", "pending_mut_flag='F'", "ccode='" + Amal.Ccode + "' AND mutationno=" + Amal.Val, loginid, ref dbCmd4);
 

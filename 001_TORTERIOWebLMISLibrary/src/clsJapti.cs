@@ -61,7 +61,7 @@ namespace TORTERIO.WebLMISLibrary
 
             if (japti.Flag == "true")
             {
-                objclscommonfunedit.funUpdateValueSevarthID(japti.Database, japti.Schema + ".mut_kharedi", "or_code4=2", "ccode = '" + japti.Ccode + "'and  mut_no=" + Convert.ToInt32(japti.Val) + "and pin='" + japti.Pin + "' and pin1='" + japti.Pin1 + "' and pin2='" + japti.Pin2 + "' and pin3='" + japti.Pin3 + "' and pin4='" + japti.Pin4 + "' and pin5='" + japti.Pin5 + "' and pin6='" + japti.Pin6 + "' and pin7='" + japti.Pin7 + "' and pin8='" + japti.Pin8 + "'", userid, ref dbCmd4);
+                objclscommonfunedit.funUpdateValueSevarthID(japti.Database, japti.Schema + ".mut_kharedi", "or_code4=2", "ccode = '" + japti.Ccode + "'and  mut_no=" + Convert.ToInt32(japti.Val) + " and pin='" + japti.Pin + "' and pin1='" + japti.Pin1 + "' and pin2='" + japti.Pin2 + "' and pin3='" + japti.Pin3 + "' and pin4='" + japti.Pin4 + "' and pin5='" + japti.Pin5 + "' and pin6='" + japti.Pin6 + "' and pin7='" + japti.Pin7 + "' and pin8='" + japti.Pin8 + "'", userid, ref dbCmd4);
                 objclscommonfunedit.funUpdateValueSevarthID(japti.Database, japti.Schema + ".tblrordetails", "pending_mut_flag='F'", "ccode='" + japti.Ccode + "' AND mutationno=" + japti.Val + "", userid.Trim(), ref dbCmd4);
             }
 

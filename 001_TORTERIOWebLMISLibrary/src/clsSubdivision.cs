@@ -19,7 +19,7 @@ namespace TORTERIO.WebLMISLibrary
         DataSet ds1 = new DataSet();
         DataSet ds8a = new DataSet();
         DataSet flag = new DataSet();
-        DataTable dtform7_mut_no = new DataTable();
+        DataTable dtform7_mut_no = new DataTable { Columns = { "ccode", "mut_no", "pin", "pin1", "pin2", "pin3", "pin4", "pin5", "pin6", "pin7", "pin8" } };
         private string loginid = string.Empty;
         public string certifySub(objCertify Sub,DbCommand dbCmd4)
         {
@@ -433,7 +433,7 @@ namespace TORTERIO.WebLMISLibrary
 
             //update mut kharedi itar m to 2
 
-            ret = objclscommonfunedit.funUpdateValueSevarthID(Sub.Database, Sub.Schema + ".mut_kharedi", "or_code4=2", "ccode = '" + Sub.Ccode + "'and  mut_no=" + Convert.ToInt32(Sub.Val) + "and remark='Itar-M'", loginid, ref dbCmd4);
+            ret = objclscommonfunedit.funUpdateValueSevarthID(Sub.Database, Sub.Schema + ".mut_kharedi", "or_code4=2", "ccode = '" + Sub.Ccode + "'and  mut_no=" + Convert.ToInt32(Sub.Val) + " and remark='Itar-M'", loginid, ref dbCmd4);
 
             ret = objclscommonfunedit.funUpdateValueSevarthID(Sub.Database, Sub.Schema + ".mutregister", "mut_status_code=2", "ccode = '" + Sub.Ccode + "'and mut_no=" + Convert.ToInt32(Sub.Val) + "", loginid, ref dbCmd4);
             
