@@ -90,7 +90,7 @@ namespace Tests
                 "'SUB1',101,'7',1,53,2,0.6,1,0,2,0," + Pins("10"));
             Put("mut_kharedi_buyer", "ccode,mut_no,buyer_doc_type1,tenure_code," + PinCols, "'SUB1',101,61,2," + Pins("10/1"));
             Put("mut_kharedi_buyer", "ccode,mut_no,buyer_doc_type1,fname,mname,lname,topan_name,buyer_khata_no,usrno,buyer_area_tot,na_assessment,buyer_anne,buyer_pai,buyer_area_pot,buyer_khata_type," + PinCols,
-                "'SUB1',101,53,'Shyam','K','P','','8',1,0.4,1,0,0,0,1," + Pins("10/1"));
+                "'SUB1',101,53,'Shyam','K','P','','8',1,0.4,1,0,0,0,'1'," + Pins("10/1"));
 
             Assert.Equal("true", InTransaction(cmd => new clsSubdivision().certifySub(Mutation("SUB1", 101, "10"), cmd)));
 
@@ -142,6 +142,22 @@ namespace Tests
             Assert.Equal("Y", One("SELECT marked FROM S.form7_khata WHERE ccode=@p0 AND khata_no='5'", ccode));
             Assert.Equal(211, One("SELECT mut_no FROM S.form7_khata WHERE ccode=@p0 AND khata_no='500001' AND pin='22'", ccode));
             Assert.Equal(211, One("SELECT old_mut_no FROM S.holder_detail WHERE ccode=@p0 AND khata_no='500001'", ccode));
+        }
+
+        /// <summary>Buyers taking new khatas (khata type 1) on one survey: each khata gets its own form 8A row with its own area.</summary>
+        [Theory]
+        [InlineData("NKH1", "sub")]
+        [InlineData("NKH2", "amal")]
+        public void EachNewKhataOfTheBuyersGetsItsOwnEightA(string ccode, string by)
+        {
+            Pending(ccode, 221, "23");
+            string cols = "ccode,mut_no,buyer_doc_type1,fname,mname,lname,topan_name,buyer_khata_no,usrno,buyer_area_tot,na_assessment,buyer_anne,buyer_pai,buyer_area_pot,buyer_khata_type," + PinCols;
+            Put("mut_kharedi_buyer", cols, "'" + ccode + "',221,53,'Asha','K','P','','11',1,0.3,1,0,0,0,'1'," + Pins("23/1"));
+            Put("mut_kharedi_buyer", cols, "'" + ccode + "',221,53,'Usha','K','P','','12',1,0.2,1,0,0,0,'1'," + Pins("23/1"));
+            objCertify o = Mutation(ccode, 221, "23");
+            InTransaction(cmd => by == "sub" ? new clsSubdivision().certifySub(o, cmd) : new clsAmalgamation().certifyAmal(o, cmd));
+
+            Assert.Equal("11 0.3,12 0.2", One("SELECT string_agg(khata_no||' '||area_8a, ',' ORDER BY khata_no) FROM S.form8a WHERE ccode=@p0 AND pin1='1'", ccode));
         }
 
         /// <summary>Two surveys of a pending exchange, each with its own 7/12 (survey A with every table).</summary>

@@ -183,7 +183,7 @@ namespace TORTERIO.WebLMISLibrary
                             bool flag = true;
                             for (int i = 0; i <= ds.Tables[0].Rows.Count - 1; i++)
                             {
-                                if (ds.Tables[0].Rows[i][22].Equals(1))
+                                if (ds.Tables[0].Rows[i][22].ToString() == "1")
                                 {
                                     k = objclscommonfunedit.funReturnSingleValueInt(Amal.Database, Amal.Schema + ".form8a", "COUNT(*)", "ccode='" + (ds.Tables[0].Rows[i][0]) + "' and numeric_pin='" + ds.Tables[0].Rows[i]["pin"] + "' and pin='" + ds.Tables[0].Rows[i]["pin"] + "' and pin1='" + ds.Tables[0].Rows[i]["pin1"] + "' and pin2='" + ds.Tables[0].Rows[i]["pin2"] + "' and pin3='" + ds.Tables[0].Rows[i]["pin3"] + "' and pin4='" + ds.Tables[0].Rows[i]["pin4"] + "' and pin5='" + ds.Tables[0].Rows[i]["pin5"] + "' and pin6='" + ds.Tables[0].Rows[i]["pin6"] + "' and pin7='" + ds.Tables[0].Rows[i]["pin7"] + "' and pin8='" + ds.Tables[0].Rows[i]["pin8"] + "' and khata_no='" + ds.Tables[0].Rows[i]["khata_no"] + "'", "");
                                     if (k == 0)

@@ -267,7 +267,7 @@ namespace TORTERIO.WebLMISLibrary
                     stEntryLocationForm8a = new string[50];
                     for (int i = 0; i <= ds.Tables[0].Rows.Count - 1; i++)
                     {
-                        if (ds.Tables[0].Rows[i][22].Equals(1))
+                        if (ds.Tables[0].Rows[i][22].ToString() == "1")
                         {
                             cnt = this.objclscommonfunedit.funReturnSingleValueInt(Sub.Database, Sub.Schema + ".form8a", "COUNT(*)", "ccode='" + ds.Tables[0].Rows[i][0].ToString() + "' and numeric_pin='" + ds.Tables[0].Rows[i]["pin"].ToString() + "' and pin='" + ds.Tables[0].Rows[i]["pin"].ToString() + "' and pin1='" + ds.Tables[0].Rows[i]["pin1"].ToString() + "' and pin2='" + ds.Tables[0].Rows[i]["pin2"].ToString() + "' and pin3='" + ds.Tables[0].Rows[i]["pin3"].ToString() + "' and pin4='" + ds.Tables[0].Rows[i]["pin4"].ToString() + "' and pin5='" + ds.Tables[0].Rows[i]["pin5"].ToString() + "' and pin6='" + ds.Tables[0].Rows[i]["pin6"].ToString() + "' and pin7='" + ds.Tables[0].Rows[i]["pin7"].ToString() + "' and pin8='" + ds.Tables[0].Rows[i]["pin8"].ToString() + "' and khata_no='" + ds.Tables[0].Rows[i]["khata_no"].ToString() + "'", "");
                             if (cnt == 0)

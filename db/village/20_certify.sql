@@ -28,32 +28,34 @@ ALTER TABLE mut_kharedi_seller ADD COLUMN IF NOT EXISTS ccode text, ADD COLUMN I
   ADD COLUMN IF NOT EXISTS pin text, ADD COLUMN IF NOT EXISTS pin1 text, ADD COLUMN IF NOT EXISTS pin2 text,
   ADD COLUMN IF NOT EXISTS pin3 text, ADD COLUMN IF NOT EXISTS pin4 text, ADD COLUMN IF NOT EXISTS pin5 text,
   ADD COLUMN IF NOT EXISTS pin6 text, ADD COLUMN IF NOT EXISTS pin7 text, ADD COLUMN IF NOT EXISTS pin8 text,
-  ADD COLUMN IF NOT EXISTS seller_khata_no text, ADD COLUMN IF NOT EXISTS usrno integer, ADD COLUMN IF NOT EXISTS seller_usrno integer,
+  ADD COLUMN IF NOT EXISTS seller_khata_no text, ADD COLUMN IF NOT EXISTS usrno integer, ADD COLUMN IF NOT EXISTS seller_usrno numeric,
   ADD COLUMN IF NOT EXISTS seller_name text, ADD COLUMN IF NOT EXISTS fname text, ADD COLUMN IF NOT EXISTS mname text,
   ADD COLUMN IF NOT EXISTS lname text, ADD COLUMN IF NOT EXISTS topan_name text, ADD COLUMN IF NOT EXISTS tenure_code integer,
   ADD COLUMN IF NOT EXISTS seller_area_tot numeric, ADD COLUMN IF NOT EXISTS seller_area_culti numeric,
   ADD COLUMN IF NOT EXISTS seller_area_pot numeric, ADD COLUMN IF NOT EXISTS na_assessment numeric,
   ADD COLUMN IF NOT EXISTS anne numeric, ADD COLUMN IF NOT EXISTS pai numeric, ADD COLUMN IF NOT EXISTS seller_anne numeric;
 
--- clsJapti's pre-certification reads the buyer rows by position: 1 mut_no, 24 usrno, 28-36 pin..pin8, 40 buyer_name,
--- 41 tenure_code, 42 tenure_sub_code; the order below keeps them there.
 CREATE TABLE IF NOT EXISTS mut_kharedi_buyer ();
-ALTER TABLE mut_kharedi_buyer ADD COLUMN IF NOT EXISTS ccode text, ADD COLUMN IF NOT EXISTS mut_no integer,
-  ADD COLUMN IF NOT EXISTS buyer_doc_type1 integer, ADD COLUMN IF NOT EXISTS fname text, ADD COLUMN IF NOT EXISTS mname text,
-  ADD COLUMN IF NOT EXISTS lname text, ADD COLUMN IF NOT EXISTS topan_name text, ADD COLUMN IF NOT EXISTS buyer_khata_no text,
-  ADD COLUMN IF NOT EXISTS khata_no text, ADD COLUMN IF NOT EXISTS buyer_khata_type integer,
+CREATE TABLE IF NOT EXISTS verify_mut_kharedi_buyer ();
+DO $$ DECLARE t text; BEGIN
+  FOREACH t IN ARRAY ARRAY['mut_kharedi_buyer', 'verify_mut_kharedi_buyer'] LOOP
+    EXECUTE 'ALTER TABLE ' || t || ' ADD COLUMN IF NOT EXISTS ccode text, ADD COLUMN IF NOT EXISTS mut_no integer,
+      ADD COLUMN IF NOT EXISTS usrno numeric, ADD COLUMN IF NOT EXISTS fname text, ADD COLUMN IF NOT EXISTS mname text,
+      ADD COLUMN IF NOT EXISTS lname text, ADD COLUMN IF NOT EXISTS topan_name text, ADD COLUMN IF NOT EXISTS khata_no text,
+      ADD COLUMN IF NOT EXISTS buyer_doc_type1 integer, ADD COLUMN IF NOT EXISTS buyer_name text, ADD COLUMN IF NOT EXISTS buyer_khata_type text,
+      ADD COLUMN IF NOT EXISTS tenure_code integer, ADD COLUMN IF NOT EXISTS tenure_sub_code integer, ADD COLUMN IF NOT EXISTS pin text,
+      ADD COLUMN IF NOT EXISTS pin1 text, ADD COLUMN IF NOT EXISTS pin2 text, ADD COLUMN IF NOT EXISTS pin3 text,
+      ADD COLUMN IF NOT EXISTS pin4 text, ADD COLUMN IF NOT EXISTS pin5 text, ADD COLUMN IF NOT EXISTS pin6 text,
+      ADD COLUMN IF NOT EXISTS pin7 text, ADD COLUMN IF NOT EXISTS pin8 text';
+  END LOOP;
+END $$;
+ALTER TABLE mut_kharedi_buyer ADD COLUMN IF NOT EXISTS buyer_khata_no text, ADD COLUMN IF NOT EXISTS tenure_sub_code1 integer,
   ADD COLUMN IF NOT EXISTS buyer_area_tot numeric, ADD COLUMN IF NOT EXISTS buyer_area_culti numeric,
   ADD COLUMN IF NOT EXISTS buyer_area_pot numeric, ADD COLUMN IF NOT EXISTS buyer_area_pot2 numeric,
   ADD COLUMN IF NOT EXISTS buyer_anne numeric, ADD COLUMN IF NOT EXISTS buyer_pai numeric, ADD COLUMN IF NOT EXISTS na_assessment numeric,
   ADD COLUMN IF NOT EXISTS na_area_h numeric, ADD COLUMN IF NOT EXISTS jirayat_area_h numeric, ADD COLUMN IF NOT EXISTS bagayat_area_h numeric,
   ADD COLUMN IF NOT EXISTS tari_area_h numeric, ADD COLUMN IF NOT EXISTS varkas_area_h numeric, ADD COLUMN IF NOT EXISTS itar_area_h numeric,
-  ADD COLUMN IF NOT EXISTS judi numeric, ADD COLUMN IF NOT EXISTS usrno integer, ADD COLUMN IF NOT EXISTS tenure_sub_code1 integer,
-  ADD COLUMN IF NOT EXISTS buyer_doc_type2 integer, ADD COLUMN IF NOT EXISTS buyer_remark text,
-  ADD COLUMN IF NOT EXISTS pin text, ADD COLUMN IF NOT EXISTS pin1 text, ADD COLUMN IF NOT EXISTS pin2 text,
-  ADD COLUMN IF NOT EXISTS pin3 text, ADD COLUMN IF NOT EXISTS pin4 text, ADD COLUMN IF NOT EXISTS pin5 text,
-  ADD COLUMN IF NOT EXISTS pin6 text, ADD COLUMN IF NOT EXISTS pin7 text, ADD COLUMN IF NOT EXISTS pin8 text,
-  ADD COLUMN IF NOT EXISTS buyer_age integer, ADD COLUMN IF NOT EXISTS buyer_address text, ADD COLUMN IF NOT EXISTS buyer_relation text,
-  ADD COLUMN IF NOT EXISTS buyer_name text, ADD COLUMN IF NOT EXISTS tenure_code integer, ADD COLUMN IF NOT EXISTS tenure_sub_code integer;
+  ADD COLUMN IF NOT EXISTS judi numeric;
 
 CREATE TABLE IF NOT EXISTS tblrordetails ();
 ALTER TABLE tblrordetails ADD COLUMN IF NOT EXISTS ccode text, ADD COLUMN IF NOT EXISTS mutationno integer,
@@ -155,9 +157,13 @@ ALTER TABLE holder_detail ADD COLUMN IF NOT EXISTS ccode text, ADD COLUMN IF NOT
   ADD COLUMN IF NOT EXISTS lname text, ADD COLUMN IF NOT EXISTS topan_name text, ADD COLUMN IF NOT EXISTS usrno integer,
   ADD COLUMN IF NOT EXISTS marked text, ADD COLUMN IF NOT EXISTS old_mut_no integer;
 
--- The talathi's verified copy of a mutation (read by the talathi_ certifications).
-CREATE TABLE IF NOT EXISTS verify_mut_kharedi (LIKE mut_kharedi);
-CREATE TABLE IF NOT EXISTS verify_mut_kharedi_buyer (LIKE mut_kharedi_buyer);
+-- The talathi's verified copy of a mutation's survey rows (read by the talathi_ certifications; its buyers are above).
+CREATE TABLE IF NOT EXISTS verify_mut_kharedi ();
+ALTER TABLE verify_mut_kharedi ADD COLUMN IF NOT EXISTS ccode text, ADD COLUMN IF NOT EXISTS mut_no integer,
+  ADD COLUMN IF NOT EXISTS or_code3 integer, ADD COLUMN IF NOT EXISTS pin text, ADD COLUMN IF NOT EXISTS pin1 text,
+  ADD COLUMN IF NOT EXISTS pin2 text, ADD COLUMN IF NOT EXISTS pin3 text, ADD COLUMN IF NOT EXISTS pin4 text,
+  ADD COLUMN IF NOT EXISTS pin5 text, ADD COLUMN IF NOT EXISTS pin6 text, ADD COLUMN IF NOT EXISTS pin7 text,
+  ADD COLUMN IF NOT EXISTS pin8 text;
 
 -- The pre-certification copy of the 7/12 (written by the precertify and talathi_ methods).
 CREATE TABLE IF NOT EXISTS pre_form7 (LIKE form7);
@@ -167,17 +173,19 @@ CREATE TABLE IF NOT EXISTS pre_form7_mut_no (LIKE form7_mut_no);
 CREATE TABLE IF NOT EXISTS pre_form7_orights (LIKE form7_orights);
 CREATE TABLE IF NOT EXISTS pre_holder_detail (LIKE holder_detail);
 
--- A new mutation's rows, one table at a time: INSERT INTO schema.table (columns) VALUES (values); the _em form notes the user.
+-- Inserts one row: the callers give the column list and the ready-quoted value list of <schema>.<table>
+-- (the same procedure as the mutation entry's; laid identically wherever it comes first).
 CREATE OR REPLACE FUNCTION sptblmutregister_all(para_schema_name text, para_table_name text, para_column_name text,
   para_column_value text, OUT para_id int) LANGUAGE plpgsql AS $$
 BEGIN
-  EXECUTE 'INSERT INTO ' || para_schema_name || '.' || para_table_name || ' (' || para_column_name || ') VALUES (' || para_column_value || ')';
+  EXECUTE 'INSERT INTO ' || para_schema_name || '.' || para_table_name || ' (' || para_column_name || ') VALUES ('
+    || para_column_value || ')';
   GET DIAGNOSTICS para_id = ROW_COUNT;
 END $$;
 
+-- The same, noting the user and application in <schema>.em_log.
 CREATE OR REPLACE FUNCTION sptblmutregister_all_em(para_schema_name text, para_table_name text, para_column_name text,
-  para_column_value text, para_login_id text DEFAULT NULL, para_app_name text DEFAULT NULL, OUT para_id int) LANGUAGE plpgsql
-  SET search_path FROM CURRENT AS $$
+  para_column_value text, para_login_id text, para_app_name text, OUT para_id int) LANGUAGE plpgsql SET search_path FROM CURRENT AS $$
 BEGIN
   para_id := sptblmutregister_all(para_schema_name, para_table_name, para_column_name, para_column_value);
   PERFORM em_note(para_schema_name || '.' || para_table_name, para_login_id, para_app_name, 'insert', para_id);
