@@ -65,11 +65,11 @@ namespace Tests
         }
 
         /// <summary>A pending mutation: register entry, its survey row in mut_kharedi, the pending flag on the ROR, the officers.</summary>
-        private void Pending(string ccode, int mut, string survey, int orCode3 = 0, string muktiar = "0")
+        private void Pending(string ccode, int mut, string survey, int orCode3 = 0)
         {
             Put("m_officermast", "ccode,username,user_type", "'" + ccode + "','cir1','1'");
             Put("m_officermast", "ccode,username,user_type", "'" + ccode + "','tal1','2'");
-            Put("mutregister", "ccode,mut_no,mut_type,muktiar,mut_status_code", "'" + ccode + "'," + mut + ",3,'" + muktiar + "',1");
+            Put("mutregister", "ccode,mut_no,mut_type,muktiar,mut_status_code", "'" + ccode + "'," + mut + ",3,'0',1");
             Put("mut_kharedi", "ccode,mut_no,or_code3,or_code4,remark," + PinCols, "'" + ccode + "'," + mut + "," + orCode3 + ",0,'Itar-M'," + Pins(survey));
             Put("tblrordetails", "ccode,mutationno,pending_mut_flag," + PinCols, "'" + ccode + "'," + mut + ",'T'," + Pins(survey));
         }
@@ -117,13 +117,15 @@ namespace Tests
             Put("mut_kharedi_seller", "ccode,mut_no,seller_usrno,fname,mname,lname,topan_name," + PinCols, "'AML1',201,91,'Ram','K','P',''," + Pins("21"));
             Put("mut_kharedi_buyer", "ccode,mut_no,buyer_doc_type1,jirayat_area_h,bagayat_area_h,tari_area_h,varkas_area_h,itar_area_h,buyer_area_culti,na_area_h,na_assessment,buyer_area_pot,buyer_area_pot2,judi,buyer_area_tot," + PinCols,
                 "'AML1',201,51,1.5,0,0,0,0,1.5,0,0,0,0,0,1.5," + Pins("20"));
+            Put("mut_kharedi_buyer", "ccode,mut_no,buyer_doc_type1,tenure_code," + PinCols, "'AML1',201,61,2," + Pins("20/1"));
 
             Assert.Equal("true", InTransaction(cmd => new clsAmalgamation().certifyAmal(Mutation("AML1", 201, "20"), cmd)));
 
             Assert.Equal(0L, One("SELECT count(*) FROM S.form7_khata WHERE ccode='AML1' AND pin='21'"));
             Assert.Equal(2.0m, One("SELECT total_area_h FROM S.form7_khata WHERE ccode='AML1' AND pin='20' AND khata_no='6' AND mut_no=201"));
-            DataRow area = Db.Query("SELECT * FROM " + S + ".form7_area WHERE ccode='AML1' AND pin='20'").Rows[0];
+            DataRow area = Db.Query("SELECT * FROM " + S + ".form7_area WHERE ccode='AML1' AND pin='20' AND pin1='0'").Rows[0];
             Assert.Equal(new object[] { 1.5m, 201, 60 }, new[] { area["jirayat_area_h"], area["mut_no"], area["old_mut_no"] });
+            Assert.Equal("201 201", One("SELECT f.mut_no||' '||a.mut_no FROM S.form7 f JOIN S.form7_area a USING (ccode, pin, pin1) WHERE ccode='AML1' AND pin1='1'"));
             Assert.Equal(2, One("SELECT mut_status_code FROM S.mutregister WHERE ccode='AML1' AND mut_no=201"));
             AssertCertified("AML1", 201);
         }
