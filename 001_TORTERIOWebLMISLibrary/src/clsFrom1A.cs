@@ -118,7 +118,7 @@ namespace TORTERIO.WebLMISLibrary
         public int funReturnSingleValueInt(string databaseName, string TableName, string ColValue, string Condition, string Orderby)
         {
 
-            DataBaseHandler ObjDB = new DataBaseHandler("Tahsil Connection String");
+            DataBaseHandler ObjDB = new DataBaseHandler(databaseName, "Tahsil Connection String");
 
             DataSet ds = new DataSet();
 
