@@ -466,7 +466,7 @@ namespace TORTERIO.WebLMISLibrary
             dhn.SetInParameter(command, "@ccode", DbType.String, ccode);
             dhn.SetInParameter(command, "@opr", DbType.String, opr);
             dhn.SetInParameter(command, "@para_year", DbType.String, year);
-            dhn.SetInParameter(command, "@para_year", DbType.String, receipt_no);
+            dhn.SetInParameter(command, "@para_receipt_no", DbType.String, receipt_no);
             return dhn.FillDataset(command);
         }
 
@@ -965,7 +965,7 @@ namespace TORTERIO.WebLMISLibrary
             dhn.SetInParameter(command, "@schema_name", DbType.String, schemaname);
             dhn.SetInParameter(command, "@ccode", DbType.String, ccode);
             dhn.SetInParameter(command, "@para_receipt_no", DbType.String, receipt_no);
-            dhn.SetInParameter(command, "@para_book_no", DbType.Int32, book_no);
+            dhn.SetInParameter(command, "@para_book_no", DbType.Int32, Convert.ToInt32(book_no));
             dhn.SetInParameter(command, "@year", DbType.String, year);
             return dhn.FillDataset(command);
         }
@@ -977,7 +977,7 @@ namespace TORTERIO.WebLMISLibrary
             dhn.SetInParameter(command, "@schema_name", DbType.String, schemaname);
             dhn.SetInParameter(command, "@ccode", DbType.String, ccode);
             dhn.SetInParameter(command, "@para_receipt_no", DbType.String, receipt_no);
-            dhn.SetInParameter(command, "@para_book_no", DbType.Int32, book_no);
+            dhn.SetInParameter(command, "@para_book_no", DbType.Int32, Convert.ToInt32(book_no));
             dhn.SetInParameter(command, "@year", DbType.String, year);
             return dhn.FillDataset(command);
         }
@@ -988,8 +988,8 @@ namespace TORTERIO.WebLMISLibrary
             command = dhn.SetCommandText(@"rcis_uni.spget_receipt_total", CommandType.StoredProcedure);
             dhn.SetInParameter(command, "@schema_name", DbType.String, schemaname);
             dhn.SetInParameter(command, "@ccode", DbType.String, ccode);
-            dhn.SetInParameter(command, "@challan_no", DbType.Int32, receipt_from);
-            dhn.SetInParameter(command, "@challan_no", DbType.Int32, receipt_to);
+            dhn.SetInParameter(command, "@receipt_from", DbType.Int32, Convert.ToInt32(receipt_from));
+            dhn.SetInParameter(command, "@receipt_to", DbType.Int32, Convert.ToInt32(receipt_to));
             dhn.SetInParameter(command, "@year", DbType.String, year);
             return dhn.FillDataset(command);
         }
@@ -1197,8 +1197,8 @@ namespace TORTERIO.WebLMISLibrary
             command = dhn.SetCommandText(@"rcis_uni.spget_total_amount", CommandType.StoredProcedure);
             dhn.SetInParameter(command, "@schema_name", DbType.String, schemaname);
             dhn.SetInParameter(command, "@ccode", DbType.String, ccode);
-            dhn.SetInParameter(command, "@receipt_no1", DbType.Int32, receipt_no1);
-            dhn.SetInParameter(command, "@receipt_no2", DbType.Int32, receipt_no2);
+            dhn.SetInParameter(command, "@receipt_no1", DbType.Int32, Convert.ToInt32(receipt_no1));
+            dhn.SetInParameter(command, "@receipt_no2", DbType.Int32, Convert.ToInt32(receipt_no2));
             dhn.SetInParameter(command, "@para_year", DbType.String, year);
             return dhn.FillDataset(command);
         }
@@ -1228,7 +1228,7 @@ namespace TORTERIO.WebLMISLibrary
             string Values = "'" + EscapeSqlLiteral(NewID) + "','" + EscapeSqlLiteral(userId) + "','" + EscapeSqlLiteral(DataBasename) + "','" + EscapeSqlLiteral(schemaname) + "','" + EscapeSqlLiteral(loginTime) + "','" + EscapeSqlLiteral(ipAddress) + "','" + EscapeSqlLiteral(year) + "','" + EscapeSqlLiteral(district) + "','" + EscapeSqlLiteral(taluka) + "'";
             string loginTable = "login_echawadi";
             DbCommand dCmd = dataBaseH.SetCommandText(@"rcis_uni.sptblchawadi", CommandType.StoredProcedure);
-            dataBaseH.SetInParameter(dCmd, "@para_schema_name", DbType.String, schemaname);
+            dataBaseH.SetInParameter(dCmd, "@para_schema_name", DbType.String, "rcis_uni");
             dataBaseH.SetInParameter(dCmd, "@para_table_name", DbType.String, loginTable);
             dataBaseH.SetInParameter(dCmd, "@para_column_name", DbType.String, columnName);
             dataBaseH.SetInParameter(dCmd, "@para_column_value", DbType.String, Values);
@@ -1245,7 +1245,7 @@ namespace TORTERIO.WebLMISLibrary
             
             DataBaseHandler dataBaseH = new DataBaseHandler("LRSRO Connection String");
             DbCommand dCmd = dataBaseH.SetCommandText(@"rcis_uni.spchawdiupdate", CommandType.StoredProcedure);
-            dataBaseH.SetInParameter(dCmd, "@para_schema_name", DbType.String, schemaname);
+            dataBaseH.SetInParameter(dCmd, "@para_schema_name", DbType.String, "rcis_uni");
             dataBaseH.SetInParameter(dCmd, "@para_table_name", DbType.String, loginTable);
             dataBaseH.SetInParameter(dCmd, "@para_set", DbType.String, setUpdate);
             dataBaseH.SetInParameter(dCmd, "@para_condition", DbType.String, condition);
