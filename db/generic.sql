@@ -48,22 +48,22 @@ END $$;
 
 CREATE OR REPLACE FUNCTION sp_insert_em(para_table_name text, para_column_name text DEFAULT NULL, para_column_value text DEFAULT NULL,
   para_login_id text DEFAULT NULL, para_app_name text DEFAULT NULL, para_set_column text DEFAULT NULL, para_condition_column text DEFAULT NULL, OUT para_id int)
-LANGUAGE plpgsql AS $$
+LANGUAGE plpgsql SET search_path FROM CURRENT AS $$
 BEGIN
-  para_id := (sp_insert(para_table_name, para_column_name, para_column_value, para_set_column, para_condition_column)).para_id;
+  para_id := sp_insert(para_table_name, para_column_name, para_column_value, para_set_column, para_condition_column);
   PERFORM em_note(para_table_name, para_login_id, para_app_name, 'insert', para_id);
 END $$;
 
 CREATE OR REPLACE FUNCTION sp_update_em(para_table_name text, para_set_column text, para_condition_column text DEFAULT '',
-  para_login_id text DEFAULT NULL, para_app_name text DEFAULT NULL, OUT para_id int) LANGUAGE plpgsql AS $$
+  para_login_id text DEFAULT NULL, para_app_name text DEFAULT NULL, OUT para_id int) LANGUAGE plpgsql SET search_path FROM CURRENT AS $$
 BEGIN
-  para_id := (sp_update(para_table_name, para_set_column, para_condition_column)).para_id;
+  para_id := sp_update(para_table_name, para_set_column, para_condition_column);
   PERFORM em_note(para_table_name, para_login_id, para_app_name, 'update', para_id);
 END $$;
 
 CREATE OR REPLACE FUNCTION sp_delete_em(para_table_name text, para_condition_column text DEFAULT '',
-  para_login_id text DEFAULT NULL, para_app_name text DEFAULT NULL, OUT para_id int) LANGUAGE plpgsql AS $$
+  para_login_id text DEFAULT NULL, para_app_name text DEFAULT NULL, OUT para_id int) LANGUAGE plpgsql SET search_path FROM CURRENT AS $$
 BEGIN
-  para_id := (sp_delete(para_table_name, para_condition_column)).para_id;
+  para_id := sp_delete(para_table_name, para_condition_column);
   PERFORM em_note(para_table_name, para_login_id, para_app_name, 'delete', para_id);
 END $$;
