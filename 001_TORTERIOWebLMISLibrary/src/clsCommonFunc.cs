@@ -288,14 +288,14 @@ public void funInsertUpdateDataInputEntry(string DataBaseName, string SchemaName
             catch (NpgsqlException npge)
             {
                 lblMessage.Text = "समस्या :";
-                funcRollBackEntry(DataBaseName, SchemaName, ccode, mut_no);
+                funcRollBackEntry(DataBaseName, SchemaName, ccode, Convert.ToInt32(Mut));
                 lblMessage.Text = "माहिती साठवली नाही";
                 throw npge;
             }
             catch (Exception ex)
             {
                 lblMessage.Text = "समस्या :";
-                funcRollBackEntry(DataBaseName, SchemaName, ccode, mut_no);
+                funcRollBackEntry(DataBaseName, SchemaName, ccode, Convert.ToInt32(Mut));
                 lblMessage.Text = "माहिती साठवली नाही";
                 throw ex;
             }
@@ -506,14 +506,14 @@ public void funInsertUpdateDataInputEntry(string DataBaseName, string SchemaName
             catch (NpgsqlException npge)
             {
                 lblMessage.Text = "समस्या :";
-                funcRollBackEntry(DataBaseName, SchemaName, ccode, mut_no);
+                funcRollBackEntry(DataBaseName, SchemaName, ccode, Convert.ToInt32(Mut));
                 lblMessage.Text = "माहिती साठवली नाही";
                 throw npge;
             }
             catch (Exception ex)
             {
                 lblMessage.Text = "समस्या :";
-                funcRollBackEntry(DataBaseName, SchemaName, ccode, mut_no);
+                funcRollBackEntry(DataBaseName, SchemaName, ccode, Convert.ToInt32(Mut));
                 lblMessage.Text = "माहिती साठवली नाही";
                 throw ex;
             }
@@ -683,14 +683,14 @@ public void funInsertUpdateDataInputEntry(string DataBaseName, string SchemaName
             catch (NpgsqlException npge)
             {
                 lblMessage.Text = "समस्या :";
-                funcRollBackEntry(DataBaseName, SchemaName, ccode, mut_no);
+                funcRollBackEntry(DataBaseName, SchemaName, ccode, Convert.ToInt32(Mut));
                 lblMessage.Text = "माहिती साठवली नाही";
                 throw npge;
             }
             catch (Exception ex)
             {
                 lblMessage.Text = "समस्या :";
-                funcRollBackEntry(DataBaseName, SchemaName, ccode, mut_no);
+                funcRollBackEntry(DataBaseName, SchemaName, ccode, Convert.ToInt32(Mut));
                 lblMessage.Text = "माहिती साठवली नाही";
                 throw ex;
             }

@@ -226,7 +226,7 @@ namespace TORTERIO.WebLMISLibrary
                 if (MutationRowAffect == 0 || LandRowAffect == 0 || SellerRowAffect1 == 0 || BuyerRowAffect1 == 0)
                 {
                     lblMessage.Text = "माहिती साठवली नाही";
-                    funcRollBackEntry(DataBaseName, SchemaName, ccode, khata_id);
+                    funcRollBackEntry(DataBaseName, SchemaName, ccode, Mutnumber);
                 }
                 else
 
@@ -235,14 +235,14 @@ namespace TORTERIO.WebLMISLibrary
             catch (NpgsqlException ex)
             {
                 lblMessage.Text = "समस्या :";
-                funcRollBackEntry(DataBaseName, SchemaName, ccode, khata_id);
+                funcRollBackEntry(DataBaseName, SchemaName, ccode, Mutnumber);
                 lblMessage.Text = "माहिती साठवली नाही";
                 throw ex;
             }
             catch (Exception ex)
             {
                 lblMessage.Text = "समस्या :";
-                funcRollBackEntry(DataBaseName, SchemaName, ccode, khata_id);
+                funcRollBackEntry(DataBaseName, SchemaName, ccode, Mutnumber);
                 lblMessage.Text = "माहिती साठवली नाही";
                 throw ex;
             }

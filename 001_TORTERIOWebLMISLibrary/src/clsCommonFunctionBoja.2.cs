@@ -262,7 +262,7 @@ namespace TORTERIO.WebLMISLibrary
 
                 foreach (DataRow dr in dtpintable.Rows)
                 {
-                    str_column_name = "ccode ,mut_no ,fname,address,mname,khata_no,buyer_doc_type1,buyer_name,tenure_code,tenure_sub_code,pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8";
+                    str_column_name = "ccode ,mut_no ,fname,address,usrno,khata_no,buyer_doc_type1,buyer_name,tenure_code,tenure_sub_code,pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8";
                     str_column_value = "'" + Convert.ToString(drow[1]) + "'," + Convert.ToInt32(mut_no)
                         + ",'" + Convert.ToString(drow[12]) + "','" + Convert.ToString(drow[13])
                         + "','" + Convert.ToString(drow[14]) + "','" + Convert.ToString(drow[15])
@@ -338,7 +338,7 @@ namespace TORTERIO.WebLMISLibrary
                 if (or_code3_count == 0 || verify_mut_kharedi_count == 0 || verify_mut_kharedi_seller_count == 0 || verify_mut_kharedi_buyer_count == 0)
                 {
                     lblMessage.Text = "माहिती साठवली नाही";
-                    funcRollBackEntry(DataBaseName, SchemaName, ccode, taluka_code);
+                    funcRollBackEntry(DataBaseName, SchemaName, ccode, mut_no);
                     return;
                 }
                 else
@@ -352,14 +352,14 @@ namespace TORTERIO.WebLMISLibrary
             catch (NpgsqlException ex1)
             {
                 lblMessage.Text = "समस्या :";
-                funcRollBackEntry(DataBaseName, SchemaName, ccode, taluka_code);
+                funcRollBackEntry(DataBaseName, SchemaName, ccode, mut_no);
                 lblMessage.Text = "माहिती साठवली नाही";
                 throw ex1;
             }
             catch (Exception ex)
             {
                 lblMessage.Text = "समस्या :";
-                funcRollBackEntry(DataBaseName, SchemaName, ccode, taluka_code);
+                funcRollBackEntry(DataBaseName, SchemaName, ccode, mut_no);
                 lblMessage.Text = "माहिती साठवली नाही";
                 throw ex;
             }

@@ -121,7 +121,7 @@ namespace TORTERIO.WebLMISLibrary
                 {
                     strtable_name1="verify_mut_kharedi_buyer";
 
-                    columnname = "ccode ,mut_no ,fname,address,mname,khata_no,buyer_doc_type1,buyer_name,tenure_code,tenure_sub_code,pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8";
+                    columnname = "ccode ,mut_no ,fname,address,usrno,khata_no,buyer_doc_type1,buyer_name,tenure_code,tenure_sub_code,pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8";
                     columnname1 = "'" + funEscapeSqlLiteral(dr[1]) + "'," + Convert.ToInt32(intrefno) + ",'" + funEscapeSqlLiteral(dr[12]) + "','" + funEscapeSqlLiteral(dr[13]) + "','" + funEscapeSqlLiteral(dr[14]) + "','" + funEscapeSqlLiteral(dr[15]) + "'," + Convert.ToInt32(intor_Code) + ", 'दिनांक " +  funEscapeSqlLiteral(dr["ref_date1"]) + " रोजी " + funEscapeSqlLiteral(dr["fnameB"]) + " चा " + funEscapeSqlLiteral(dr["buyer_name"]) + " यांच्या नावे   र.रु." + funEscapeSqlLiteral(dr[5]) + "/- कर्ज.' ," + Convert.ToInt32(dr[20]) + "," + Convert.ToInt32(dr[21]) + ",'" + funEscapeSqlLiteral(drBuyerDetails[0]) + "'," + "'" + funEscapeSqlLiteral(drBuyerDetails[1]) + "'," + "'" + funEscapeSqlLiteral(drBuyerDetails[2]) + "'," + "'" + funEscapeSqlLiteral(drBuyerDetails[3]) + "'," + "'" + funEscapeSqlLiteral(drBuyerDetails[4]) + "'," + "'" + funEscapeSqlLiteral(drBuyerDetails[5]) + "'," + "'" + funEscapeSqlLiteral(drBuyerDetails[6]) + "'," + "'" + funEscapeSqlLiteral(drBuyerDetails[7]) + "'," + "'" + funEscapeSqlLiteral(drBuyerDetails[8]) + "'";
 
                     DbCommand sqlCommanKB = DataBaseHandler2.SetCommandText(SchemaName + ".sptblmutregister_all", CommandType.StoredProcedure);
@@ -155,7 +155,7 @@ namespace TORTERIO.WebLMISLibrary
 
                 if (intresult_m == 0 || intresult_p == 0 || intresult_s == 0 || intresult_b == 0)
                 {
-                    funcRollBackEntry(DataBaseName, SchemaName, strcc, intmutationno);
+                    funcRollBackEntry(DataBaseName, SchemaName, strcc, intrefno);
                     return;
                 }
                 
@@ -163,13 +163,13 @@ namespace TORTERIO.WebLMISLibrary
             catch (NpgsqlException Ex)
             {
                 lblMessage.Text = "समस्या :";
-                funcRollBackEntry(DataBaseName, SchemaName, strcc, intmutationno);
+                funcRollBackEntry(DataBaseName, SchemaName, strcc, intrefno);
                 throw Ex;
             }
             catch (Exception Ex)
             {
                 lblMessage.Text = "समस्या :";
-                funcRollBackEntry(DataBaseName, SchemaName, strcc, intmutationno);
+                funcRollBackEntry(DataBaseName, SchemaName, strcc, intrefno);
                 throw Ex;
             }
 
@@ -334,7 +334,7 @@ namespace TORTERIO.WebLMISLibrary
                 if (intresult_m == 0 || intresult_p == 0 || intresult_s == 0 || intresult_b == 0)
                 {
                     lblMessage.Text = "माहिती साठवली नाही";
-                    funcRollBackEntry(DataBaseName, SchemaName, strcc, intmutationno);
+                    funcRollBackEntry(DataBaseName, SchemaName, strcc, intrefno);
                     return;
                 }
 
@@ -344,14 +344,14 @@ namespace TORTERIO.WebLMISLibrary
             catch (NpgsqlException Ex)
             {
                 lblMessage.Text = "समस्या :";
-                funcRollBackEntry(DataBaseName, SchemaName, strcc, intmutationno);
+                funcRollBackEntry(DataBaseName, SchemaName, strcc, intrefno);
                 lblMessage.Text = "माहिती साठवली नाही";
                 throw Ex;
             }
             catch (Exception Ex)
             {
                 lblMessage.Text = "समस्या :";
-                funcRollBackEntry(DataBaseName, SchemaName, strcc, intmutationno);
+                funcRollBackEntry(DataBaseName, SchemaName, strcc, intrefno);
                 lblMessage.Text = "माहिती साठवली नाही";
                 throw Ex;
             }

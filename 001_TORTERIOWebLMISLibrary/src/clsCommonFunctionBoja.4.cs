@@ -126,7 +126,7 @@ namespace TORTERIO.WebLMISLibrary
                 if (result1 == 0 || result2 == 0 || result3 == 0 || result4 == 0)
                 {
 
-                    funcRollBackEntry(DataBaseName, SchemaName, case_no, flag_id);
+                    funcRollBackEntry(DataBaseName, SchemaName, case_no, intMutation_No);
                     return;
                 }
             }
@@ -134,13 +134,13 @@ namespace TORTERIO.WebLMISLibrary
             catch (Npgsql.NpgsqlException npgEx)
             {
                 lblMessage.Text = "समस्या :";
-                funcRollBackEntry(DataBaseName, SchemaName, case_no, flag_id);
+                funcRollBackEntry(DataBaseName, SchemaName, case_no, intMutation_No);
                 throw npgEx;
             }
             catch (Exception ex)
             {
                 lblMessage.Text = "समस्या :";
-                funcRollBackEntry(DataBaseName, SchemaName, case_no, flag_id);
+                funcRollBackEntry(DataBaseName, SchemaName, case_no, intMutation_No);
                 throw ex;
             }
 
@@ -267,7 +267,7 @@ namespace TORTERIO.WebLMISLibrary
                 {
 
                     lblMessage.Text = "माहिती साठवली नाही";
-                    funcRollBackEntry(DataBaseName, SchemaName, case_no, flag_id);
+                    funcRollBackEntry(DataBaseName, SchemaName, case_no, intMutation_No);
                     return;
                 }
 
@@ -280,14 +280,14 @@ namespace TORTERIO.WebLMISLibrary
             catch (Npgsql.NpgsqlException npgEx)
             {
                 lblMessage.Text = "समस्या :";
-                funcRollBackEntry(DataBaseName, SchemaName, case_no, flag_id);
+                funcRollBackEntry(DataBaseName, SchemaName, case_no, intMutation_No);
                 lblMessage.Text = "माहिती साठवली नाही";
                 throw npgEx;
             }
             catch (Exception ex)
             {
                 lblMessage.Text = "समस्या :";
-                funcRollBackEntry(DataBaseName, SchemaName, case_no, flag_id);
+                funcRollBackEntry(DataBaseName, SchemaName, case_no, intMutation_No);
                 lblMessage.Text = "माहिती साठवली नाही";
                 throw ex;
             }

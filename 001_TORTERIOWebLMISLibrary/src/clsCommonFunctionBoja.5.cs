@@ -213,7 +213,7 @@ namespace TORTERIO.WebLMISLibrary
                 if ((KaulnamaResult == 0) || (PavatiResult == 0) || (sellerResult == 0) || (buyerResult == 0))
                 {
                     lblMessage.Text = "माहिती साठवली नाही";
-                    funcRollBackEntry(DataBaseName, SchemaName, pfcertomanualdefriti, s_ordercode);
+                    funcRollBackEntry(DataBaseName, SchemaName, pfcertomanualdefriti, s_mutationno);
                     return;
                 }
 
@@ -227,7 +227,7 @@ namespace TORTERIO.WebLMISLibrary
                 lblMessage.Text = "समस्या :";
 
 
-                funcRollBackEntry(DataBaseName, SchemaName, pfcertomanualdefriti, s_ordercode);
+                funcRollBackEntry(DataBaseName, SchemaName, pfcertomanualdefriti, s_mutationno);
 
 
 
@@ -240,7 +240,7 @@ namespace TORTERIO.WebLMISLibrary
                 lblMessage.Text = "समस्या :";
 
 
-                funcRollBackEntry(DataBaseName, SchemaName, pfcertomanualdefriti, s_ordercode);
+                funcRollBackEntry(DataBaseName, SchemaName, pfcertomanualdefriti, s_mutationno);
 
 
 
@@ -471,7 +471,7 @@ namespace TORTERIO.WebLMISLibrary
                 if ((KaulnamaResult == 0) || (PavatiResult == 0) || (sellerResult == 0) || (buyerResult == 0))
                 {
                     lblMessage.Text = "माहिती साठवली नाही";
-                    funcRollBackEntry(DataBaseName, SchemaName, pfcertomanualdefriti, s_ordercode);
+                    funcRollBackEntry(DataBaseName, SchemaName, pfcertomanualdefriti, s_mutationno);
                     return;
 
                 }
@@ -485,7 +485,7 @@ namespace TORTERIO.WebLMISLibrary
                 lblMessage.Text = "समस्या :";
 
 
-                funcRollBackEntry(DataBaseName, SchemaName, pfcertomanualdefriti, s_ordercode);
+                funcRollBackEntry(DataBaseName, SchemaName, pfcertomanualdefriti, s_mutationno);
 
 
 
@@ -498,7 +498,7 @@ namespace TORTERIO.WebLMISLibrary
                 lblMessage.Text = "समस्या :";
 
 
-                funcRollBackEntry(DataBaseName, SchemaName, pfcertomanualdefriti, s_ordercode);
+                funcRollBackEntry(DataBaseName, SchemaName, pfcertomanualdefriti, s_mutationno);
 
 
 

@@ -26,7 +26,7 @@ namespace TORTERIO.WebLMISLibrary
             int phase = 0;
             // dtboja must hold at least one row, and only its first row is read. Positional
             // columns are used throughout: [1] is the ccode, also passed as
-            // strSubstituteSchemaName; [2] is the taluka code used for rollback; [3] and [4] are
+            // strSubstituteSchemaName; [2] is the taluka code; [3] and [4] are
             // the mutation type and name; [5] is the amount; [8] to [11] are dates; [12] to [21]
             // are the party and tenure fields. The columns must stay in this order.
             DataRow dr_village = dtboja.Rows[0];
@@ -184,9 +184,9 @@ namespace TORTERIO.WebLMISLibrary
             catch (Exception ex)
             {
                 lblMessage.Text = "समस्या :";
-                // This path rolls back by ccode and taluka code before rethrowing, so partial rows
+                // This path rolls back by ccode and mutation number before rethrowing, so partial rows
                 // from this mutation are removed. The label keeps only the last message.
-                funcRollBackEntry(DataBaseName, SchemaName, strSubstituteSchemaName, taluka_code);
+                funcRollBackEntry(DataBaseName, SchemaName, strSubstituteSchemaName, intMutationNo);
                 lblMessage.Text = "माहिती साठवली नाही";
                 throw ex;
 
@@ -366,7 +366,7 @@ namespace TORTERIO.WebLMISLibrary
                 if ((introws == 0) || (introws1 == 0) || (introws2 == 0) || (introws3 == 0))
                 {
                     lblMessage.Text = "माहिती साठवली नाही";
-                    funcRollBackEntry(DataBaseName, SchemaName, strSubstituteSchemaName, taluka_code);
+                    funcRollBackEntry(DataBaseName, SchemaName, strSubstituteSchemaName, intMutationNo);
                 }
                 else
                 {
@@ -378,16 +378,16 @@ namespace TORTERIO.WebLMISLibrary
             catch (NpgsqlException ex)
             {
                 lblMessage.Text = "समस्या :";
-                // Rolls back by ccode and taluka code before rethrowing, so the caller still sees
+                // Rolls back by ccode and mutation number before rethrowing, so the caller still sees
                 // the exception after the partial rows are removed.
-                funcRollBackEntry(DataBaseName, SchemaName, strSubstituteSchemaName, taluka_code);
+                funcRollBackEntry(DataBaseName, SchemaName, strSubstituteSchemaName, intMutationNo);
                 lblMessage.Text = "माहिती साठवली नाही";
                 throw ex;
             }
             catch (Exception ex)
             {
                 lblMessage.Text = "समस्या :";
-                funcRollBackEntry(DataBaseName, SchemaName, strSubstituteSchemaName, taluka_code);
+                funcRollBackEntry(DataBaseName, SchemaName, strSubstituteSchemaName, intMutationNo);
                 lblMessage.Text = "माहिती साठवली नाही";
                 throw ex;
             }

@@ -39,7 +39,7 @@ namespace TORTERIO.WebLMISLibrary
             int iNetArea = 0;
             int strMutOrCode = 0, strMutRegOrCode = 0;
             // dtboja must hold at least one row, and only the first row is read. Column 1 is the
-            // village code, column 2 the net area given to the rollback, and column 3 the mutation
+            // village code, column 2 the net area, and column 3 the mutation
             // type.
             DataRow dr = dtboja.Rows[0];
             strvilCode = Convert.ToString(dr[1]);
@@ -157,7 +157,7 @@ namespace TORTERIO.WebLMISLibrary
                 {
                     strMutTableName = @"mut_kharedi_buyer";
 
-                    strMutCondin = @"ccode ,mut_no ,fname,address,mname,khata_no,buyer_doc_type1,buyer_name,tenure_code,tenure_sub_code,pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8";
+                    strMutCondin = @"ccode ,mut_no ,fname,address,usrno,khata_no,buyer_doc_type1,buyer_name,tenure_code,tenure_sub_code,pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8";
 
                     // Column 15 is written as khata_no here and as seller_khata_no in the seller
                     // table. Column 20 is the tenure code in both tables, and column 21 is the
@@ -230,7 +230,7 @@ namespace TORTERIO.WebLMISLibrary
                 if (cnt1 == 0 || cnt2 == 0 || cnt3 == 0 || cnt4 == 0)
                 {
                     lblMessage.Text = "माहिती साठवली नाही";
-                    funcRollBackEntry(DataBaseName, SchemaName, strvilCode, iNetArea);
+                    funcRollBackEntry(DataBaseName, SchemaName, strvilCode, strMutNo);
                     return;
                 }
                 else
@@ -248,7 +248,7 @@ namespace TORTERIO.WebLMISLibrary
                 // not-saved text. If funcRollBackEntry itself throws, that exception replaces the
                 // original one.
                 lblMessage.Text = "समस्या :";
-                funcRollBackEntry(DataBaseName, SchemaName, strvilCode, iNetArea);
+                funcRollBackEntry(DataBaseName, SchemaName, strvilCode, strMutNo);
 
                 lblMessage.Text = "माहिती साठवली नाही";
 
@@ -258,7 +258,7 @@ namespace TORTERIO.WebLMISLibrary
             catch (Exception ex3)
             {
                 lblMessage.Text = "समस्या :";
-                funcRollBackEntry(DataBaseName, SchemaName, strvilCode, iNetArea);
+                funcRollBackEntry(DataBaseName, SchemaName, strvilCode, strMutNo);
 
                 lblMessage.Text = "माहिती साठवली नाही";
                 throw ex3;
@@ -370,7 +370,7 @@ namespace TORTERIO.WebLMISLibrary
                 {
                     strMutTableName = @"verify_mut_kharedi_buyer";
 
-                    strMutCondin = @"ccode ,mut_no ,fname,address,mname,khata_no,buyer_doc_type1,buyer_name,tenure_code,tenure_sub_code,pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8";
+                    strMutCondin = @"ccode ,mut_no ,fname,address,usrno,khata_no,buyer_doc_type1,buyer_name,tenure_code,tenure_sub_code,pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8";
 
                     strMutAllCond = "'" + funEscapeLiteral(strvilCode) + "'," + strMutNo + ",'" + funEscapeLiteral(dr[12]) + "','" + funEscapeLiteral(dr[13]) + "','" + funEscapeLiteral(dr[14]) + "','" + funEscapeLiteral(dr[15])
                                   + "'," + strMutOrCode + ",'मिळकत जप्त.'," + Convert.ToInt32(dr[20]) + "," + Convert.ToInt32(dr[21]) + ",'" + funEscapeLiteral(drpintable[0]) + "','" + funEscapeLiteral(drpintable[1]) + "','" + funEscapeLiteral(drpintable[2])
@@ -408,7 +408,7 @@ namespace TORTERIO.WebLMISLibrary
                 if (cnt1 == 0 || cnt2 == 0 || cnt3 == 0 || cnt4 == 0)
                 {
                     lblMessage.Text = "माहिती साठवली नाही";
-                    funcRollBackEntry(DataBaseName, SchemaName, strvilCode, iNetArea);
+                    funcRollBackEntry(DataBaseName, SchemaName, strvilCode, strMutNo);
                     return;
                 }
             }
@@ -417,9 +417,9 @@ namespace TORTERIO.WebLMISLibrary
             catch (NpgsqlException ex)
             {
                 lblMessage.Text = "समस्या :";
-                // The rollback takes the same village code and net area as the main entry's
+                // The rollback takes the same village code and mutation number as the main entry's
                 // rollback.
-                funcRollBackEntry(DataBaseName, SchemaName, strvilCode, iNetArea);
+                funcRollBackEntry(DataBaseName, SchemaName, strvilCode, strMutNo);
 
                 lblMessage.Text = "माहिती साठवली नाही";
 
@@ -428,7 +428,7 @@ namespace TORTERIO.WebLMISLibrary
             catch (Exception ex3)
             {
                 lblMessage.Text = "समस्या :";
-                funcRollBackEntry(DataBaseName, SchemaName, strvilCode, iNetArea);
+                funcRollBackEntry(DataBaseName, SchemaName, strvilCode, strMutNo);
 
                 lblMessage.Text = "माहिती साठवली नाही";
                 throw ex3;

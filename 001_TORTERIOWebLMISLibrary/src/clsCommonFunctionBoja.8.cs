@@ -242,7 +242,7 @@ namespace TORTERIO.WebLMISLibrary
                 if (retamut == 0 || retbmut == 0 || retcmut == 0 || retdmut == 0)
                 {
                     lblMessage.Text = "माहिती साठवली नाही";
-                    funcRollBackEntry(DataBaseName, SchemaName, ccode, talukaid);
+                    funcRollBackEntry(DataBaseName, SchemaName, ccode, mut_no);
                     return;
                 }
                 else
@@ -253,7 +253,7 @@ namespace TORTERIO.WebLMISLibrary
             catch (NpgsqlException exnpsql)
             {
                 lblMessage.Text = "समस्या :";
-                funcRollBackEntry(DataBaseName, SchemaName, ccode, talukaid);
+                funcRollBackEntry(DataBaseName, SchemaName, ccode, mut_no);
 
                 lblMessage.Text = "माहिती साठवली नाही";
 
@@ -262,7 +262,7 @@ namespace TORTERIO.WebLMISLibrary
             catch (Exception ex)
             {
                 lblMessage.Text = "समस्या :";
-                funcRollBackEntry(DataBaseName, SchemaName, ccode, talukaid);
+                funcRollBackEntry(DataBaseName, SchemaName, ccode, mut_no);
 
                 lblMessage.Text = "माहिती साठवली नाही";
 
@@ -447,14 +447,14 @@ namespace TORTERIO.WebLMISLibrary
                 if (retamut == 0 || retbmut == 0 || retcmut == 0 || retdmut == 0)
                 {
                     lblMessage.Text = "माहिती साठवली नाही";
-                    funcRollBackEntry(DataBaseName, SchemaName, ccode, talukaid);
+                    funcRollBackEntry(DataBaseName, SchemaName, ccode, mut_no);
                     return;
                 }
             }
             catch (NpgsqlException exnpsql)
             {
                 lblMessage.Text = "समस्या :";
-                funcRollBackEntry(DataBaseName, SchemaName, ccode, talukaid);
+                funcRollBackEntry(DataBaseName, SchemaName, ccode, mut_no);
 
                 lblMessage.Text = "माहिती साठवली नाही";
 
@@ -463,7 +463,7 @@ namespace TORTERIO.WebLMISLibrary
             catch (Exception ex)
             {
                 lblMessage.Text = "समस्या :";
-                funcRollBackEntry(DataBaseName, SchemaName, ccode, talukaid);
+                funcRollBackEntry(DataBaseName, SchemaName, ccode, mut_no);
 
                 lblMessage.Text = "माहिती साठवली नाही";
 

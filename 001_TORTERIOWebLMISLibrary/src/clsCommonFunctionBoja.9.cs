@@ -101,6 +101,7 @@ namespace TORTERIO.WebLMISLibrary
                 myDataBaseHandler1.SetInParameter(myDbCommand1, "@para_login_id", DbType.String, loginid);
                 myDataBaseHandler1.SetInParameter(myDbCommand1, "@para_app_name", DbType.String, "eMutation");
                 intout1 = myDataBaseHandler1.ExecuteNonQuery(myDbCommand1);
+                myDbCommand1.Parameters.Clear();
 
 
                 myDataBaseHandler1.SetInParameter(myDbCommand1, "@para_table_name", DbType.String,SchemaName + ".mut_kharedi_buyer");
@@ -115,6 +116,7 @@ namespace TORTERIO.WebLMISLibrary
                 myDataBaseHandler1.SetInParameter(myDbCommand1, "@para_app_name", DbType.String, "eMutation");
 
                 intout4 = myDataBaseHandler1.ExecuteNonQuery(myDbCommand1);
+                myDbCommand1.Parameters.Clear();
 
                 myDataBaseHandler1.SetInParameter(myDbCommand1, "@para_table_name", DbType.String, SchemaName + ".mut_kharedi_seller");
                 myDataBaseHandler1.SetInParameter(myDbCommand1, "@para_set_column", DbType.String, "tenure_code=" + Convert.ToInt32(drtemp[20]) + ", tenure_sub_code=" + Convert.ToInt32(drtemp[21]));
@@ -122,6 +124,7 @@ namespace TORTERIO.WebLMISLibrary
                 myDataBaseHandler1.SetInParameter(myDbCommand1, "@para_login_id", DbType.String, loginid);
                 myDataBaseHandler1.SetInParameter(myDbCommand1, "@para_app_name", DbType.String, "eMutation");
                 intout5 = myDataBaseHandler1.ExecuteNonQuery(myDbCommand1);
+                myDbCommand1.Parameters.Clear();
                 //mut_deal
 
                 myDataBaseHandler1.SetInParameter(myDbCommand1, "@para_table_name", DbType.String, SchemaName + ".mut_deal");

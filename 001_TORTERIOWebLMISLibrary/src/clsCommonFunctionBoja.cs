@@ -308,7 +308,7 @@ namespace TORTERIO.WebLMISLibrary
                 if (result == 0 || result_1 == 0 || result_2 == 0 || result_3 == 0)
                 {
                     lblMessage.Text = "माहिती साठवली नाही";
-                    funcRollBackEntry(DataBaseName, SchemaName, ccode, mut_no);
+                    funcRollBackEntry(DataBaseName, SchemaName, ccode, count);
                 }
                 else
                     lblMessage.Text = "माहिती साठवली फ़्रेरफ़ार क्रमांक . " + count;
@@ -316,14 +316,14 @@ namespace TORTERIO.WebLMISLibrary
             catch (NpgsqlException npgException)
             {
                 lblMessage.Text = "समस्या :";
-                funcRollBackEntry(DataBaseName, SchemaName, ccode, mut_no);
+                funcRollBackEntry(DataBaseName, SchemaName, ccode, count);
                 lblMessage.Text = "माहिती साठवली नाही";
                 throw npgException;
             }
             catch (Exception exception)
             {
                 lblMessage.Text = "समस्या :";
-                funcRollBackEntry(DataBaseName, SchemaName, ccode, mut_no);
+                funcRollBackEntry(DataBaseName, SchemaName, ccode, count);
                 lblMessage.Text = "माहिती साठवली नाही";
                 throw exception;
             }

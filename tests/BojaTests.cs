@@ -1,0 +1,154 @@
+using System;
+using System.Data;
+using System.Web.UI.WebControls;
+using TORTERIO.WebLMISLibrary;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>Encumbrance (boja) mutation entry, its verify form, update, delete and roll-back, as the entry page calls them.</summary>
+    public class BojaTests
+    {
+        private readonly string s = Db.Schema("t_boja");
+        private readonly clsCommonFunctionBoja boja = new clsCommonFunctionBoja();
+
+        /// <summary>A village whose last mutation number is 40, with its talathi (user_type 1).</summary>
+        internal static string Village(string s, string ccode)
+        {
+            Db.Exec("INSERT INTO " + s + ".m_village_census (ccode, mut_no) VALUES (@p0, 40); INSERT INTO " + s
+                + ".m_officermast (ccode, username, user_type) VALUES (@p0, 'talathi' || @p0, '1')", ccode);
+            return ccode;
+        }
+
+        /// <summary>The entry page's row: columns by position as the entry methods read them, and the named ones.</summary>
+        internal static DataTable Entry(string ccode, int mutNo)
+        {
+            DataTable t = new DataTable();
+            foreach (string c in ("sr,ccode,mut_no,mut_type,mut_name,amount,ref_no1,ref_no2,ref_date1,ref_date2,mut_date,mut_info_date,"
+                + "bank_name,address,usrno,khata_no,fname,mname,lname,topan_name,tenure_code,tenure_sub_code,user_name,fnameB,buyer_name,"
+                + "information,information_old,information_new,information_original,seller_khata_no,khata_type,or_code1,khata_noS,"
+                + "seller_name,seller_anne,seller_pai,bank_addr,deal,deal_old,deal_new").Split(','))
+                t.Columns.Add(c);
+            t.Rows.Add("1", ccode, mutNo, "57", "boja", "50000", "", "", "2024-01-10", "2024-01-11", "2024-01-12", "2024-01-13",
+                "Bank", "Pune", "7", "12", "Ram", "Hari", "Patil", "", "1", "0", "talathi", "SBI", "Ram Patil",
+                "loan of 50000", "old text", "new text", "original text", "12", "1", "57", "12",
+                "Ram Patil", "1.5", "0", "Pune branch", "deal text", "deal old", "deal new");
+            return t;
+        }
+
+        internal static DataTable Pins(params string[] pins)
+        {
+            DataTable t = new DataTable();
+            foreach (string c in "pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8".Split(','))
+                t.Columns.Add(c);
+            foreach (string pin in pins)
+                t.Rows.Add(pin, "1", "", "", "", "", "", "", "");
+            return t;
+        }
+
+        private int Count(string table, string ccode, int mutNo)
+        {
+            return Convert.ToInt32(Db.Scalar("SELECT count(*) FROM " + s + "." + table + " WHERE ccode=@p0 AND "
+                + (table == "tblrordetails" ? "mutationno" : "mut_no") + "=@p1", ccode, mutNo));
+        }
+
+        [Fact]
+        public void BojaEntryWritesEveryTableUnderTheNextMutationNumber()
+        {
+            string cc = Village(s, "270101");
+            DataTable e = Entry(cc, 5);
+            Label l = new Label();
+            boja.funInsertUpdateDataInputEntry_boja(Db.Name, s, Pins("101", "102"), ref e, ref l);
+
+            Assert.EndsWith("41", l.Text);
+            DataTable r = Db.Query("SELECT m.mut_type, m.amount, m.ref_date1, m.talathi_id, m.table_name, k.pin, k.or_code3, sl.fname,"
+                + " sl.tenure_code, b.usrno, b.khata_no, b.buyer_doc_type1, d.deal_text_original, o.pending_mut_flag FROM " + s + ".mutregister m"
+                + " JOIN " + s + ".mut_kharedi k USING (ccode, mut_no) JOIN " + s + ".mut_kharedi_seller sl USING (ccode, mut_no, pin)"
+                + " JOIN " + s + ".mut_kharedi_buyer b USING (ccode, mut_no, pin) JOIN " + s + ".mut_deal d USING (ccode, mut_no, pin)"
+                + " JOIN " + s + ".tblrordetails o ON o.ccode = m.ccode AND o.mutationno = m.mut_no AND o.pin = k.pin"
+                + " WHERE m.ccode=@p0 AND m.mut_no=41 ORDER BY k.pin", cc);
+            Assert.Equal(2, r.Rows.Count);
+            DataRow row = r.Rows[0];
+            Assert.Equal(new object[] { 57, 50000m, new DateTime(2024, 1, 10), "talathi", "Talathi", "101", 66, "Ram", 1, 7m, "12", 57,
+                "original text", "T" }, row.ItemArray);
+            Assert.Equal(0, Count("mutregister", cc, 5));
+            Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM " + s + ".em_log WHERE login_id = @p0 AND table_name = @p1 AND action = 'insert'",
+                "talathi" + cc, s + ".mutregister"));
+        }
+
+        [Fact]
+        public void BojaVerifyFormLandsInTheVerifyTablesOnly()
+        {
+            string cc = Village(s, "270102");
+            DataTable e = Entry(cc, 5);
+            Label l = new Label();
+            boja.funInsertUpdateDataInputEntry_boja_verify(Db.Name, s, Pins("101"), ref e, ref l);
+
+            DataTable r = Db.Query("SELECT m.amount, m.table_name, k.pin, sl.lname, b.usrno, b.khata_no, d.deal_text FROM " + s + ".verify_mutregister m"
+                + " JOIN " + s + ".verify_mut_kharedi k USING (ccode, mut_no) JOIN " + s + ".verify_mut_kharedi_seller sl USING (ccode, mut_no, pin)"
+                + " JOIN " + s + ".verify_mut_kharedi_buyer b USING (ccode, mut_no, pin) JOIN " + s + ".verify_mut_deal d USING (ccode, mut_no, pin)"
+                + " WHERE m.ccode=@p0 AND m.mut_no=41", cc);
+            Assert.Equal(new object[] { 50000m, "Talathi", "101", "Patil", 7m, "12", "loan of 50000" }, r.Rows[0].ItemArray);
+            Assert.Equal(0, Count("mutregister", cc, 41));
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void BojaUpdateRewritesAmountBuyerAndDeal(bool withSevarthId)
+        {
+            string cc = Village(s, withSevarthId ? "270104" : "270103");
+            DataTable e = Entry(cc, 0);
+            Label l = new Label();
+            boja.funInsertUpdateDataInputEntry_boja(Db.Name, s, Pins("101"), ref e, ref l);
+
+            e = Entry(cc, 41);
+            e.Rows[0]["amount"] = "75000";
+            e.Rows[0]["usrno"] = "9";
+            e.Rows[0]["tenure_code"] = "2";
+            e.Rows[0]["information"] = "loan of 75000";
+            if (withSevarthId)
+                boja.funUpdateBojaEntrySevarthID(Db.Name, s, Pins("101"), ref e, "sevarth1", ref l);
+            else
+                boja.funUpdateBojaEntry(Db.Name, s, Pins("101"), ref e, ref l);
+
+            DataTable r = Db.Query("SELECT m.amount, b.usrno, b.buyer_name, b.tenure_code, sl.tenure_code, d.deal_text FROM " + s + ".mutregister m"
+                + " JOIN " + s + ".mut_kharedi_buyer b USING (ccode, mut_no) JOIN " + s + ".mut_kharedi_seller sl USING (ccode, mut_no)"
+                + " JOIN " + s + ".mut_deal d USING (ccode, mut_no) WHERE m.ccode=@p0 AND m.mut_no=41", cc);
+            Assert.Equal(new object[] { 75000m, 9m, "Bank-Pune-75000", 2, 2, "loan of 75000" }, r.Rows[0].ItemArray);
+        }
+
+        [Fact]
+        public void BojaDeleteRemovesTheMutation()
+        {
+            string cc = Village(s, "270105");
+            DataTable e = Entry(cc, 0);
+            Label l = new Label();
+            boja.funInsertUpdateDataInputEntry_boja(Db.Name, s, Pins("101"), ref e, ref l);
+            boja.funDeleteBojaEntry(Db.Name, s, cc, 41, ref l);
+
+            foreach (string t in new[] { "mutregister", "mut_kharedi", "mut_kharedi_seller", "mut_kharedi_buyer" })
+                Assert.Equal(0, Count(t, cc, 41));
+            Assert.Equal("माहिती नष्ट झाली ", l.Text);
+        }
+
+        [Fact]
+        public void AFailedEntryRollsBackItsOwnRowsAndLeavesTheInputNumbersMutation()
+        {
+            string cc = Village(s, "270106");
+            DataTable e = Entry(cc, 0);
+            Label l = new Label();
+            boja.funInsertUpdateDataInputEntry_boja(Db.Name, s, Pins("101"), ref e, ref l);   // mutation 41
+
+            e = Entry(cc, 41);
+            e.Rows[0]["tenure_code"] = "x";   // the seller rows cannot be written
+            Db.Exec("UPDATE " + s + ".m_village_census SET mut_no = 41 WHERE ccode=@p0", cc);
+            Assert.Throws<FormatException>(() => boja.funInsertUpdateDataInputEntry_boja(Db.Name, s, Pins("101"), ref e, ref l));
+
+            Assert.Equal("माहिती साठवली नाही", l.Text);
+            Assert.Equal(0, Count("mutregister", cc, 42));
+            Assert.Equal(0, Count("mut_kharedi", cc, 42));
+            Assert.Equal(1, Count("mutregister", cc, 41));
+        }
+    }
+}
