@@ -337,7 +337,7 @@ namespace TORTERIO.WebLMISLibrary
                 {
                     foreach (DataRow pindatarow in PinTable.Rows)
                     {
-                        setcol_val = "ccode,mut_no,pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8,deal_text,deal_text_old,deal_text_new";
+                        setcol_val = "ccode,mut_no,pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8,deal_text";
                         setcolval = "'" + Convert.ToString(ccode) + "'," + Convert.ToInt32(mutno) + ",'" + Convert.ToString(pindatarow["pin"]) + "','" + Convert.ToString(pindatarow["pin1"]) + "','" + Convert.ToString(pindatarow["pin2"]) + "','" + Convert.ToString(pindatarow["pin3"]) + "','" + Convert.ToString(pindatarow["pin4"]) + "','" + Convert.ToString(pindatarow["pin5"]) + "'," + "'" + Convert.ToString(pindatarow["pin6"]) + "','" + Convert.ToString(pindatarow["pin7"]) + "','" + Convert.ToString(pindatarow["pin8"]) + "'" + ",'" + deal + "'";
                         tablename = "mut_deal";
                         DbCommand cmdMutnDeal = dbHandlerMutnRestr.SetCommandText(SchemaName + ".sptblmutregister_all_em", CommandType.StoredProcedure);
@@ -1212,7 +1212,7 @@ namespace TORTERIO.WebLMISLibrary
                 
                 DataBaseHandler dbHandlerDeletebuyer = new DataBaseHandler(DataBaseName, "LRSRO Connection StringMutation");
                 DbCommand cmdDeletebuyer = dbHandlerDeletebuyer.SetCommandText(SchemaName+".sp_delete_em", CommandType.StoredProcedure);
-                dbHandlerDeletebuyer.SetInParameter(cmdDeletebuyer, "@para_table_name", DbType.Int32, SchemaName+".mut_kharedi_buyer");
+                dbHandlerDeletebuyer.SetInParameter(cmdDeletebuyer, "@para_table_name", DbType.String, SchemaName+".mut_kharedi_buyer");
                 dbHandlerDeletebuyer.SetInParameter(cmdDeletebuyer, "@para_condition_column", DbType.String, "ccode='" + ccode + "' and mut_no=" + mutno);
                 dbHandlerDeletebuyer.SetInParameter(cmdDeletebuyer, "@para_login_id", DbType.String, usernamm);
                 dbHandlerDeletebuyer.SetInParameter(cmdDeletebuyer, "@para_app_name", DbType.String, "eMutation");
@@ -1250,7 +1250,7 @@ namespace TORTERIO.WebLMISLibrary
                     }
 
                     cmdDeletebuyer = dbHandlerDeletebuyer.SetCommandText(SchemaName + ".sp_delete_em", CommandType.StoredProcedure);
-                    dbHandlerDeletebuyer.SetInParameter(cmdDeletebuyer, "@para_table_name", DbType.Int32, SchemaName + ".mut_deal");
+                    dbHandlerDeletebuyer.SetInParameter(cmdDeletebuyer, "@para_table_name", DbType.String, SchemaName + ".mut_deal");
                     dbHandlerDeletebuyer.SetInParameter(cmdDeletebuyer, "@para_condition_column", DbType.String, "ccode='" + ccode + "' and mut_no=" + mutno);
                     dbHandlerDeletebuyer.SetInParameter(cmdDeletebuyer, "@para_login_id", DbType.String, usernamm);
                     dbHandlerDeletebuyer.SetInParameter(cmdDeletebuyer, "@para_app_name", DbType.String, "eMutation");
