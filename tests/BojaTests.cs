@@ -24,12 +24,12 @@ namespace Tests
         internal static DataTable Entry(string ccode, int mutNo)
         {
             DataTable t = new DataTable();
-            foreach (string c in ("sr,ccode,mut_no,mut_type,mut_name,amount,ref_no1,ref_no2,ref_date1,ref_date2,mut_date,mut_info_date,"
+            foreach (string c in ("sr,ccode,mut_no,mut_type,mut_name,amount,doc_date,entry_date,ref_date1,ref_date2,mut_date,mut_info_date,"
                 + "bank_name,address,usrno,khata_no,fname,mname,lname,topan_name,tenure_code,tenure_sub_code,user_name,fnameB,buyer_name,"
                 + "information,information_old,information_new,information_original,seller_khata_no,khata_type,or_code1,khata_noS,"
                 + "seller_name,seller_anne,seller_pai,bank_addr,deal,deal_old,deal_new").Split(','))
                 t.Columns.Add(c);
-            t.Rows.Add("1", ccode, mutNo, "57", "boja", "50000", "", "", "2024-01-10", "2024-01-11", "2024-01-12", "2024-01-13",
+            t.Rows.Add("1", ccode, mutNo, "57", "boja", "50000", "2024-01-08", "2024-01-09", "2024-01-10", "2024-01-11", "2024-01-12", "2024-01-13",
                 "Bank", "Pune", "7", "12", "Ram", "Hari", "Patil", "", "1", "0", "talathi", "SBI", "Ram Patil",
                 "loan of 50000", "old text", "new text", "original text", "12", "1", "57", "12",
                 "Ram Patil", "1.5", "0", "Pune branch", "deal text", "deal old", "deal new");
@@ -149,6 +149,38 @@ namespace Tests
             Assert.Equal(0, Count("mutregister", cc, 42));
             Assert.Equal(0, Count("mut_kharedi", cc, 42));
             Assert.Equal(1, Count("mutregister", cc, 41));
+        }
+
+        [Theory]
+        [InlineData("funInsertUpdateDataInputEntry", "", "270110")]
+        [InlineData("funInsertUpdateDataInputEntry_verify", "verify_", "270111")]
+        [InlineData("funInsertUpdateDataInputEntry_taran", "", "270112")]
+        [InlineData("funInsertUpdateDataInputEntry_taran_verify", "verify_", "270113")]
+        [InlineData("funInsertUpdateDataInputEntry_GahanKhat", "", "270114")]
+        [InlineData("funInsertUpdateDataInputEntry_GahanKhat_verify", "verify_", "270115")]
+        [InlineData("funInsertUpdateDataInputEntry_Lease", "", "270116")]
+        [InlineData("funInsertUpdateDataInputEntry_Lease_verify", "verify_", "270117")]
+        [InlineData("funInsertUpdateDataInputEntrynew", "", "270118")]
+        [InlineData("funInsertUpdateDataInputEntry_Japti", "", "270119")]
+        [InlineData("funInsertUpdateDataInputEntry_Japti_verify", "verify_", "270120")]
+        [InlineData("funInsertUpdateDataInputEntryreallocation", "", "270121")]
+        [InlineData("funInsertUpdateDataInputEntryreallocation_verify", "verify_", "270122")]
+        [InlineData("funInsertInputEntry_boja_kami", "", "270123")]
+        [InlineData("funInsertInputEntry_boja_kami_verify", "verify_", "270124")]
+        [InlineData("funInsertInputEntry", "", "270125")]
+        public void EachEntryFormWritesRegisterSurveySellerAndBuyerUnderTheNextNumber(string method, string prefix, string ccode)
+        {
+            string cc = Village(s, ccode);
+            object[] args = { Db.Name, s, Pins("101"), Entry(cc, 5), new Label() };
+            typeof(clsCommonFunctionBoja).GetMethod(method).Invoke(boja, args);
+
+            foreach (string t in new[] { "mutregister", "mut_kharedi", "mut_kharedi_seller", "mut_kharedi_buyer" })
+            {
+                Assert.Equal(1, Count(prefix + t, cc, 41));
+                Assert.Equal(0, Count((prefix == "" ? "verify_" : "") + t, cc, 41));
+            }
+            if (prefix != "")
+                Assert.Equal(0, Count("tblrordetails", cc, 41));
         }
     }
 }
