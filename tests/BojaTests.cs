@@ -182,5 +182,21 @@ namespace Tests
             if (prefix != "")
                 Assert.Equal(0, Count("tblrordetails", cc, 41));
         }
+
+        [Theory]
+        [InlineData("mut_kharedi", "270130", "mutregister")]
+        [InlineData("mut_kharedi_seller", "270131", "mutregister,mut_kharedi")]
+        [InlineData("mut_kharedi_buyer", "270132", "mutregister,mut_kharedi,mut_kharedi_seller")]
+        public void RollBackAtAFailedTableRemovesTheTablesWrittenBeforeIt(string failedTable, string ccode, string removed)
+        {
+            string cc = Village(s, ccode);
+            DataTable e = Entry(cc, 0);
+            Label l = new Label();
+            boja.funInsertUpdateDataInputEntry_boja(Db.Name, s, Pins("101"), ref e, ref l);
+            boja.funcRollBackEntry(Db.Name, s, cc, 41, failedTable, ref l);
+
+            foreach (string t in new[] { "mutregister", "mut_kharedi", "mut_kharedi_seller", "mut_kharedi_buyer" })
+                Assert.Equal(Array.IndexOf(removed.Split(','), t) >= 0 ? 0 : 1, Count(t, cc, 41));
+        }
     }
 }

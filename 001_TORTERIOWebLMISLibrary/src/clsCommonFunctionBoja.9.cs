@@ -216,7 +216,7 @@ namespace TORTERIO.WebLMISLibrary
             int intout1;
             if (tableName == "mut_kharedi")
             {
-                sqlstr2 = "Delete from mutregister where ccode=@ccode and mut_no=@mut_no";
+                sqlstr2 = "Delete from " + SchemaName + ".mutregister where ccode=@ccode and mut_no=@mut_no";
                 myDataBaseHandler = new DataBaseHandler(DataBaseName, "LRSRO Connection StringMutation");
                 myDbCommand = myDataBaseHandler.SetCommandText(sqlstr2, CommandType.Text);
                 myDataBaseHandler.SetInParameter(myDbCommand, "@ccode", DbType.String, ccode);
@@ -225,23 +225,23 @@ namespace TORTERIO.WebLMISLibrary
             }
             else if (tableName == "mut_kharedi_seller")
             {
-                sqlstr2 = "Delete from mutregister where ccode=@ccode and mut_no=@mut_no";
+                sqlstr2 = "Delete from " + SchemaName + ".mutregister where ccode=@ccode and mut_no=@mut_no";
                 myDataBaseHandler = new DataBaseHandler(DataBaseName, "LRSRO Connection StringMutation");
                 myDbCommand = myDataBaseHandler.SetCommandText(sqlstr2, CommandType.Text);
                 myDataBaseHandler.SetInParameter(myDbCommand, "@ccode", DbType.String, ccode);
                 myDataBaseHandler.SetInParameter(myDbCommand, "@mut_no", DbType.Int32, mut_no);
                 intout1 = myDataBaseHandler.ExecuteNonQuery(myDbCommand);
-                string sqlstr3 = "Delete from mut_kharedi where ccode=@ccode and mut_no=@mut_no";
+                string sqlstr3 = "Delete from " + SchemaName + ".mut_kharedi where ccode=@ccode and mut_no=@mut_no";
                 DbCommand myDbCommand3;
                 myDbCommand3 = myDataBaseHandler.SetCommandText(sqlstr3, CommandType.Text);
-                myDataBaseHandler.SetInParameter(myDbCommand, "@ccode", DbType.String, ccode);
-                myDataBaseHandler.SetInParameter(myDbCommand, "@mut_no", DbType.Int32, mut_no);
+                myDataBaseHandler.SetInParameter(myDbCommand3, "@ccode", DbType.String, ccode);
+                myDataBaseHandler.SetInParameter(myDbCommand3, "@mut_no", DbType.Int32, mut_no);
                 int i3;
                 i3 = myDataBaseHandler.ExecuteNonQuery(myDbCommand3);
             }
             else
             {
-                sqlstr2 = "Delete from mutregister where ccode=@ccode and mut_no=@mut_no";
+                sqlstr2 = "Delete from " + SchemaName + ".mutregister where ccode=@ccode and mut_no=@mut_no";
                 myDataBaseHandler = new DataBaseHandler(DataBaseName, "LRSRO Connection StringMutation");
                 myDbCommand = myDataBaseHandler.SetCommandText(sqlstr2, CommandType.Text);
                 myDataBaseHandler.SetInParameter(myDbCommand, "@ccode", DbType.String, ccode);
@@ -251,11 +251,11 @@ namespace TORTERIO.WebLMISLibrary
 
 
 
-                string sqlstr3 = "Delete from mut_kharedi where ccode=@ccode and mut_no=@mut_no";
+                string sqlstr3 = "Delete from " + SchemaName + ".mut_kharedi where ccode=@ccode and mut_no=@mut_no";
                 DbCommand myDbCommand3;
                 myDbCommand3 = myDataBaseHandler.SetCommandText(sqlstr3, CommandType.Text);
-                myDataBaseHandler.SetInParameter(myDbCommand, "@ccode", DbType.String, ccode);
-                myDataBaseHandler.SetInParameter(myDbCommand, "@mut_no", DbType.Int32, mut_no);
+                myDataBaseHandler.SetInParameter(myDbCommand3, "@ccode", DbType.String, ccode);
+                myDataBaseHandler.SetInParameter(myDbCommand3, "@mut_no", DbType.Int32, mut_no);
                 int i3;
                 i3 = myDataBaseHandler.ExecuteNonQuery(myDbCommand3);
 
@@ -263,11 +263,11 @@ namespace TORTERIO.WebLMISLibrary
 
 
 
-                string sqlstrseller = "Delete from mut_kharedi_seller where ccode=@ccode and mut_no=@mut_no";
+                string sqlstrseller = "Delete from " + SchemaName + ".mut_kharedi_seller where ccode=@ccode and mut_no=@mut_no";
                 DbCommand myDbCommandseller;
                 myDbCommandseller = myDataBaseHandler.SetCommandText(sqlstrseller, CommandType.Text);
-                myDataBaseHandler.SetInParameter(myDbCommand, "@ccode", DbType.String, ccode);
-                myDataBaseHandler.SetInParameter(myDbCommand, "@mut_no", DbType.Int32, mut_no);
+                myDataBaseHandler.SetInParameter(myDbCommandseller, "@ccode", DbType.String, ccode);
+                myDataBaseHandler.SetInParameter(myDbCommandseller, "@mut_no", DbType.Int32, mut_no);
                 int i4;
                 i4 = myDataBaseHandler.ExecuteNonQuery(myDbCommandseller);
 
