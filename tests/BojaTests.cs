@@ -1,5 +1,7 @@
 using System;
+using System.Configuration;
 using System.Data;
+using System.Reflection;
 using System.Web.UI.WebControls;
 using TORTERIO.WebLMISLibrary;
 using Xunit;
@@ -11,6 +13,11 @@ namespace Tests
     {
         private readonly string s = Db.Schema("t_boja");
         private readonly clsCommonFunctionBoja boja = new clsCommonFunctionBoja();
+
+        public BojaTests()
+        {
+            HostConfig.Keep();
+        }
 
         /// <summary>A village whose last mutation number is 40, with its talathi (user_type 1).</summary>
         internal static string Village(string s, string ccode)
@@ -197,6 +204,138 @@ namespace Tests
 
             foreach (string t in new[] { "mutregister", "mut_kharedi", "mut_kharedi_seller", "mut_kharedi_buyer" })
                 Assert.Equal(Array.IndexOf(removed.Split(','), t) >= 0 ? 0 : 1, Count(t, cc, 41));
+        }
+
+        [Fact]
+        public void InputEntryUpdateRewritesAmountDateAndBuyer()
+        {
+            string cc = Village(s, "270140");
+            DataTable e = Entry(cc, 0);
+            Label l = new Label();
+            boja.funInsertUpdateDataInputEntry_boja(Db.Name, s, Pins("101"), ref e, ref l);
+            e = Entry(cc, 41);
+            e.Rows[0]["amount"] = "60000";
+            e.Rows[0]["ref_date1"] = "2024-03-01";
+            e.Rows[0][9] = "Co-op Bank";
+            boja.funUpdateInputEntry(Db.Name, s, Pins("101"), ref e, ref l);
+
+            Assert.Equal("माहिती दुरुस्त झाली.", l.Text);
+            Assert.Equal(new object[] { 60000m, new DateTime(2024, 3, 1), "Co-op Bank", "deal text" }, Db.Query("SELECT m.amount, m.ref_date1, b.fname,"
+                + " b.buyer_name FROM " + s + ".mutregister m JOIN " + s + ".mut_kharedi_buyer b USING (ccode, mut_no) WHERE ccode=@p0 AND mut_no=41", cc).Rows[0].ItemArray);
+        }
+
+        [Fact]
+        public void DocumentReadersReturnTheEntrysBuyerSellerAndDates()
+        {
+            string cc = Village(s, "270141");
+            DataTable e = Entry(cc, 0);
+            Label l = new Label();
+            boja.funInsertUpdateDataInputEntry_boja(Db.Name, s, Pins("101"), ref e, ref l);
+
+            DataSet seller = null, dates = null;
+            DataSet buyer = boja.FillDocumentInfo(Db.Name, s, cc, 41, "", ref seller, ref dates);
+            Assert.Equal(new object[] { "Bank", "Pune", "12", 7m }, new[] { buyer.Tables[0].Rows[0]["fname"], buyer.Tables[0].Rows[0]["address"],
+                buyer.Tables[0].Rows[0]["khata_no"], buyer.Tables[0].Rows[0]["usrno"] });
+            Assert.Equal("Ram", seller.Tables[0].Rows[0]["fname"]);
+            Assert.Equal(new object[] { 50000m, "10/01/2024", "11/01/2024" }, dates.Tables[0].Rows[0].ItemArray);
+
+            DataSet record = boja.Fetch_RecordInfo(Db.Name, s, cc, 41, "", ref seller, ref dates);
+            Assert.Equal(new object[] { 66, 50000m, "10/01/2024" }, new[] { record.Tables[0].Rows[0]["or_code3"], record.Tables[0].Rows[0]["amount"],
+                record.Tables[0].Rows[0]["transdate1"] });
+            Assert.Equal(new object[] { 57, "13/01/2024", "12/01/2024" },
+                boja.FillDocumentInfo_pgselectMutation(Db.Name, s, cc, 41).Tables[0].Rows[0].ItemArray);
+        }
+
+        [Theory]
+        [InlineData("", "270142")]
+        [InlineData("verify_", "270143")]
+        public void AddingNamesToAnOldKhataEntersEachNewHolderAsBuyer(string prefix, string ccode)
+        {
+            string cc = Village(s, ccode);
+            DataTable e = Entry(cc, 5), names = new DataTable();
+            foreach (string c in "fname,mname,lname,topan_name,fullname".Split(','))
+                names.Columns.Add(c);
+            names.Rows.Add("Sita", "Ram", "Patil", "", "Sita Ram Patil");
+            names.Rows.Add("Gita", "Ram", "Patil", "", "Gita Ram Patil");
+            Label l = new Label();
+            if (prefix == "")
+                boja.funInsertUpdateAddInOld(Db.Name, s, Pins("101"), ref e, names, ref l);
+            else
+                boja.funInsertUpdateAddInOld_verify(Db.Name, s, Pins("101"), ref e, names, ref l);
+
+            DataTable r = Db.Query("SELECT b.fname, b.buyer_name, b.khata_no, b.buyer_khata_type, s.seller_khata_no, k.or_code4 FROM " + s + "." + prefix
+                + "mut_kharedi_buyer b JOIN " + s + "." + prefix + "mut_kharedi_seller s USING (ccode, mut_no) JOIN " + s + "." + prefix
+                + "mut_kharedi k USING (ccode, mut_no) WHERE ccode=@p0 AND mut_no=41 ORDER BY b.fname", cc);
+            Assert.Equal(new object[] { "Gita", "Gita Ram Patil", "12", "1", "12", 1 }, r.Rows[0].ItemArray);
+            Assert.Equal(2, r.Rows.Count);
+        }
+
+        [Fact]
+        public void ListFillersBindTheRowsTheirConditionPicks()
+        {
+            Db.Exec("CREATE TABLE IF NOT EXISTS " + s + ".holders (ccode text, khata_no text, fname text, marked text, other_rights_code int, other_rights_sub_code int);"
+                + "INSERT INTO " + s + ".holders VALUES ('270144', '1', 'Ram', 'N', 3, 1), ('270144', '2', 'Sita', 'Y', 3, 2), ('270144', '3', 'Gita', 'N', 4, 1)");
+            string t = s + ".holders";
+            DropDownList ddl = new DropDownList();
+            boja.funSetDropDownList(Db.Name, ref ddl, t, "khata_no, fname", "ccode='270144'", "khata_no");
+            Assert.Equal(new[] { "--निवडा--", "Ram", "Sita", "Gita" }, Texts(ddl));
+            boja.funSetDropDownList(Db.Name, ref ddl, t, "khata_no, fname", "270144", 'Y', "khata_no", "fname", "khata_no");
+            Assert.Equal(new[] { "--निवडा--", "Ram", "Gita" }, Texts(ddl));
+            boja.funSetDropDownList(Db.Name, ref ddl, t + " a", "khata_no, fname", 3, "khata_no", "fname", "khata_no");
+            Assert.Equal(new[] { "--निवडा--", "Ram", "Sita" }, Texts(ddl));
+            boja.funSetDropDownList_subCode(Db.Name, ref ddl, t + " a", "khata_no, fname", 3, 2, "", "fname", "khata_no");
+            Assert.Equal(new[] { "--निवडा--", "Sita" }, Texts(ddl));
+            boja.funSetDropDownList(Db.Name, ref ddl, t, "khata_no, fname", "marked='N'", "fname", "fname", "khata_no");
+            Assert.Equal("3", ddl.Items[1].Value);
+
+            Assert.Single(boja.funReturnDataSet(Db.Name, t, "fname", "khata_no='2'", "").Tables[0].Rows);
+            GridView g = new GridView();
+            Assert.Equal(2, boja.funSetGridList(Db.Name, ref g, t, "khata_no, fname", "marked='N'", "khata_no"));
+            Assert.Equal("Gita", g.Rows[1].Cells[1].Text);
+            Assert.Equal(0, boja.funSetGridList(Db.Name, ref g, t, "khata_no, fname", "marked='X'", ""));
+            Assert.Equal("No Record Found", g.Rows[0].Cells[0].Text);
+            Assert.Equal(3, new clsCommonFunc().funSetGridList(Db.Name, ref g, t, "khata_no, fname", "ccode='270144'", "khata_no").Tables[0].Rows.Count);
+            Assert.Equal(3, g.Rows.Count);
+        }
+
+        private static string[] Texts(DropDownList ddl)
+        {
+            string[] texts = new string[ddl.Items.Count];
+            for (int i = 0; i < texts.Length; i++)
+                texts[i] = ddl.Items[i].Text;
+            return texts;
+        }
+
+        [Fact]
+        public void MutationReaderByNumberReturnsTheEntry()
+        {
+            string cc = Village(s, "270145");
+            DataTable e = Entry(cc, 0);
+            Label l = new Label();
+            boja.funInsertUpdateDataInputEntry_boja(Db.Name, s, Pins("101"), ref e, ref l);
+            Assert.Equal("Bank", boja.funReturnDataSet(Db.Name, s + ".mut_kharedi_buyer", "fname", cc, 41, "").Tables[0].Rows[0][0]);
+        }
+    }
+
+    /// <summary>
+    /// Under Mono, the first GridView binding in a test domain swaps the host configuration for the web one, which lacks the
+    /// test host's connection strings; this makes that swap once, up front, and puts the host configuration back.
+    /// </summary>
+    internal static class HostConfig
+    {
+        static HostConfig()
+        {
+            PropertyInfo current = typeof(ConfigurationManager).GetProperty("ConfigurationSystem", BindingFlags.Static | BindingFlags.NonPublic);
+            MethodInfo change = typeof(ConfigurationManager).GetMethod("ChangeConfigurationSystem", BindingFlags.Static | BindingFlags.NonPublic);
+            object host = current == null ? null : current.GetValue(null);
+            GridView grid = new GridView { DataSource = new[] { "a" } };
+            grid.DataBind();
+            if (host != null && change != null && current.GetValue(null) != host)
+                change.Invoke(null, new[] { host });
+        }
+
+        internal static void Keep()
+        {
         }
     }
 }

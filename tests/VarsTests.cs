@@ -11,6 +11,11 @@ namespace Tests
     {
         private readonly string s = Db.Schema("t_boja");
         private readonly ClsVarsInformation vars = new ClsVarsInformation();
+
+        public VarsTests()
+        {
+            HostConfig.Keep();
+        }
         private readonly DateTime d1 = new DateTime(2024, 2, 1), d2 = new DateTime(2024, 2, 2);
 
         /// <summary>The heirs as the heirship page lists them (usrno, names, age, relation, minor's guardian).</summary>
