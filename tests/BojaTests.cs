@@ -315,6 +315,90 @@ namespace Tests
             boja.funInsertUpdateDataInputEntry_boja(Db.Name, s, Pins("101"), ref e, ref l);
             Assert.Equal("Bank", boja.funReturnDataSet(Db.Name, s + ".mut_kharedi_buyer", "fname", cc, 41, "").Tables[0].Rows[0][0]);
         }
+
+        [Theory]
+        [InlineData("", "270150")]
+        [InlineData("SevarthID", "270151")]
+        [InlineData("SevarthID_verify", "270152")]
+        public void LandUseEntryOfTheCommonFormWritesTheAreaSentence(string form, string ccode)
+        {
+            string cc = Village(s, ccode);
+            DataTable e = Entry(cc, 5);
+            e.Rows[0]["amount"] = "2 H-1 H";   // of the whole land, the part put to the new use
+            Label l = new Label();
+            clsCommonFunc common = new clsCommonFunc();
+            if (form == "")
+                common.funInsertUpdateDataInputEntry(Db.Name, s, Pins("101"), ref e, ref l);
+            else if (form == "SevarthID")
+                common.funInsertUpdateDataInputEntrySevarthID(Db.Name, s, Pins("101"), ref e, "sevarth1", ref l);
+            else
+                common.funInsertUpdateDataInputEntrySevarthID_verify(Db.Name, s, Pins("101"), ref e, "sevarth1", ref l);
+
+            string v = form.EndsWith("verify") ? "verify_" : "";
+            Assert.Equal(new object[] { 57, "101", "Ram", "एकूण जमिनीपैकी  2 H क्षेत्राचा वापर 1 H असा दाखल केला.", 52, "loan of 50000" },
+                Db.Query("SELECT m.mut_type, k.pin, sl.fname, b.buyer_name, b.buyer_doc_type1, d.deal_text FROM " + s + "." + v + "mutregister m JOIN "
+                + s + "." + v + "mut_kharedi k USING (ccode, mut_no) JOIN " + s + "." + v + "mut_kharedi_seller sl USING (ccode, mut_no, pin) JOIN "
+                + s + "." + v + "mut_kharedi_buyer b USING (ccode, mut_no, pin) JOIN " + s + "." + v + "mut_deal d USING (ccode, mut_no, pin)"
+                + " WHERE ccode=@p0 AND mut_no=41", cc).Rows[0].ItemArray);
+            Assert.Equal(v == "" ? 1 : 0, Count("tblrordetails", cc, 41));
+        }
+
+        [Fact]
+        public void AFailedCommonEntryRollsBackUnderItsOwnNumber()
+        {
+            string cc = Village(s, "270153");
+            DataTable e = Entry(cc, 41);
+            e.Rows[0]["amount"] = "2 H";   // no used part: the buyer rows cannot be written
+            Label l = new Label();
+            Db.Exec("INSERT INTO " + s + ".mutregister (ccode, mut_no) VALUES (@p0, 41)", cc);   // another mutation, numbered as the input
+            Db.Exec("UPDATE " + s + ".m_village_census SET mut_no = 41 WHERE ccode=@p0", cc);
+            Assert.Throws<IndexOutOfRangeException>(() => new clsCommonFunc().funInsertUpdateDataInputEntrySevarthID(Db.Name, s, Pins("101"), ref e, "sevarth1", ref l));
+
+            Assert.Equal(0, Count("mutregister", cc, 42));
+            Assert.Equal(0, Count("mut_kharedi_seller", cc, 42));
+            Assert.Equal(1, Count("mutregister", cc, 41));
+        }
+
+        [Theory]
+        [InlineData(false, "270154")]
+        [InlineData(true, "270155")]
+        public void VerifyRollBackClearsTheVerifyTables(bool reentry, string ccode)
+        {
+            string cc = Village(s, ccode);
+            DataTable e = Entry(cc, 5);
+            Label l = new Label();
+            boja.funInsertUpdateDataInputEntry_verify(Db.Name, s, Pins("101"), ref e, ref l);
+            Db.Exec("INSERT INTO " + s + ".preview_comments (ccode, mut_no) VALUES (@p0, 41)", cc);
+            if (reentry)
+                new clsCommonFunc().funcRollBackEntry_verify_reentry(Db.Name, s, cc, "41");
+            else
+                new clsCommonFunc().funcRollBackEntry_verify(Db.Name, s, cc, "41");
+
+            foreach (string t in new[] { "mutregister", "mut_kharedi", "mut_kharedi_seller", "mut_kharedi_buyer" })
+                Assert.Equal(0, Count("verify_" + t, cc, 41));
+            Assert.Equal(reentry ? 1 : 0, Count("preview_comments", cc, 41));
+        }
+
+        [Fact]
+        public void CommonRollBackRemovesTheMutation()
+        {
+            string cc = Village(s, "270156");
+            DataTable e = Entry(cc, 0);
+            Label l = new Label();
+            boja.funInsertUpdateDataInputEntry_boja(Db.Name, s, Pins("101"), ref e, ref l);
+            new clsCommonFunc().funcRollBackEntry(Db.Name, s, cc, 41);
+
+            foreach (string t in new[] { "mutregister", "mut_kharedi", "mut_kharedi_seller", "mut_kharedi_buyer" })
+                Assert.Equal(0, Count(t, cc, 41));
+        }
+
+        [Fact]
+        public void BulkSignedRorIsStoredForTheSurveyNumber()
+        {
+            new clsCommonFunc().InsertBulkROR(Db.Name, s, "signed-xml", "270157", "101", "1", "", "", "", "", "", "", "", "sevarth1");
+            Assert.Equal(new object[] { "101", "1", "sevarth1", "signed-xml" }, Db.Query("SELECT pin, pin1, sevarth_id, signed_data FROM " + s
+                + ".ror_bulk_sign_data WHERE ccode='270157'").Rows[0].ItemArray);
+        }
     }
 
     /// <summary>
