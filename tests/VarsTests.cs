@@ -132,5 +132,50 @@ namespace Tests
             foreach (string t in new[] { "mutregister", "mut_kharedi", "mut_kharedi_seller", "mut_kharedi_buyer" })
                 Assert.Empty(Rows("SELECT * FROM {s}." + t + " WHERE ccode=@p0", cc).Rows);
         }
+
+        [Fact]
+        public void MutationReadersReturnTheHeirshipEntry()
+        {
+            string cc = BojaTests.Village(s, "270208");
+            Label l = new Label();
+            vars.funtblMutvarRgister(Db.Name, s, "talathi1", cc, "0", "", "3", "varas", "Ram", "Hari", "Patil", Heirs("Shyam", "Sita"),
+                BojaTests.Pins("201"), "12", d1, d2, "2024-02-03", "2024-02-04", "heirs entered", null, ref l);
+
+            Assert.Equal(new object[] { "Ram", "Hari", "Patil" }, vars.funGetSellername(Db.Name, s, cc, "41").Tables[0].Rows[0].ItemArray);
+            Assert.Equal("201", vars.funGetSellerpin(Db.Name, s, cc, "41").Tables[0].Rows[0]["pin"]);
+            Assert.Equal(2, vars.funGetBuyer(Db.Name, s, cc, "41").Tables[0].Rows.Count);
+            Assert.Equal(new object[] { "12", d1, d2 }, vars.funGetMutKhardiDetail(Db.Name, s, cc, "41").Tables[0].Rows[0].ItemArray);
+            Assert.Equal("varas", vars.funGetMutdetail(Db.Name, s, cc, "41").Tables[0].Rows[0]["mut_name"]);
+            Assert.Equal(2, vars.funCheckMutDeatil(Db.Name, s, "mut_kharedi_buyer", cc, "41"));
+        }
+
+        [Fact]
+        public void HolderListsPickTheHoldersTheirConditionNames()
+        {
+            Db.Exec("CREATE TABLE IF NOT EXISTS " + s + ".vholders (ccode text, khata_no text, fname text, mname text, lname text, marked text, name text, pname text);"
+                + "INSERT INTO " + s + ".vholders VALUES ('270209', '1', 'Ram', 'Hari', 'Patil', 'N', 'Ram Hari Patil', 'a'),"
+                + " ('270209', '1', 'Sita', 'Ram', 'Patil अ.पा.क.', 'N', 'Sita Ram Patil', 'b'), ('270209', '2', 'Gita', 'Ram', 'ए कु मॅ', 'Y', 'Gita', 'c')");
+            DropDownList ddl = new DropDownList();
+            vars.FillDropDownList(Db.Name, s, ref ddl, "khata_no, fname", "vholders", "marked='N' ORDER BY fname");
+            Assert.Equal("Ram", ddl.Items[1].Text);
+            vars.FillDropDownList(Db.Name, s, ddl, "khata_no, fname", "vholders", "270209", 'Y');
+            Assert.Equal(3, ddl.Items.Count);
+            vars.FillDropDownListApak(Db.Name, s, ddl, "khata_no, fname", "vholders", "270209", 'Y');
+            Assert.Equal("Sita", ddl.Items[1].Text);
+            vars.FillDropDownListAkumay(Db.Name, s, ddl = new DropDownList(), "khata_no, fname", "vholders", "270209", 'N');
+            Assert.Equal("Gita", ddl.Items[1].Text);
+            vars.FillDropDownListText(Db.Name, s, ddl = new DropDownList(), "name", "vholders", "khata_no='2'");
+            Assert.Equal("Gita", ddl.Items[1].Text);
+
+            GridView g = new GridView();
+            Assert.Equal(3, vars.FillGridView(Db.Name, s, ref g, "fname", "vholders", "ccode='270209'").Tables[0].Rows.Count);
+            Assert.Single(vars.FillGridView(Db.Name, s, ref g, "fname", "vholders", "1", "Ram", "Hari", "Patil").Tables[0].Rows);
+            Assert.Empty(vars.FillGridView_Varas(Db.Name, s, ref g, "fname", "vholders", "2", "Gita", "Ram", "ए कु मॅ").Tables[0].Rows);
+            Assert.Single(vars.FillGridView_Varas(Db.Name, s, "270209", ref g, "fname", "vholders", "1", "Sita Ram Patil अ.पा.क.").Tables[0].Rows);
+            Assert.Single(vars.FillGridViewnew(Db.Name, s, ref g, "fname", "vholders", "1", "Sita", "Ram", "270209").Tables[0].Rows);
+            Assert.Single(vars.FillGridViewnew(Db.Name, s, ref g, "fname", "vholders", "2", "Gita", "Ram").Tables[0].Rows);
+            Assert.Equal(2, vars.FillGridViewnew_apk(Db.Name, s, ref g, "fname", "vholders", "1", "%", "%").Tables[0].Rows.Count);
+            Assert.Equal(2, g.Rows.Count);
+        }
     }
 }

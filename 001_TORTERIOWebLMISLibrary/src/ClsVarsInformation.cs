@@ -1146,7 +1146,7 @@ namespace TORTERIO.WebLMISLibrary
                   + " " + schemaname + ". mut_kharedi_seller where ccode=@ccode and mut_no=@mut_no ";
             DataBaseHandler dbHandlerstorw = new DataBaseHandler(databsename, "LRSRO Connection StringMutation");
             DbCommand cmdstore = dbHandlerstorw.SetCommandText(strSelect, CommandType.Text);
-            dbHandlerstorw.SetInParameter(cmdstore, "@mut_no", DbType.Int32, mut_no);
+            dbHandlerstorw.SetInParameter(cmdstore, "@mut_no", DbType.Int32, Convert.ToInt32(mut_no));
             dbHandlerstorw.SetInParameter(cmdstore, "@ccode", DbType.String, ccode);
             ds = dbHandlerstorw.FillDataset(cmdstore);
             return ds;
@@ -1158,7 +1158,7 @@ namespace TORTERIO.WebLMISLibrary
                   + " " + schemaname + ".mut_kharedi_seller where ccode=@ccode and mut_no=@mut_no";
             DataBaseHandler dbHandlerstorw = new DataBaseHandler(databsename, "LRSRO Connection StringMutation");
             DbCommand cmdstore = dbHandlerstorw.SetCommandText(strSelect, CommandType.Text);
-            dbHandlerstorw.SetInParameter(cmdstore, "@mut_no", DbType.Int32, mut_no);
+            dbHandlerstorw.SetInParameter(cmdstore, "@mut_no", DbType.Int32, Convert.ToInt32(mut_no));
             dbHandlerstorw.SetInParameter(cmdstore, "@ccode", DbType.String, ccode);
             ds = dbHandlerstorw.FillDataset(cmdstore);
             return ds;
@@ -1170,7 +1170,7 @@ namespace TORTERIO.WebLMISLibrary
                   + " " + schemaname + ".mut_kharedi_buyer where ccode=@ccode and mut_no=@mut_no";
             DataBaseHandler dbHandlerstorw = new DataBaseHandler(databsename, "LRSRO Connection StringMutation");
             DbCommand cmdstore = dbHandlerstorw.SetCommandText(strSelect, CommandType.Text);
-            dbHandlerstorw.SetInParameter(cmdstore, "@mut_no", DbType.Int32, mut_no);
+            dbHandlerstorw.SetInParameter(cmdstore, "@mut_no", DbType.Int32, Convert.ToInt32(mut_no));
             dbHandlerstorw.SetInParameter(cmdstore, "@ccode", DbType.String, ccode);
             ds = dbHandlerstorw.FillDataset(cmdstore);
             return ds;
@@ -1182,7 +1182,7 @@ namespace TORTERIO.WebLMISLibrary
                   + schemaname + ".mutregister where ccode=@ccode and mut_no=@mut_no";
             DataBaseHandler dbHandlerstorw = new DataBaseHandler(databsename, "LRSRO Connection StringMutation");
             DbCommand cmdstore = dbHandlerstorw.SetCommandText(strSelect, CommandType.Text);
-            dbHandlerstorw.SetInParameter(cmdstore, "@mut_no", DbType.Int32, mut_no);
+            dbHandlerstorw.SetInParameter(cmdstore, "@mut_no", DbType.Int32, Convert.ToInt32(mut_no));
             dbHandlerstorw.SetInParameter(cmdstore, "@ccode", DbType.String, ccode);
             ds = dbHandlerstorw.FillDataset(cmdstore);
             return ds;
@@ -1194,7 +1194,7 @@ namespace TORTERIO.WebLMISLibrary
                   + " " + schemaname + ".mutregister where ccode=@ccode and mut_no=@mut_no";
             DataBaseHandler dbHandlerstorw = new DataBaseHandler(databsename, "LRSRO Connection StringMutation");
             DbCommand cmdstore = dbHandlerstorw.SetCommandText(strSelect, CommandType.Text);
-            dbHandlerstorw.SetInParameter(cmdstore, "@mut_no", DbType.Int32, mut_no);
+            dbHandlerstorw.SetInParameter(cmdstore, "@mut_no", DbType.Int32, Convert.ToInt32(mut_no));
             dbHandlerstorw.SetInParameter(cmdstore, "@ccode", DbType.String, ccode);
             ds = dbHandlerstorw.FillDataset(cmdstore);
             return ds;
@@ -1305,7 +1305,7 @@ namespace TORTERIO.WebLMISLibrary
             string strSelect = "select Count(*) from  " + SchemaName + "." + tablename + " where ccode=@ccode and mut_no=@mut_No";
             DataBaseHandler dbHandlerNameRestr = new DataBaseHandler(DataBaseName, "LRSRO Connection StringMutation");
             DbCommand cmdNameRestr = dbHandlerNameRestr.SetCommandText(strSelect, CommandType.Text);
-            dbHandlerNameRestr.SetInParameter(cmdNameRestr, "@mut_No", DbType.Int32, mut_No);
+            dbHandlerNameRestr.SetInParameter(cmdNameRestr, "@mut_No", DbType.Int32, Convert.ToInt32(mut_No));
             dbHandlerNameRestr.SetInParameter(cmdNameRestr, "@ccode", DbType.String, ccode);
             count = dbHandlerNameRestr.ExecuteScalar(cmdNameRestr);
 
