@@ -94,7 +94,7 @@ ALTER TABLE mut_others ADD COLUMN IF NOT EXISTS ccode text, ADD COLUMN IF NOT EX
 -- Survey numbers with a pending mutation (pending_mut_flag 'T').
 CREATE TABLE IF NOT EXISTS tblrordetails ();
 ALTER TABLE tblrordetails ADD COLUMN IF NOT EXISTS ccode text, ADD COLUMN IF NOT EXISTS mutationno integer,
-  ADD COLUMN IF NOT EXISTS numeric_pin text, ADD COLUMN IF NOT EXISTS pin text, ADD COLUMN IF NOT EXISTS pin1 text,
+  ADD COLUMN IF NOT EXISTS numeric_pin integer, ADD COLUMN IF NOT EXISTS pin text, ADD COLUMN IF NOT EXISTS pin1 text,
   ADD COLUMN IF NOT EXISTS pin2 text, ADD COLUMN IF NOT EXISTS pin3 text, ADD COLUMN IF NOT EXISTS pin4 text,
   ADD COLUMN IF NOT EXISTS pin5 text, ADD COLUMN IF NOT EXISTS pin6 text, ADD COLUMN IF NOT EXISTS pin7 text,
   ADD COLUMN IF NOT EXISTS pin8 text, ADD COLUMN IF NOT EXISTS pending_mut_flag text;
