@@ -1,7 +1,5 @@
 using System;
-using System.Configuration;
 using System.Data;
-using System.Reflection;
 using System.Web.UI.WebControls;
 using TORTERIO.WebLMISLibrary;
 using Xunit;
@@ -14,9 +12,11 @@ namespace Tests
         private readonly string s = Db.Schema("t_boja");
         private readonly clsCommonFunctionBoja boja = new clsCommonFunctionBoja();
 
-        public BojaTests()
+        // Under Mono the first HTML encoding (a GridView binding rows) would otherwise read the web configuration in place of
+        // the tests' App.config, after which no named connection string is found; a plain encoder set up front keeps it.
+        static BojaTests()
         {
-            HostConfig.Keep();
+            System.Web.Util.HttpEncoder.Current = new System.Web.Util.HttpEncoder();
         }
 
         /// <summary>A village whose last mutation number is 40, with its talathi (user_type 1).</summary>
@@ -398,28 +398,6 @@ namespace Tests
             new clsCommonFunc().InsertBulkROR(Db.Name, s, "signed-xml", "270157", "101", "1", "", "", "", "", "", "", "", "sevarth1");
             Assert.Equal(new object[] { "101", "1", "sevarth1", "signed-xml" }, Db.Query("SELECT pin, pin1, sevarth_id, signed_data FROM " + s
                 + ".ror_bulk_sign_data WHERE ccode='270157'").Rows[0].ItemArray);
-        }
-    }
-
-    /// <summary>
-    /// Under Mono, the first GridView binding in a test domain swaps the host configuration for the web one, which lacks the
-    /// test host's connection strings; this makes that swap once, up front, and puts the host configuration back.
-    /// </summary>
-    internal static class HostConfig
-    {
-        static HostConfig()
-        {
-            PropertyInfo current = typeof(ConfigurationManager).GetProperty("ConfigurationSystem", BindingFlags.Static | BindingFlags.NonPublic);
-            MethodInfo change = typeof(ConfigurationManager).GetMethod("ChangeConfigurationSystem", BindingFlags.Static | BindingFlags.NonPublic);
-            object host = current == null ? null : current.GetValue(null);
-            GridView grid = new GridView { DataSource = new[] { "a" } };
-            grid.DataBind();
-            if (host != null && change != null && current.GetValue(null) != host)
-                change.Invoke(null, new[] { host });
-        }
-
-        internal static void Keep()
-        {
         }
     }
 }

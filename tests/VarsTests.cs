@@ -12,9 +12,9 @@ namespace Tests
         private readonly string s = Db.Schema("t_boja");
         private readonly ClsVarsInformation vars = new ClsVarsInformation();
 
-        public VarsTests()
+        static VarsTests()
         {
-            HostConfig.Keep();
+            System.Web.Util.HttpEncoder.Current = new System.Web.Util.HttpEncoder();
         }
         private readonly DateTime d1 = new DateTime(2024, 2, 1), d2 = new DateTime(2024, 2, 2);
 
