@@ -173,20 +173,3 @@ CREATE TABLE IF NOT EXISTS pre_form7_mut_no (LIKE form7_mut_no);
 CREATE TABLE IF NOT EXISTS pre_form7_orights (LIKE form7_orights);
 CREATE TABLE IF NOT EXISTS pre_holder_detail (LIKE holder_detail);
 
--- Inserts one row: the callers give the column list and the ready-quoted value list of <schema>.<table>
--- (the same procedure as the mutation entry's; laid identically wherever it comes first).
-CREATE OR REPLACE FUNCTION sptblmutregister_all(para_schema_name text, para_table_name text, para_column_name text,
-  para_column_value text, OUT para_id int) LANGUAGE plpgsql AS $$
-BEGIN
-  EXECUTE 'INSERT INTO ' || para_schema_name || '.' || para_table_name || ' (' || para_column_name || ') VALUES ('
-    || para_column_value || ')';
-  GET DIAGNOSTICS para_id = ROW_COUNT;
-END $$;
-
--- The same, noting the user and application in <schema>.em_log.
-CREATE OR REPLACE FUNCTION sptblmutregister_all_em(para_schema_name text, para_table_name text, para_column_name text,
-  para_column_value text, para_login_id text, para_app_name text, OUT para_id int) LANGUAGE plpgsql SET search_path FROM CURRENT AS $$
-BEGIN
-  para_id := sptblmutregister_all(para_schema_name, para_table_name, para_column_name, para_column_value);
-  PERFORM em_note(para_schema_name || '.' || para_table_name, para_login_id, para_app_name, 'insert', para_id);
-END $$;

@@ -164,17 +164,3 @@ LANGUAGE sql STABLE SET search_path FROM CURRENT AS $$
   ORDER BY k.khata_no, k.partytype DESC, k.fname
 $$;
 
--- Inserts one row of <schema>.<table> from a column list and a ready-quoted value list, noting the user in em_log.
--- The mutation entry defines the same procedure; this one stands only where it is not yet laid.
-DO $do$ BEGIN
-  IF to_regprocedure(current_schema() || '.sptblmutregister_all_em(text,text,text,text,text,text)') IS NULL THEN
-    CREATE FUNCTION sptblmutregister_all_em(para_schema_name text, para_table_name text, para_column_name text,
-      para_column_value text, para_login_id text, para_app_name text, OUT para_id int) LANGUAGE plpgsql SET search_path FROM CURRENT AS $$
-    BEGIN
-      EXECUTE 'INSERT INTO ' || para_schema_name || '.' || para_table_name || ' (' || para_column_name || ') VALUES ('
-        || para_column_value || ')';
-      GET DIAGNOSTICS para_id = ROW_COUNT;
-      PERFORM em_note(para_schema_name || '.' || para_table_name, para_login_id, para_app_name, 'insert', para_id);
-    END $$;
-  END IF;
-END $do$;
