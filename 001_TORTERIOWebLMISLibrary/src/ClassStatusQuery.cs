@@ -371,8 +371,8 @@ and r.docyear=tblinputentry.docyear order by r.documentnumber,r.docyear";
             {
                 string strupd = "update " + strschema + ".tblinputentry set statusflag='S' , noticeuploadtime=CURRENT_TIMESTAMP where documentnumber=@para_documentnumber and docyear=@para_docyear";
                 DbCommand cmdupd = dbObj.SetCommandText(strupd, CommandType.Text);
-                dbObj.SetInParameter(cmdupd, "@para_docyear", System.Data.DbType.Int32, year);
-                dbObj.SetInParameter(cmdupd, "@para_documentnumber", System.Data.DbType.Int32, documentno);
+                dbObj.SetInParameter(cmdupd, "@para_docyear", System.Data.DbType.Int32, Convert.ToInt32(year));
+                dbObj.SetInParameter(cmdupd, "@para_documentnumber", System.Data.DbType.Int32, Convert.ToInt32(documentno));
                dbObj.ExecuteNonQuery(cmdupd);
                lblmsg.Text = " फ़ाइल उपलोड झाली!";
 
@@ -459,8 +459,8 @@ and r.docyear=tblinputentry.docyear order by r.documentnumber,r.docyear";
                 string strupd = "update " + strschema + ".tblinputentry set statusflag='P' , noticeuploadtime=CURRENT_TIMESTAMP where loginid=@para_loginid and documentnumber=@para_documentnumber and docyear=@para_docyear";
                 DbCommand cmdupd = dbObj.SetCommandText(strupd, CommandType.Text);
                 dbObj.SetInParameter(cmdupd, "@para_loginid", System.Data.DbType.String, loginid);
-                dbObj.SetInParameter(cmdupd, "@para_docyear", System.Data.DbType.Int32, year);
-                dbObj.SetInParameter(cmdupd, "@para_documentnumber", System.Data.DbType.Int32, documentno);
+                dbObj.SetInParameter(cmdupd, "@para_docyear", System.Data.DbType.Int32, Convert.ToInt32(year));
+                dbObj.SetInParameter(cmdupd, "@para_documentnumber", System.Data.DbType.Int32, Convert.ToInt32(documentno));
                 dbObj.ExecuteNonQuery(cmdupd);
                 lblmsg.Text = " फ़ाइल उपलोड झाली!";
 
@@ -513,8 +513,8 @@ and r.docyear=tblinputentry.docyear order by r.documentnumber,r.docyear";
                 string strupd = "update " + strschema + ".tblinputentry set noticedownloadtime=CURRENT_TIMESTAMP where loginid=@para_loginid and documentnumber=@para_documentnumber and docyear=@para_docyear and noticedownloadtime is null";
                 DbCommand cmdupd = dbObj.SetCommandText(strupd, CommandType.Text);
                 dbObj.SetInParameter(cmdupd, "@para_loginid", System.Data.DbType.String, loginid);
-                dbObj.SetInParameter(cmdupd, "@para_docyear", System.Data.DbType.Int32, year);
-                dbObj.SetInParameter(cmdupd, "@para_documentnumber", System.Data.DbType.Int32, documentno);
+                dbObj.SetInParameter(cmdupd, "@para_docyear", System.Data.DbType.Int32, Convert.ToInt32(year));
+                dbObj.SetInParameter(cmdupd, "@para_documentnumber", System.Data.DbType.Int32, Convert.ToInt32(documentno));
                dbObj.ExecuteNonQuery(cmdupd);
                lblmsg.Text = " फ़ाइल उपलोड झाली!";
 

@@ -227,11 +227,9 @@ namespace TORTERIO.WebLMISLibrary
              + " ' व इतर:'|| (select count(*)-1 from " + SchemaName + ".tblpartydetails P  where partytype='P'"
               + " and p.documentnumber=i.documentnumber and p.docyear=i.docyear)as PurchaserName  FROM ";
 
-            // The quoted taluka value ends with a space, so the comparison is against TalukaCode
-            // plus a trailing blank.
             qry += SchemaName + ".tblinputentry i, "
                 + SchemaName + ".m_village_census v " +
-                      "where    v.ccode=i.censuscode and  i.statusflag = 'A' and v.taluka_code='" + SqlText(TalukaCode) + " '  " +
+                      "where    v.ccode=i.censuscode and  i.statusflag = 'A' and v.taluka_code='" + SqlText(TalukaCode) + "'  " +
                       " and i.documentnumber=" + documentno + " and i.docyear=" + docyear +
                       "";
             DataBaseHandler db = new DataBaseHandler(DataBaseName,"Tahsil Connection String");

@@ -141,6 +141,8 @@ namespace TORTERIO.WebLMISLibrary
             DbCommand dbCmd1 = dbh.SetCommandText(qry1, CommandType.Text);
             DbCommand dbCmd2 = dbh.SetCommandText(qry2, CommandType.Text);
             dbh.ExecuteNonQuery(dbCmd);
+            dbh.ExecuteNonQuery(dbCmd1);
+            dbh.ExecuteNonQuery(dbCmd2);
         }
 
 

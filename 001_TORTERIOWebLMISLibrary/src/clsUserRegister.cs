@@ -280,7 +280,7 @@ namespace TORTERIO.WebLMISLibrary
 
         public void funUpdatVillage(string DataBaseName, string SchemaName, string vname)
         {
-            this.qry = "update " + SchemaName + ".m_village_census set mmut_no=1 where village_name='" + SqlText(vname) + "'";
+            this.qry = "update " + SchemaName + ".m_village_census set mut_no=1 where village_name='" + SqlText(vname) + "'";
             DataBaseHandler db = new DataBaseHandler(DataBaseName,"Tahsil Connection String");
             DbCommand dbcmd = db.SetCommandText(qry, CommandType.Text);
             db.ExecuteNonQuery(dbcmd);
