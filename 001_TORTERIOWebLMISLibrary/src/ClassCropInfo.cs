@@ -165,7 +165,7 @@ namespace TORTERIO.WebLMISLibrary
 
             strqry = strqry + sch_name + ".form12_temp," + sch_name + ".form12," +
                 sch_name + ".m_village_census ";
-            strqry = strqry + "where form12_temp.ccode='" + SqlText(ccode) + " ' and " +
+            strqry = strqry + "where form12_temp.ccode='" + SqlText(ccode) + "' and " +
                 "form12_temp.year_culti='" + year + "' and form12_temp.year_culti=form12.year_culti and " +
                 "form12_temp.ccode=m_village_census.ccode and form12_temp.ccode=form12.ccode ";
             if (season != "5")

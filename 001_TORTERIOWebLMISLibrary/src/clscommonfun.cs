@@ -93,14 +93,14 @@ namespace TORTERIO.WebLMISLibrary
 
             try
             {
-                connection = new Npgsql.NpgsqlConnection("");
+                connection = (Npgsql.NpgsqlConnection)command.Connection;
                 command.Connection = connection;
 
-                connection.Open();
+                if (connection.State != ConnectionState.Open) connection.Open();
                 transaction = connection.BeginTransaction();
 
                 command.Transaction = transaction;
-                result = Convert.ToString (command.ExecuteScalar());
+                result = new DataBaseHandler().ExecuteScalarString(command);
 
                 transaction.Commit();
             }
@@ -402,7 +402,7 @@ namespace TORTERIO.WebLMISLibrary
                 oDb.SetInParameter(cmd, "@para_set_column", System.Data.DbType.String, SetColumn);
                 oDb.SetInParameter(cmd, "@para_condition_column", System.Data.DbType.String, Condition);
                 oDb.SetOutParameter(cmd, "@para_id", System.Data.DbType.Int32, 0);
-                count = oDb.ExecuteNonQuery(cmd);
+                count = oDb.ExecuteScalar(cmd);
                 if (count > 0)
                     lblerror.Text = "Paswword Updated";
                 else
@@ -536,10 +536,10 @@ namespace TORTERIO.WebLMISLibrary
 
             try
             {
-                connection = new Npgsql.NpgsqlConnection("");
+                connection = (Npgsql.NpgsqlConnection)command.Connection;
                 command.Connection = connection;
 
-               connection.Open();
+               if (connection.State != ConnectionState.Open) connection.Open();
                 transaction = connection.BeginTransaction();
                 command.Transaction = transaction;
 
@@ -586,7 +586,7 @@ namespace TORTERIO.WebLMISLibrary
         {
             DataBaseHandler oDb = new DataBaseHandler(databaseName, "database Connection String");
             string ColName = "login_id,form_name,date_time,error_code,error_dtls";
-            string ColValue = "'" + EscapeSqlLiteral(login_id) + "','" + EscapeSqlLiteral(form_name) + "','" + EscapeSqlLiteral(timestamp) + "','" + EscapeSqlLiteral(error_code) + "','" + EscapeSqlLiteral(error_dtls) + "');select error_mar from rcis_uni.error_master where error_code='"+EscapeSqlLiteral(error_code)+"'";
+            string ColValue = "'" + EscapeSqlLiteral(login_id) + "','" + EscapeSqlLiteral(form_name) + "','" + EscapeSqlLiteral(timestamp) + "','" + EscapeSqlLiteral(error_code) + "','" + EscapeSqlLiteral(error_dtls) + "');select error_mar from rcis_uni.error_master where error_code=('"+EscapeSqlLiteral(error_code)+"'";
             DbCommand cmd = oDb.SetCommandText(schema + ".sp_insert", CommandType.StoredProcedure);
             oDb.SetInParameter(cmd, "@para_table_name", System.Data.DbType.String, "rcis_uni.error_details");
             oDb.SetInParameter(cmd, "@para_set_column", System.Data.DbType.String, ColName);

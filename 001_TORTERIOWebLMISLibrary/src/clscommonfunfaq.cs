@@ -338,7 +338,7 @@ namespace TORTERIO.WebLMISLibrary
         {
             DataBaseHandler objDBInstance = new DataBaseHandler(databaseName, "LinkageDB Connection String");
             string ColVal = "login_id,form_name,date_time,error_code,error_dtls";
-            string ColVal1 = "'" + EscapeLiteral(login_id) + "','" + EscapeLiteral(form_name) + "','" + EscapeLiteral(timestamp) + "','" + EscapeLiteral(error_code) + "','" + EscapeLiteral(error_dtls) + "');select error_mar from rcis_uni.error_master where error_code='" + EscapeLiteral(error_code) + "'";
+            string ColVal1 = "'" + EscapeLiteral(login_id) + "','" + EscapeLiteral(form_name) + "','" + EscapeLiteral(timestamp) + "','" + EscapeLiteral(error_code) + "','" + EscapeLiteral(error_dtls) + "');select error_mar from rcis_uni.error_master where error_code=('" + EscapeLiteral(error_code) + "'";
             DbCommand objCommand = objDBInstance.SetCommandText(schema + ".sp_insert", CommandType.StoredProcedure);
 
             objDBInstance.SetInParameter(objCommand, "@para_table_name", DbType.String, "rcis_uni.error_details");
@@ -393,7 +393,7 @@ namespace TORTERIO.WebLMISLibrary
             objDBInstance.SetInParameter(objCommand, "@para_set_column", DbType.String, setcolumn);
             objDBInstance.SetInParameter(objCommand, "@para_condition_column", DbType.String, condition);
             objDBInstance.SetOutParameter(objCommand, "@para_id", DbType.Int32, 0);
-            int result = objDBInstance.ExecuteNonQuery(objCommand);
+            int result = objDBInstance.ExecuteScalar(objCommand);
             if (result > 0)
                 lblerror.Text = "Paswword Updated";
             else

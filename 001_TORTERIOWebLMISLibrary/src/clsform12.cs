@@ -151,10 +151,9 @@ namespace TORTERIO.WebLMISLibrary
 
                 string tblname, colname, colvalue;
 
-                tblname = sch_name + ".form12";
+                tblname = sch_name + ".form12_main";
 
-                colname = "ccode,numeric_pin,pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8,year_culti,season_code,mixture_code,mix_irr_area_h,mix_irr_area_r,mix_irr_area_sqm,mix_unirr_area_h,mix_unirr_area_r,mix_unirr_area_sqm ,const_crop_class,const_crop_code,const_irr_area_h,const_irr_area_r,const_irr_area_sqm";
-                colname = colname + ",const_unirr_area_h,const_unirr_area_r,const_unirr_area_sqm,pure_crop_class,pure_crop_code,pure_irr_area_h,pure_irr_area_r,pure_irr_area_sqm,pure_unirr_area_h,pure_unirr_area_r,pure_unirr_area_sqm,remark";
+                colname = "ccode,numeric_pin,pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8,year_culti";
 
                  colvalue = "'" + funSqlText(Convert.ToString(dr["गाव"])) + "' , '" + funSqlText(Convert.ToString(dr["भुमाक्र"])) + "' ,'" + funSqlText(Convert.ToString(dr["pin"])) + "'";
                  colvalue = colvalue + ", '" + funSqlText(Convert.ToString(dr["pin1"])) + "' , '" + funSqlText(Convert.ToString(dr["pin2"])) + "' , '" + funSqlText(Convert.ToString(dr["pin3"])) + "'";
