@@ -120,6 +120,28 @@ namespace Tests
                 }
         }
 
+        [Fact]
+        public void The8AAreaSumsTheUnmarkedKhataRowsOfEachSurvey()
+        {
+            DataTable survey = new DataTable(), khata = new DataTable();
+            foreach (string c in "pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8,khata_no".Split(','))
+            {
+                survey.Columns.Add(c);
+                khata.Columns.Add(c);
+            }
+            foreach (string c in "sum_total_area,sum_area,sum_assessment,sum_anne,sum_pai".Split(','))
+                survey.Columns.Add(c, typeof(decimal));
+            foreach (string c in "marked,total_area_h,potkharaba,assessment,anne,pai".Split(','))
+                khata.Columns.Add(c);
+            survey.Rows.Add("5", "", "", "", "", "", "", "", "", "K1");
+            khata.Rows.Add("5", "", "", "", "", "", "", "", "", "K1", "N", "1.5", "0.5", "10", "2", "3");
+            khata.Rows.Add("5", "", "", "", "", "", "", "", "", "K1", "Y", "9", "9", "9", "9", "9");
+            khata.Rows.Add("5", "", "", "", "", "", "", "", "", "K1", "N", "1", "0", "5", "1", "1");
+            DbCommand cmd = null;
+            DataRow row = fun.funUpdateArea8aDS("form8a", survey, khata, "H1", ref cmd).Rows[0];
+            Assert.Equal("3.0|2.5|15|3|4", string.Join("|", row.ItemArray.Skip(10)));
+        }
+
         [Theory]
         [InlineData("old", "Paswword Updated", "new")]
         [InlineData("wrong", "Password Not Changed", "old")]
@@ -308,6 +330,21 @@ namespace Tests
             Assert.Equal(ddmm, new clscommonfunfaq().ConvertDateToddMMyyyyFormat(input));
             Assert.Equal(dmy, new clsCommonFunctions().DMYstring(input));
             Assert.Equal(new DateTime(2020, 12, 25), new clscommonfunfaq().ConvertDateToMMddyyyyFormat("25/12/2020"));
+        }
+
+        [Fact]
+        public void AMonthFirstDateIsReadAndWrittenDayFirst()
+        {
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
+            try
+            {
+                Assert.Equal("05/03/2021", new clsCommonFunctions().ConvertToDMY("3/5/2021"));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Theory]

@@ -219,7 +219,7 @@ namespace Tests
             Label lbl = new Label();
             query.funTalathiUploadScanNotice(Db.Name, schema, lbl, "2021", "701");
             Assert.Equal(" फ़ाइल उपलोड झाली!", lbl.Text);
-            Assert.Equal("S", Db.Scalar("SELECT statusflag || (noticeuploadtime IS NOT NULL) FROM t_status.tblinputentry WHERE documentnumber=701").ToString().Substring(0, 1));
+            Assert.Equal("Strue", Db.Scalar("SELECT statusflag || (noticeuploadtime IS NOT NULL) FROM t_status.tblinputentry WHERE documentnumber=701"));
 
             query.funUploadScanNotice(Db.Name, schema, lbl, "tal1", "2021", "702");
             Assert.Equal("Ptrue", Db.Scalar("SELECT statusflag || (noticeuploadtime IS NOT NULL) FROM t_status.tblinputentry WHERE documentnumber=702"));

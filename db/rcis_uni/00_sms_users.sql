@@ -35,13 +35,3 @@ ALTER TABLE basic_info ADD COLUMN IF NOT EXISTS dist_cd text, ADD COLUMN IF NOT 
 
 CREATE TABLE IF NOT EXISTS m_sro ();
 ALTER TABLE m_sro ADD COLUMN IF NOT EXISTS taluka_code text;
-
--- A master list for a drop-down: the columns of a table, optionally filtered, as a cursor.
-CREATE OR REPLACE FUNCTION spgetallmasterrecord(para_column text, para_table text, para_where text DEFAULT '')
-RETURNS refcursor LANGUAGE plpgsql AS $$
-DECLARE c refcursor;
-BEGIN
-  OPEN c FOR EXECUTE 'SELECT ' || para_column || ' FROM ' || para_table
-    || CASE WHEN coalesce(para_where, '') <> '' THEN ' WHERE ' || para_where ELSE '' END;
-  RETURN c;
-END $$;

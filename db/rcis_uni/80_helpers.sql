@@ -21,14 +21,3 @@ ALTER TABLE mac_master_history ADD COLUMN IF NOT EXISTS sevarth_id text;
 CREATE OR REPLACE FUNCTION sp_compare_dates(date1 text, date2 text) RETURNS integer LANGUAGE sql AS $$
   SELECT sign(date1::date - date2::date)::integer
 $$;
-
--- The rows of a register for a village and a year (column year); clsCommonFunctions passes the previous year, clsFrom1A
--- the year. The same function (signature and result) as the form 1A area lays, so that either file may load last.
-CREATE OR REPLACE FUNCTION sp_get_count(para_schema_name text, para_table_name text, para_ccode text, para_year text DEFAULT NULL,
-  para_prev_year text DEFAULT NULL) RETURNS refcursor LANGUAGE plpgsql AS $$
-DECLARE c refcursor;
-BEGIN
-  OPEN c FOR EXECUTE format('SELECT count(*) FROM %I.%I WHERE ccode = %L AND year = %L', para_schema_name, para_table_name,
-    para_ccode, coalesce(para_year, para_prev_year));
-  RETURN c;
-END $$;

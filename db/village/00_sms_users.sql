@@ -55,7 +55,7 @@ ALTER TABLE m_taluka_census ADD COLUMN IF NOT EXISTS taluka_code text, ADD COLUM
 CREATE TABLE IF NOT EXISTS m_sro ();
 ALTER TABLE m_sro ADD COLUMN IF NOT EXISTS taluka_code text;
 
--- clsUserRegister.FillDropDownList(DataBaseName, SchemaName, ...) calls the schema's own copy.
+-- clsUserRegister.FillDropDownList(DataBaseName, SchemaName, ...) calls the schema's own copy of rcis_uni.spgetallmasterrecord.
 CREATE OR REPLACE FUNCTION spgetallmasterrecord(para_column text, para_table text, para_where text DEFAULT '')
 RETURNS refcursor LANGUAGE plpgsql AS $$
 DECLARE c refcursor;
