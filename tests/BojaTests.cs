@@ -11,14 +11,6 @@ namespace Tests
     {
         private readonly string s = Db.Schema("t_boja");
         private readonly clsCommonFunctionBoja boja = new clsCommonFunctionBoja();
-
-        // Under Mono the first HTML encoding (a GridView binding rows) would otherwise read the web configuration in place of
-        // the tests' App.config, after which no named connection string is found; a plain encoder set up front keeps it.
-        static BojaTests()
-        {
-            System.Web.Util.HttpEncoder.Current = new System.Web.Util.HttpEncoder();
-        }
-
         /// <summary>A village whose last mutation number is 40, with its talathi (user_type 1).</summary>
         internal static string Village(string s, string ccode)
         {

@@ -12,14 +12,6 @@ namespace Tests
     {
         private readonly string schema = Db.Schema("t_lrentry");
         private readonly clsLREntry lr = new clsLREntry();
-
-        // Under Mono the first HTML encoding (a GridView binding rows) would otherwise read the web configuration in place of
-        // the tests' App.config, after which no named connection string is found; a plain encoder set up front keeps it.
-        static LREntryTests()
-        {
-            System.Web.Util.HttpEncoder.Current = new System.Web.Util.HttpEncoder();
-        }
-
         /// <summary>A taken-in document of village ccode with one seller per khata_no|name given, on survey 45/1; the 7/12 holders given as khata_no|name|mut_no.</summary>
         private void Document(string ccode, int doc, bool imaginary, string[] sellers, params string[] holders)
         {

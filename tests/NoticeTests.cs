@@ -16,14 +16,6 @@ namespace Tests
         private readonly clsNoticeGen gen = new clsNoticeGen();
         private readonly clsMutationLr lr = new clsMutationLr();
         private Label l = new Label();
-
-        // Under Mono the first HTML encoding (a GridView binding rows) would otherwise read the web configuration in place of
-        // the tests' App.config, after which no named connection string is found; a plain encoder set up front keeps it.
-        static NoticeTests()
-        {
-            System.Web.Util.HttpEncoder.Current = new System.Web.Util.HttpEncoder();
-        }
-
         /// <summary>A village of a taluka (0901 unless given) whose last mutation number is given, with its talathi 'tal'+ccode and the talathi's mobile.</summary>
         private void Village(string ccode, int? mutNo, string taluka = "0901")
         {

@@ -12,10 +12,6 @@ namespace Tests
         private readonly string s = Db.Schema("t_boja");
         private readonly ClsVarsInformation vars = new ClsVarsInformation();
 
-        static VarsTests()
-        {
-            System.Web.Util.HttpEncoder.Current = new System.Web.Util.HttpEncoder();
-        }
         private readonly DateTime d1 = new DateTime(2024, 2, 1), d2 = new DateTime(2024, 2, 2);
 
         /// <summary>The heirs as the heirship page lists them (usrno, names, age, relation, minor's guardian).</summary>
