@@ -1,24 +1,24 @@
-namespace CalroMex.EfPellatraWService {
+namespace CalroMex.EfPdeWService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    public class ApleSarkarPellatraClient : System.ServiceModel.ClientBase<IApleSarkarPellatra>, IApleSarkarPellatra {
+    public class ApleSarkarPdeClient : System.ServiceModel.ClientBase<IApleSarkarPde>, IApleSarkarPde {
         
-        public ApleSarkarPellatraClient() {
+        public ApleSarkarPdeClient() {
         }
         
-        public ApleSarkarPellatraClient(string endpointConfigurationName) : 
+        public ApleSarkarPdeClient(string endpointConfigurationName) : 
                 base(endpointConfigurationName) {
         }
         
-        public ApleSarkarPellatraClient(string endpointConfigurationName, string remoteAddress) : 
+        public ApleSarkarPdeClient(string endpointConfigurationName, string remoteAddress) : 
                 base(endpointConfigurationName, remoteAddress) {
         }
         
-        public ApleSarkarPellatraClient(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress) : 
+        public ApleSarkarPdeClient(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress) : 
                 base(endpointConfigurationName, remoteAddress) {
         }
         
-        public ApleSarkarPellatraClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 
+        public ApleSarkarPdeClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 
                 base(binding, remoteAddress) {
         }
         
