@@ -4,7 +4,7 @@ using System.Web.UI.WebControls;
 
 namespace CalroMex
 {
-    public partial class WebForm6
+    public partial class WebForm6 : System.Web.UI.Page
     {
     }
 }

@@ -1,0 +1,18 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="CalroMex.rpt_apk_shere_kami_karne_rdlc" %>
+
+<!DOCTYPE html>
+<html xmlns="http://www.w3.org/1999/xhtml">
+<head runat="server">
+    <meta charset="utf-8" />
+    <title>Application</title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <asp:ScriptManager ID="ScriptManager1" runat="server" />
+        <asp:Panel ID="panelVarasAppln" runat="server">
+            <rsweb:ReportViewer ID="rptApak" runat="server" Width="100%" />
+        </asp:Panel>
+        <asp:ObjectDataSource ID="ObjectDataSource1" runat="server" />
+    </form>
+</body>
+</html>
