@@ -34,7 +34,7 @@ namespace Microsoft.Reporting.WebForms
 
         protected override void RenderContents(HtmlTextWriter writer)
         {
-            writer.Write("<div class=\"report\"><h3>Report: " + HttpUtility.HtmlEncode(localReport.ReportPath ?? "") + "</h3>");
+            writer.Write("<div class=\"report\"><h3>Report: " + HttpUtility.HtmlEncode(System.IO.Path.GetFileName(localReport.ReportPath ?? "")) + "</h3>");
             writer.Write("<table class=\"report-parameters\" border=\"1\"><tr><th>Parameter</th><th>Value</th></tr>");
             foreach (ReportParameter p in localReport.Parameters)
                 writer.Write("<tr><td>" + HttpUtility.HtmlEncode(p.Name) + "</td><td>" + HttpUtility.HtmlEncode(string.Join(", ", p.Values.Cast<string>())) + "</td></tr>");
