@@ -44,7 +44,7 @@ namespace ApleSarkarPde
             string address = args.Length > 0 ? args[0] : ConfigurationManager.AppSettings["address"];
             using (ServiceHost host = new ServiceHost(typeof(ApleSarkarPdeService), new Uri(address)))
             {
-                BasicHttpBinding binding = new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue };
+                BasicHttpBinding binding = new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue, HostNameComparisonMode = HostNameComparisonMode.Exact };
                 host.AddServiceEndpoint(typeof(IApleSarkarPde), binding, "");
                 host.Open();
                 Console.WriteLine("ApleSarkarPde replacement listening on " + address);
