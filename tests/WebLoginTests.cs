@@ -110,7 +110,7 @@ namespace Tests
         }
     }
 
-    public class WebLoginTests : IClassFixture<WebHost>
+    public class WebLoginTests : IClassFixture<WebHost>, IDisposable
     {
         private static Browser LogIn(string user, string password)
         {
@@ -134,6 +134,11 @@ namespace Tests
         public WebLoginTests()
         {
             WebHost.Exec("DELETE FROM rcis_uni.m_district_census WHERE district_code = 't_wl'; INSERT INTO rcis_uni.m_district_census (district_code, district_name) VALUES ('t_wl', 't_weblogin district')");
+        }
+
+        public void Dispose()
+        {
+            WebHost.Exec("DELETE FROM rcis_uni.m_district_census WHERE district_code = 't_wl'; DELETE FROM aplesarkar.user_village WHERE username = 't_weblogin'");
         }
 
         [Fact]
