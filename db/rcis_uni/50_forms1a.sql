@@ -1,21 +1,5 @@
--- Village forms 1A to 21 (clsFrom1A): the procedures the forms call with a village schema, and the state-wide tables
--- of the login and masters they read. A procedure given a schema name reads that schema's tables (db/village/50_forms1a.sql)
--- and returns a cursor on its rows, which the library's DataBaseHandler fetches.
-
-CREATE TABLE IF NOT EXISTS m_district_census ();
-ALTER TABLE m_district_census ADD COLUMN IF NOT EXISTS district_code text, ADD COLUMN IF NOT EXISTS district_name text,
-  ADD COLUMN IF NOT EXISTS db_name text;
-
-CREATE TABLE IF NOT EXISTS m_taluka_census ();
-ALTER TABLE m_taluka_census ADD COLUMN IF NOT EXISTS district_code text, ADD COLUMN IF NOT EXISTS taluka_code text,
-  ADD COLUMN IF NOT EXISTS taluka_name text, ADD COLUMN IF NOT EXISTS sch_name text;
-
-CREATE TABLE IF NOT EXISTS login_echawadi ();
-ALTER TABLE login_echawadi ADD COLUMN IF NOT EXISTS session_id text, ADD COLUMN IF NOT EXISTS user_id text,
-  ADD COLUMN IF NOT EXISTS db_name text, ADD COLUMN IF NOT EXISTS sch_name text;
-
-CREATE TABLE IF NOT EXISTS m_talathi ();
-ALTER TABLE m_talathi ADD COLUMN IF NOT EXISTS user_id text, ADD COLUMN IF NOT EXISTS full_name text;
+-- Village forms 1A to 21 (clsFrom1A): the procedures the forms call with a village schema. A procedure given a schema
+-- name reads that schema's tables and returns a cursor on its rows, which the library's DataBaseHandler fetches.
 
 -- A cursor on a query.
 CREATE OR REPLACE FUNCTION f1a_open(q text) RETURNS refcursor LANGUAGE plpgsql AS $$

@@ -1,21 +1,6 @@
--- Village forms, receipts, challans, login audit (clsForms) and the 8A report (clsReport): state-wide masters and the
--- procedures. Argument names follow the C# parameter names (Npgsql drops the '@'); a procedure given a schema name works
--- on that village schema's tables (db/village/60_forms.sql) and returns a cursor the library's handler fetches.
-
--- District databases, talukas (with their schema), the login sessions and the marquee line of the pages.
-CREATE TABLE IF NOT EXISTS m_district_census ();
-ALTER TABLE m_district_census ADD COLUMN IF NOT EXISTS district_code text, ADD COLUMN IF NOT EXISTS district_name text,
-  ADD COLUMN IF NOT EXISTS db_name text;
-CREATE TABLE IF NOT EXISTS m_taluka_census ();
-ALTER TABLE m_taluka_census ADD COLUMN IF NOT EXISTS district_code text, ADD COLUMN IF NOT EXISTS taluka_code text,
-  ADD COLUMN IF NOT EXISTS taluka_name text, ADD COLUMN IF NOT EXISTS sch_name text;
--- The session of each login, by user, district database and taluka schema (clsForms.LoginInsert/LoginUpdate).
-CREATE TABLE IF NOT EXISTS login_echawadi ();
-ALTER TABLE login_echawadi ADD COLUMN IF NOT EXISTS session_id text, ADD COLUMN IF NOT EXISTS user_id text, ADD COLUMN IF NOT EXISTS db_name text,
-  ADD COLUMN IF NOT EXISTS sch_name text, ADD COLUMN IF NOT EXISTS login_time timestamp, ADD COLUMN IF NOT EXISTS ip_address text,
-  ADD COLUMN IF NOT EXISTS year text, ADD COLUMN IF NOT EXISTS district_name text, ADD COLUMN IF NOT EXISTS taluka_name text;
-CREATE TABLE IF NOT EXISTS marquee_text ();
-ALTER TABLE marquee_text ADD COLUMN IF NOT EXISTS id serial, ADD COLUMN IF NOT EXISTS content text;
+-- Village forms, receipts, challans, login audit (clsForms) and the 8A report (clsReport): the procedures. Argument
+-- names follow the C# parameter names (Npgsql drops the '@'); a procedure given a schema name works on that village
+-- schema's tables and returns a cursor the library's handler fetches.
 
 -- One cursor on a query; the forms' procedures below open theirs through it.
 CREATE OR REPLACE FUNCTION forms_cursor(q text, VARIADIC a text[] DEFAULT '{}') RETURNS refcursor LANGUAGE plpgsql AS $$
