@@ -17,9 +17,6 @@ CREATE OR REPLACE FUNCTION sp_get_marquee_text() RETURNS refcursor LANGUAGE sql 
 CREATE OR REPLACE FUNCTION sp_get_dbname() RETURNS refcursor LANGUAGE sql AS $$
   SELECT rcis_uni.forms_cursor('SELECT DISTINCT db_name FROM rcis_uni.m_district_census ORDER BY db_name') $$;
 
-CREATE OR REPLACE FUNCTION sp_get_database() RETURNS refcursor LANGUAGE sql AS $$
-  SELECT rcis_uni.forms_cursor('SELECT district_code, district_name, db_name FROM rcis_uni.m_district_census ORDER BY district_name') $$;
-
 CREATE OR REPLACE FUNCTION sp_get_current_date() RETURNS date LANGUAGE sql AS $$ SELECT current_date $$;
 
 CREATE OR REPLACE FUNCTION sp_taluka_data(schema_name text) RETURNS refcursor LANGUAGE sql AS $$
@@ -40,14 +37,7 @@ END $$;
 CREATE OR REPLACE FUNCTION sp_get_maxid(schema_name text) RETURNS refcursor LANGUAGE sql AS $$
   SELECT rcis_uni.forms_cursor(format('SELECT coalesce(max(id), 0) AS max_id FROM %I.login_audit', schema_name)) $$;
 
--- A row into / an update of a table of the schema, the columns and values (set and condition) as the caller wrote them.
-CREATE OR REPLACE FUNCTION sptblchawadi(para_schema_name text, para_table_name text, para_column_name text, para_column_value text,
-  OUT para_id int) LANGUAGE plpgsql AS $$
-BEGIN
-  EXECUTE format('INSERT INTO %I.%I (%s) VALUES (%s)', para_schema_name, para_table_name, para_column_name, para_column_value);
-  GET DIAGNOSTICS para_id = ROW_COUNT;
-END $$;
-
+-- An update of a table of the schema (sptblchawadi, the insert, stands with the village forms), set and condition as the caller wrote them.
 CREATE OR REPLACE FUNCTION spchawdiupdate(para_schema_name text, para_table_name text, para_set text, para_condition text,
   OUT para_id int) LANGUAGE plpgsql AS $$
 BEGIN
