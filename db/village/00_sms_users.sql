@@ -2,10 +2,4 @@
 
 -- clsUserRegister.FillDropDownList(DataBaseName, SchemaName, ...) calls the schema's own copy of rcis_uni.spgetallmasterrecord.
 CREATE OR REPLACE FUNCTION spgetallmasterrecord(para_column text, para_table text, para_where text DEFAULT '')
-RETURNS refcursor LANGUAGE plpgsql AS $$
-DECLARE c refcursor;
-BEGIN
-  OPEN c FOR EXECUTE 'SELECT ' || para_column || ' FROM ' || para_table
-    || CASE WHEN coalesce(para_where, '') <> '' THEN ' WHERE ' || para_where ELSE '' END;
-  RETURN c;
-END $$;
+RETURNS refcursor LANGUAGE sql AS $$ SELECT rcis_uni.spgetallmasterrecord(para_column, para_table, para_where) $$;
