@@ -36,7 +36,8 @@ namespace CalroMex
 
         /// <summary>
         /// The application id comes from session, not the query string, so this page depends on an
-        /// earlier page having set applicationid, mutname, t_name and v_name.
+        /// earlier page having set applicationid (app_id with form 1, from the dashboard, as frm_print reads it),
+        /// mutname, t_name and v_name.
         /// </summary>
         public void showReport()
         {
@@ -45,7 +46,7 @@ namespace CalroMex
             try
             {
                 string applicationid = Convert.ToString(Session["username"]);
-                string applicationid1 = Convert.ToString(Session["applicationid"]);
+                string applicationid1 = Convert.ToString(Convert.ToInt32(Session["form"]) == 1 ? Session["app_id"] : Session["applicationid"]);
                 string mutname = Convert.ToString(Session["mutname"]);
                 string d_name = Convert.ToString(Session["d_name"]);
                 string t_name = Convert.ToString(Session["t_name"]);

@@ -25,7 +25,8 @@ namespace CalroMex
             }
         }
         /// <summary>
-        /// Builds the print view for the application whose id is in Session["applicationid"], along
+        /// Builds the print view for the application whose id is in Session["applicationid"] (in
+        /// Session["app_id"] when Session["form"] is 1, opened from the dashboard, as frm_print reads it), along
         /// with its holder, birth date, survey numbers and buyers.
         /// </summary>
         public void showReport()
@@ -36,7 +37,7 @@ namespace CalroMex
             try
             {
                 string username = Convert.ToString(Session["username"]);
-                string APPLICATION_ID = Convert.ToString(Session["applicationid"]);
+                string APPLICATION_ID = Convert.ToString(Convert.ToInt32(Session["form"]) == 1 ? Session["app_id"] : Session["applicationid"]);
                 string mutname = Convert.ToString(Session["mutname"]);
                 string dname = Convert.ToString(Session["d_name"]);
                 string t_name = Convert.ToString(Session["t_name"]);
