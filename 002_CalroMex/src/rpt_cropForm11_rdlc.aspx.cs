@@ -71,6 +71,9 @@ namespace CalroMex
                             }
                         }
                     }
+                    // The viewer shows the table built above, one row per crop of a survey number.
+                    ReportViewer1.LocalReport.DataSources.Clear();
+                    ReportViewer1.LocalReport.DataSources.Add(new ReportDataSource("dsCropForm11", Data_tble));
                 }
             }
             catch (Exception ex)
