@@ -14,7 +14,7 @@ using System.Web.UI.WebControls;
 
 namespace Microsoft.Reporting.WebForms
 {
-    public class ReportViewer : WebControl
+    public class ReportViewer : WebControl, IPostBackEventHandler
     {
         private readonly LocalReport localReport = new LocalReport();
 
@@ -27,10 +27,17 @@ namespace Microsoft.Reporting.WebForms
             get { return localReport; }
         }
 
-        /// <summary>Raised by a real viewer when a drillthrough link of the report is followed; the pages wire it.</summary>
-#pragma warning disable 67
+        /// <summary>Raised when a drillthrough link of the report is followed (here a postback, below); the pages wire it.</summary>
         public event DrillthroughEventHandler Drillthrough;
-#pragma warning restore 67
+
+        /// <summary>A postback to the viewer (__EVENTTARGET its id) follows a drillthrough link: the argument names the
+        /// drillthrough report, which Drillthrough fills and the viewer then shows.</summary>
+        public void RaisePostBackEvent(string eventArgument)
+        {
+            localReport.ReportPath = eventArgument;
+            if (Drillthrough != null)
+                Drillthrough(this, new DrillthroughEventArgs(eventArgument, localReport));
+        }
 
         protected override void RenderContents(HtmlTextWriter writer)
         {
