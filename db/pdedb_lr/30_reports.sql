@@ -1,7 +1,7 @@
 -- The report pages (frm_DistwiseAhwal, frm_EntryAhwal, rptTalMutWiseCnt, rpt_TalukawiseCount, rpt_KhatedarInfoDetails)
 -- and the application printouts (rpt_akumkami_rdlc, rpt_apk_shere_kami_karne_rdlc, VishvasRdlcView): the columns of the
--- applications they count and print, the division masters the counts join, and each printout's application, survey and
--- buyer tables.
+-- applications they count and print (username: frm_UserDashboard lists a user's applications to print by it), the
+-- division masters the counts join, and each printout's application, survey and buyer tables.
 CREATE SCHEMA IF NOT EXISTS mhror_pde;
 
 CREATE TABLE IF NOT EXISTS mhror_pde.pde_application ();
@@ -12,7 +12,8 @@ ALTER TABLE mhror_pde.pde_application ADD COLUMN IF NOT EXISTS application_id bi
   ADD COLUMN IF NOT EXISTS district_code text, ADD COLUMN IF NOT EXISTS district_name text,
   ADD COLUMN IF NOT EXISTS taluka_code text, ADD COLUMN IF NOT EXISTS taluka_name text,
   ADD COLUMN IF NOT EXISTS ccode text, ADD COLUMN IF NOT EXISTS village_name text,
-  ADD COLUMN IF NOT EXISTS mut_no integer, ADD COLUMN IF NOT EXISTS status_code text, ADD COLUMN IF NOT EXISTS status_msg text;
+  ADD COLUMN IF NOT EXISTS mut_no integer, ADD COLUMN IF NOT EXISTS status_code text, ADD COLUMN IF NOT EXISTS status_msg text,
+  ADD COLUMN IF NOT EXISTS username text;
 
 CREATE SCHEMA IF NOT EXISTS rcis_uni;
 CREATE TABLE IF NOT EXISTS rcis_uni.m_division_master ();
