@@ -17,14 +17,22 @@ namespace Tests
         public const string Address = "http://127.0.0.1:8080/";
         public const string Database = "Host=127.0.0.1;Port=55432;Username=lmis;Password=lmis;Database=pdedb_lr";
 
+        private static readonly object gate = new object();
+        private static int users;
+
+        /// <summary>One host for every web test class of the run: the first fixture starts it, the last one stops it.</summary>
         public WebHost()
         {
-            Db.Run("bash", "scripts/start --no-db --no-build");
+            lock (gate)
+                if (users++ == 0)
+                    Db.Run("bash", "scripts/start --no-db --no-build");
         }
 
         public void Dispose()
         {
-            Db.Run("bash", "scripts/stop");
+            lock (gate)
+                if (--users == 0)
+                    Db.Run("bash", "scripts/stop");
         }
 
         /// <summary>Runs SQL with @p0, @p1 ... on the pages' database pdedb_lr.</summary>
@@ -55,7 +63,8 @@ namespace Tests
             Send(WebHost.Address + page, null);
         }
 
-        /// <summary>Posts the form of the page last read: its hidden fields (__VIEWSTATE, __EVENTVALIDATION ...), the given fields and the button.</summary>
+        /// <summary>Posts the form of the page last read: its hidden fields (__VIEWSTATE, __EVENTVALIDATION ...) unless given
+        /// (e.g. __EVENTTARGET of a link or list that posts back), the given fields and the button (none when null).</summary>
         public void Post(string page, IDictionary<string, string> fields, string button, string buttonText)
         {
             StringBuilder form = new StringBuilder();
@@ -63,11 +72,13 @@ namespace Tests
             {
                 string name = Regex.Match(input.Value, "name=\"([^\"]*)\"").Groups[1].Value;
                 string value = Regex.Match(input.Value, "value=\"([^\"]*)\"").Groups[1].Value;
-                Add(form, name, HttpUtility.HtmlDecode(value));
+                if (!fields.ContainsKey(name))
+                    Add(form, name, HttpUtility.HtmlDecode(value));
             }
             foreach (KeyValuePair<string, string> field in fields)
                 Add(form, field.Key, field.Value);
-            Add(form, button, buttonText);
+            if (button != null)
+                Add(form, button, buttonText);
             Send(WebHost.Address + page, form.ToString());
         }
 
@@ -110,6 +121,7 @@ namespace Tests
         }
     }
 
+    [Collection("web")]
     public class WebLoginTests : IClassFixture<WebHost>
     {
         private static Browser LogIn(string user, string password)

@@ -156,6 +156,8 @@ namespace CalroMex
             DataTable dt = dv.ToTable(true, "गाव ", "एकूण अर्ज", "मंजूर अर्ज", "नामंजूर अर्ज ");
             gdvscr1.DataSource = dt;
             gdvscr1.DataBind();   
+            // The count labels and the charts are filled for the same dates and village.
+            GetChartData();
         }
 
         /// <summary>
