@@ -549,7 +549,7 @@ namespace CalroMex
             String mut = ddlMutname.SelectedItem.ToString();
 
             int index = Convert.ToInt32(ddlMutname.SelectedValue);
-            Session["mut_name"] = mut;
+            Session["mutname"] = mut;
             switch (index)
             {
 
@@ -594,7 +594,7 @@ namespace CalroMex
         {
             String mut = ddlMutname.SelectedItem.ToString();
             String mutindex = ddlMutname.SelectedValue.ToString();int index = Convert.ToInt32(mutindex);
-            Session["mut_type"] = index;
+            Session["muttype"] = index;
         }
 
         protected void btnnext_Click(object sender, EventArgs e)
