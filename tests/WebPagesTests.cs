@@ -10,10 +10,19 @@ using Xunit;
 namespace Tests
 {
     /// <summary>The admin's and the user's pages through the running host, on applications each test puts into pdedb_lr
-    /// (district codes 'tpa*', application ids 940000xx, user names 't_pagesa*'; each test clears its own rows first).</summary>
+    /// (district codes 'tpa1'..'tpa6', application ids 940000xx, user names 't_pagesa*'), removed again after each test.</summary>
     [Collection("web")]
-    public class WebPagesTests : IClassFixture<WebHost>
+    public class WebPagesTests : IClassFixture<WebHost>, IDisposable
     {
+        public void Dispose()
+        {
+            WebHost.Exec(@"DELETE FROM mhror_pde.pde_application WHERE district_code LIKE 'tpa_'; DELETE FROM mhror_pde.pde_application_draft WHERE district_code LIKE 'tpa_';
+                DELETE FROM rcis_uni.m_district_census WHERE district_code LIKE 'tpa_'; DELETE FROM rcis_uni.m_taluka_census WHERE district_code LIKE 'tpa_';
+                DELETE FROM rcis_uni.m_village_census WHERE district_code LIKE 'tpa_'; DELETE FROM rcis_uni.m_division_master WHERE div_code LIKE 'tpa_';
+                DELETE FROM rcis_uni.division_district_mapper WHERE district_code LIKE 'tpa_'; DELETE FROM mhror_pde.m_mutname WHERE mut_type = 9401;
+                DELETE FROM aplesarkar.user_village WHERE username LIKE 't\_pagesa\_%'");
+        }
+
         private static object Scalar(string sql, params object[] args)
         {
             using (NpgsqlConnection cn = new NpgsqlConnection(WebHost.Database))
@@ -99,6 +108,8 @@ namespace Tests
             Application(94000103, "tpa1", "01", "2024-03-07", 28, "tpa akum", 12, "4");
             Application(94000104, "tpa1", "02", "2024-03-07", 28, "tpa akum", 0, "1");
             Application(94000105, "tpa1", "01", "2024-04-07", 28, "tpa akum", 0, "1");
+            string today = DateTime.Now.ToString("yyyy-MM-dd");
+            Application(94000106, "tpa1", "02", today, 28, "tpa akum", 0, "1");
 
             Browser browser = AdminOn("admin_graph_dashboard.aspx");
             ChooseVillage(browser, "admin_graph_dashboard.aspx", "tpa1", "01");
@@ -106,12 +117,11 @@ namespace Tests
             Assert.Equal(HttpStatusCode.OK, browser.Status);
 
             // the grid: the village's three applications of March, total 3, accepted 1 (mut_no and no reason), the rest rejected
-            Assert.Matches("<td>tpa1 village 01</td><td>3</td><td>1</td><td>2</td>", browser.Body);
-            // the counts and charts of GetChartData: mut_no 0 is PDE, any other e-Ferfar
+            Assert.Contains("<td>tpa1 village 01</td><td>3</td><td>1</td><td>2</td>", browser.Body);
+            // the counts and charts of GetChartData: mut_no 0 is PDE, any other e-Ferfar; the labels count the whole state
             Assert.Equal("tpa akum=2;", Points(browser, "Chart2", "PDE"));
             Assert.Equal("tpa akum=1;", Points(browser, "Chart2", "EFERFAR"));
             Assert.Equal("tpa akum=2;", Points(browser, "Chart3", "PDE"));
-            string today = DateTime.Now.ToString("yyyy-MM-dd");
             Assert.Equal("TOTAL PDE ENTRIES =" + Scalar("SELECT count(mut_type) FROM mhror_pde.pde_application WHERE application_date <= @p0::date AND mut_no = 0", today), Text(browser, "pde_Total"));
             Assert.Equal("TOTAL EFERFAR ENTRIES =" + Scalar("SELECT count(mut_type) FROM mhror_pde.pde_application WHERE application_date <= @p0::date AND mut_no <> 0", today), Text(browser, "eferfar_Total"));
             Assert.Equal("PDE ENTRIES tODAY =" + Scalar("SELECT count(mut_type) FROM mhror_pde.pde_application WHERE application_date = @p0::date AND mut_no = 0", today), Text(browser, "pdetoday"));
@@ -157,6 +167,10 @@ namespace Tests
             Assert.Equal("tpa2 village 01", Text(browser, "lblVillage"));
             Assert.Equal("tpa nonmut=1;tpa nonmut2=1;tpa mut=3;", Points(browser, "Chart2", "एकूण दाखल अर्ज"));
             Assert.Contains("tpa mut=3;", Points(browser, "Chart3", "PDE"));
+
+            browser.Post("Comparison_Chart.aspx", new Dictionary<string, string>(), "btnHome", "Home");
+            Assert.Equal(HttpStatusCode.Found, browser.Status);
+            Assert.EndsWith("/admin_graph_dashboard.aspx", browser.Location);
         }
 
         [Fact]
@@ -346,6 +360,25 @@ namespace Tests
             Assert.Contains("window.open('frm_Receipt.aspx?id= 94000402')", browser.Body);
             browser.Post("frm_print.aspx", new Dictionary<string, string>(), "btnGenerateAppln", "Application");
             Assert.Contains("window.open('rpt_apk_shere_kami_karne_rdlc.aspx?id= 94000402')", browser.Body);
+        }
+
+        /// <summary>The lists show ten applications a page; the pager keeps the list (submitted) and an action acts on the row of
+        /// the page shown.</summary>
+        [Fact]
+        public void TheUserDashboardPagesByTenAndActsOnTheRowOfThePageShown()
+        {
+            Area("tpa6");
+            for (int i = 1; i <= 12; i++)
+                Application(94000600 + i, "tpa6", "01", "2024-03-" + (10 + i), 28, "tpa akum", 0, "1", "t_pagesa_many");
+            Browser browser = new Browser();
+            browser.Get(Entry("t_pagesa_many", "2"));
+            browser.Get("frm_UserDashboard.aspx");
+            browser.Post("frm_UserDashboard.aspx", new Dictionary<string, string>(), "btnShowSubmitted", "Submitted");
+            Assert.Equal("94000612 94000611 94000610 94000609 94000608 94000607 94000606 94000605 94000604 94000603", Ids(browser));
+            browser.Post("frm_UserDashboard.aspx", new Dictionary<string, string> { { "__EVENTTARGET", "lstViewDashboard$DataPager1$ctl00$ctl01" } }, null, null);
+            Assert.Equal("94000602 94000601", Ids(browser));
+            browser.Post("frm_UserDashboard.aspx", new Dictionary<string, string> { { "__EVENTTARGET", "lstViewDashboard$ctl02$lnkChkStatus" } }, null, null);
+            Assert.Contains("ShowPopup('" + HttpUtility.JavaScriptStringEncode("अर्जाची स्थिती (Staus) अर्ज क्र : - 94000601 - tpa akum"), browser.Body);
         }
 
         /// <summary>tpa5: returned applications (status 3) of village 01 with their reasons' codes, one of them of the
