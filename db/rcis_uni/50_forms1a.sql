@@ -1,13 +1,16 @@
 -- Village forms 1A to 21 (clsFrom1A): the procedures the forms call with a village schema. A procedure given a schema
 -- name reads that schema's tables and returns a cursor on its rows, which the library's DataBaseHandler fetches.
 
--- A cursor on a query.
-CREATE OR REPLACE FUNCTION f1a_open(q text) RETURNS refcursor LANGUAGE plpgsql AS $$
+-- One cursor on a query; the village forms' procedures here and clsForms' (60_forms.sql) open theirs through it.
+CREATE OR REPLACE FUNCTION forms_cursor(q text, VARIADIC a text[] DEFAULT '{}') RETURNS refcursor LANGUAGE plpgsql AS $$
 DECLARE c refcursor;
 BEGIN
-  OPEN c FOR EXECUTE q;
+  OPEN c FOR EXECUTE q USING a;
   RETURN c;
 END $$;
+
+-- The same, for a query with no values.
+CREATE OR REPLACE FUNCTION f1a_open(q text) RETURNS refcursor LANGUAGE sql AS $$ SELECT rcis_uni.forms_cursor(q) $$;
 
 -- The condition for one survey: village, numeric pin and pin..pin8.
 CREATE OR REPLACE FUNCTION f1a_pin_is(para_ccode text, para_numeric_pin integer, VARIADIC para_pins text[]) RETURNS text

@@ -2,14 +2,6 @@
 -- names follow the C# parameter names (Npgsql drops the '@'); a procedure given a schema name works on that village
 -- schema's tables and returns a cursor the library's handler fetches.
 
--- One cursor on a query; the forms' procedures below open theirs through it.
-CREATE OR REPLACE FUNCTION forms_cursor(q text, VARIADIC a text[] DEFAULT '{}') RETURNS refcursor LANGUAGE plpgsql AS $$
-DECLARE c refcursor;
-BEGIN
-  OPEN c FOR EXECUTE q USING a;
-  RETURN c;
-END $$;
-
 ---------------------------------------------------------------- state-wide
 CREATE OR REPLACE FUNCTION sp_get_marquee_text() RETURNS refcursor LANGUAGE sql AS $$
   SELECT rcis_uni.forms_cursor('SELECT content FROM rcis_uni.marquee_text ORDER BY id') $$;
