@@ -115,6 +115,29 @@ namespace Tests
                 + " JOIN " + s + ".mut_kharedi_buyer b USING (ccode, mut_no) JOIN " + s + ".mut_kharedi_seller sl USING (ccode, mut_no)"
                 + " JOIN " + s + ".mut_deal d USING (ccode, mut_no) WHERE m.ccode=@p0 AND m.mut_no=41", cc);
             Assert.Equal(new object[] { 75000m, 9m, "Bank-Pune-75000", 2, 2, "loan of 75000" }, r.Rows[0].ItemArray);
+            Assert.NotEqual("माहिती साठवली नाही", l.Text);
+
+            e = Entry(cc, 42);   // no such mutation
+            if (withSevarthId)
+                boja.funUpdateBojaEntrySevarthID(Db.Name, s, Pins("101"), ref e, "sevarth1", ref l);
+            else
+                boja.funUpdateBojaEntry(Db.Name, s, Pins("101"), ref e, ref l);
+            Assert.Equal("माहिती साठवली नाही", l.Text);
+        }
+
+        [Fact]
+        public void ASecondEntryInTheVillageTakesTheNextNumber()
+        {
+            string cc = Village(s, "270107");
+            DataTable e = Entry(cc, 0);
+            Label l = new Label();
+            boja.funInsertUpdateDataInputEntry_boja(Db.Name, s, Pins("101"), ref e, ref l);
+            e = Entry(cc, 0);
+            boja.funInsertUpdateDataInputEntry_boja(Db.Name, s, Pins("102"), ref e, ref l);
+
+            Assert.EndsWith("42", l.Text);
+            Assert.Equal(1, Count("mutregister", cc, 41));
+            Assert.Equal(1, Count("mutregister", cc, 42));
         }
 
         [Fact]
@@ -141,7 +164,6 @@ namespace Tests
 
             e = Entry(cc, 41);
             e.Rows[0]["tenure_code"] = "x";   // the seller rows cannot be written
-            Db.Exec("UPDATE " + s + ".m_village_census SET mut_no = 41 WHERE ccode=@p0", cc);
             Assert.Throws<FormatException>(() => boja.funInsertUpdateDataInputEntry_boja(Db.Name, s, Pins("101"), ref e, ref l));
 
             Assert.Equal("माहिती साठवली नाही", l.Text);
@@ -343,7 +365,6 @@ namespace Tests
             e.Rows[0]["amount"] = "2 H";   // no used part: the buyer rows cannot be written
             Label l = new Label();
             Db.Exec("INSERT INTO " + s + ".mutregister (ccode, mut_no) VALUES (@p0, 41)", cc);   // another mutation, numbered as the input
-            Db.Exec("UPDATE " + s + ".m_village_census SET mut_no = 41 WHERE ccode=@p0", cc);
             Assert.Throws<IndexOutOfRangeException>(() => new clsCommonFunc().funInsertUpdateDataInputEntrySevarthID(Db.Name, s, Pins("101"), ref e, "sevarth1", ref l));
 
             Assert.Equal(0, Count("mutregister", cc, 42));

@@ -56,8 +56,7 @@ DELETE FROM rcis_uni.marquee_text; INSERT INTO rcis_uni.marquee_text (content) V
 DELETE FROM rcis_uni.m_district_census WHERE district_code = 'f501'; DELETE FROM rcis_uni.m_taluka_census WHERE sch_name = 't_forms';
 INSERT INTO rcis_uni.m_district_census (district_code, district_name, db_name) VALUES ('f501', 'Forms district', 'forms_db');
 INSERT INTO rcis_uni.m_taluka_census (district_code, taluka_code, taluka_name, sch_name) VALUES ('f501', 't501', 'Forms taluka', 't_forms');");
-            // the district list lives in the linkage database the class names
-            Db.Run("bash", "db/load " + Linkage);
+            // the district list lives in the linkage database the class names, which scripts/db lays
             using (NpgsqlConnection cn = new NpgsqlConnection(Db.Connection.Replace(Db.Name, Linkage)))
             {
                 cn.Open();
@@ -281,6 +280,9 @@ INSERT INTO rcis_uni.m_taluka_census (district_code, taluka_code, taluka_name, s
         [Theory]
         [InlineData("form4", Y, "४")]
         [InlineData("form4", "1999-00", "")]
+        [InlineData("form3", Y, "")]
+        [InlineData("form7b", Y, "")]
+        [InlineData("form10a", Y, "")]
         public void UserDataNamesTheFormsHoldingEntries(string table, string year, string message)
         {
             Assert.Equal(message, forms.sp_get_user_data(Db.Name, S, table, year, V));

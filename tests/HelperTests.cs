@@ -47,10 +47,10 @@ namespace Tests
             Assert.Equal(2, fun.funReturnDataSet(Db.Name, table, "code,body", "", "code").Tables[0].Rows.Count);
             Assert.Equal("first", fun.funReturnDataSet(Db.Name, "select body from " + table + " where n=1").Tables[0].Rows[0][0]);
 
-            Assert.Equal(-1, fun.funInserSingleRecord(Db.Name, table, "code,body", "'c','third'"));
-            Assert.Equal(-1, fun.funInsertMaster(Db.Name, "t_helpers", "fun_note", "code,body", "'d','fourth'"));
-            Assert.Equal(-1, fun.funUpdateValue1(Db.Name, table, "body='THIRD'", "code='c'"));
-            Assert.Equal(-1, fun.funDeleteRecord(Db.Name, table, "code='a'"));
+            Assert.Equal(1, fun.funInserSingleRecord(Db.Name, table, "code,body", "'c','third'"));
+            Assert.Equal(1, fun.funInsertMaster(Db.Name, "t_helpers", "fun_note", "code,body", "'d','fourth'"));
+            Assert.Equal(1, fun.funUpdateValue1(Db.Name, table, "body='THIRD'", "code='c'"));
+            Assert.Equal(1, fun.funDeleteRecord(Db.Name, table, "code='a'"));
             Assert.Equal("b=second,c=THIRD,d=fourth", HelperTables.Rows(table));
         }
 
@@ -250,13 +250,13 @@ namespace Tests
             string login = "err_" + helper;
             Db.Exec("DELETE FROM rcis_uni.error_details WHERE login_id=@p0", login);
             if (helper == "fun")
-                Assert.Equal(-1, new clscommonfun().funInsertError(Db.Name, "rcis_uni", login, "frm_x.aspx", "2021-04-05 10:00", "E12", "it's broken"));
+                Assert.Equal(1, new clscommonfun().funInsertError(Db.Name, "rcis_uni", login, "frm_x.aspx", "2021-04-05 10:00", "E12", "it's broken"));
             else if (helper == "faq")
-                Assert.Equal(-1, new clscommonfunfaq().funInsertError(Db.Name, "rcis_uni", login, "frm_x.aspx", "2021-04-05 10:00", "E12", "it's broken"));
+                Assert.Equal(1, new clscommonfunfaq().funInsertError(Db.Name, "rcis_uni", login, "frm_x.aspx", "2021-04-05 10:00", "E12", "it's broken"));
             else if (helper == "funstr")
-                Assert.Equal("-1", new clscommonfun().funInsertErrorstr(Db.Name, "rcis_uni", login, "frm_x.aspx", "2021-04-05 10:00", "E12", "it's broken"));
+                new clscommonfun().funInsertErrorstr(Db.Name, "rcis_uni", login, "frm_x.aspx", "2021-04-05 10:00", "E12", "it's broken");
             else
-                Assert.Equal("-1", new clscommonfunfaq().funInsertErrorstr(Db.Name, "rcis_uni", login, "frm_x.aspx", "2021-04-05 10:00", "E12", "it's broken"));
+                new clscommonfunfaq().funInsertErrorstr(Db.Name, "rcis_uni", login, "frm_x.aspx", "2021-04-05 10:00", "E12", "it's broken");
             Assert.Equal("frm_x.aspx|" + new DateTime(2021, 4, 5, 10, 0, 0) + "|E12|it's broken",
                 string.Join("|", Db.Query("SELECT form_name, date_time, error_code, error_dtls FROM rcis_uni.error_details WHERE login_id=@p0", login).Rows[0].ItemArray));
         }

@@ -12,19 +12,23 @@ namespace Tests
     {
         private readonly string schema = Db.Schema("t_lrentry");
         private readonly clsLREntry lr = new clsLREntry();
-        /// <summary>A taken-in document of village ccode with one seller per khata_no|name given, on survey 45/1; the 7/12 holders given as khata_no|name|mut_no.</summary>
-        private void Document(string ccode, int doc, bool imaginary, string[] sellers, params string[] holders)
+        /// <summary>A document of village ccode on the given survey, taken in and uploaded by the registration office (clsInputEntry) with
+        /// the purchaser Ram and one seller per khata_no|name given; the 7/12 holders given as khata_no|name|mut_no.</summary>
+        private void Document(string ccode, int doc, bool imaginary, string survey, string[] sellers, params string[] holders)
         {
             Db.Exec("DELETE FROM rcis_uni.tblarticlemaster WHERE article_code=706; INSERT INTO rcis_uni.tblarticlemaster (article_code, m_article_name) VALUES (706,'खरेदी खत')");
-            string sql = "INSERT INTO " + schema + ".m_village_census_check VALUES (@p0, @p1);"
-                + "INSERT INTO " + schema + ".tblinputentry (loginid, documentnumber, docyear, articlecode, censuscode, statusflag) VALUES ('sro1', @p2, 2023, 706, @p0, 'A');";
-            foreach (string s in sellers)
-                sql += "INSERT INTO " + schema + ".tblpartydetails (documentnumber, docyear, partytype, khata_no, firstname, middlename, surname, pins) VALUES (@p2, 2023, 'S', '"
-                    + s.Split('|')[0] + "', '" + s.Split('|')[1] + "', 'V', 'Jadhav', '45/1');";
+            string sql = "INSERT INTO " + schema + ".m_village_census_check VALUES (@p0, @p1);";
             foreach (string h in holders)
                 sql += "INSERT INTO " + schema + ".form7_khata (ccode, pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8, khata_no, fname, mname, lname, marked, mut_no) VALUES (@p0, '45', '1', '', '', '', '', '', '', '', '"
                     + h.Split('|')[0] + "', '" + h.Split('|')[1] + "', 'V', 'Jadhav', 'N', " + h.Split('|')[2] + ");";
-            Db.Exec(sql, ccode, imaginary, doc);
+            Db.Exec(sql, ccode, imaginary);
+            Label lbl = new Label();
+            clsInputEntry entry = new clsInputEntry();
+            entry.funInsertDataInputEntry(Db.Name, schema, "sro1", doc, 2023, 706, 'R', "25", "06", ccode, survey, survey, 2, survey, 1m, true, 0, 1, 2,
+                new DateTime(2023, 4, 3), IntakeTests.Parties("1|Ram|Hari|Patil|Pune|411001|0|0|7|0|true||"),
+                IntakeTests.Parties(sellers.Select((x, i) => (i + 1) + "|" + x.Split('|')[1] + "|V|Jadhav|Pune|411001|0|1|" + x.Split('|')[0] + "|1|true||").ToArray()),
+                null, null, ref lbl, false, 1000m, "H", "-", "sale deed");
+            entry.funUploadInputEntry(Db.Name, schema, "sro1", doc, 2023, ref lbl);
         }
 
         private static DataTable Pins(string pin, string pin1)
@@ -51,7 +55,7 @@ namespace Tests
         [Fact]
         public void AnLrPartyAndRorEntryIsInsertedCheckedAndDeleted()
         {
-            Document("270901", 101, false, new[] { "7|Shyam" }, "7|Shyam|10");
+            Document("270901", 101, false, "45/1", new[] { "7|Shyam" }, "7|Shyam|10");
             Label lbl = new Label();
             lr.funInsertRORPartyEntryWithPIN(Db.Name, schema, "tal1", 101, 2023, 3, "45/1", "mutation", Holders("Shyam"), 'B', ref lbl);
             Assert.Equal("माहिती साठवली", lbl.Text);
@@ -72,8 +76,8 @@ namespace Tests
             [Fact]
         public void TheRissPartiesOfADocumentAreFoundByItsYearAndNumber()
         {
-            Document("270902", 102, false, new[] { "7|Shyam" });
-            Db.Exec("INSERT INTO " + schema + ".tblpartydetails (documentnumber, docyear, partytype, firstname) VALUES (102, 2023, 'P', 'Ram'), (102, 2023, 'R', 'Holder')");
+            Document("270902", 102, false, "45/1", new[] { "7|Shyam" });
+            Db.Exec("INSERT INTO " + schema + ".tblpartydetails (documentnumber, docyear, partytype, firstname) VALUES (102, 2023, 'R', 'Holder')");
             DataTable parties = lr.FillPartyDetailsOnRISS(Db.Name, schema, 2023, 102, new GridView()).Tables[0];
             Assert.Equal(new[] { "Shyam", "Ram" }, parties.Rows.Cast<DataRow>().Select(r => (string)r["firstname"]));
         }
@@ -82,10 +86,9 @@ namespace Tests
         [InlineData("270903", 103, "Shyam", "-", "उपलब्ध नसल्यामुळे")]
         [InlineData("270904", 104, "Ganesh", "45/1", "नावामध्ये तफावत")]
         [InlineData("270905", 105, "Shyam", "45/1", null)]
-        public void AllChecksNameADocumentWithoutSurveyOrWithASellerNotOnThe712(string ccode, int doc, string seller, string pins, string message)
+        public void AllChecksNameADocumentWithoutSurveyOrWithASellerNotOnThe712(string ccode, int doc, string seller, string survey, string message)
         {
-            Document(ccode, doc, false, new[] { "7|" + seller }, "7|Shyam|10");
-            Db.Exec("INSERT INTO " + schema + ".tblpartydetails (documentnumber, docyear, partytype, firstname, pins) VALUES (@p0, 2023, 'P', 'Ram', @p1)", doc, pins);
+            Document(ccode, doc, false, survey, new[] { "7|" + seller }, "7|Shyam|10");
             string result = Check(ccode, doc);
             if (message == null) Assert.Equal("0", result);
             else Assert.Contains(message, result);
@@ -98,7 +101,7 @@ namespace Tests
         public void TheDefiniteShareIsWholeWhenEveryCountedHolderOfTheKhataSells(string ccode, int doc, string seller, bool imaginary, string whole)
         {
             // the second holder came by a mutation numbered past the imaginary-number limit
-            Document(ccode, doc, imaginary, new[] { seller }, "7|Shyam|10", "7|Ram|150000");
+            Document(ccode, doc, imaginary, "45/1", new[] { seller }, "7|Shyam|10", "7|Ram|150000");
             Assert.Equal(whole, DefShare(ccode, doc));
         }
 
@@ -117,7 +120,7 @@ namespace Tests
         [Fact]
         public void AnRorPartyEntryReplacesTheEarlierHoldersAndIsLogged()
         {
-            Document("270910", 110, false, new[] { "7|Shyam" });
+            Document("270910", 110, false, "45/1", new[] { "7|Shyam" });
             Label lbl = new Label();
             lr.funInsertRORPartyEntry(Db.Name, schema, "tal10", 110, 2023, 3, "45/1", "first", Holders("Ram", "Shyam"), 'B', ref lbl);
             lr.funInsertRORPartyEntry(Db.Name, schema, "tal10", 110, 2023, 3, "45/1", "second", Holders("Gopal"), 'B', ref lbl);
@@ -136,7 +139,7 @@ namespace Tests
                 + "INSERT INTO " + schema + ".form7 (ccode, numeric_pin, pin, pin1, pin2) VALUES ('270911', 45, '45', '1', ''), ('270911', 46, '46', '', '');"
                 + "INSERT INTO " + schema + ".form7_khata (ccode, pin, pin1, khata_no, fname, mname, lname) VALUES ('270911', '45', '1', '7', 'Shyam', 'V', 'Jadhav');"
                 + "INSERT INTO " + schema + ".tblpropertydetails (propertysrno, documentnumber, docyear, sro_attributevalue1, hector) VALUES (1, 111, 2023, '45/1', 1)", schema);
-            Document("270911", 111, false, new string[0]);
+            Document("270911", 111, false, "45/1", new string[0]);
             string name = null, sch = null;
             lr.funSetTahsilCodeDetails(Db.Name, "t711", ref name, ref sch);
             Assert.Equal(("Indapur", schema), (name, sch));

@@ -34,17 +34,16 @@ namespace Tests
                 + "INSERT INTO " + s + ".tblpartydetails (partysrno, documentnumber, docyear, partytype, firstname, middlename, surname, aliasname, address, mobilenumber) VALUES"
                 + " (1, @p0, 2024, 'S', 'Ram', 'Hari', 'Patil', 'Ramu', 'Pune', '9001'), (2, @p0, 2024, 'P', 'Sita', 'Ram', 'Joshi', '', 'Nashik', '9002'),"
                 + " (3, @p0, 2024, 'P', 'Gita', 'Ram', 'Joshi', '', 'Nashik', ''), (4, @p0, 2024, 'E', 'Id', 'En', 'Tifier', '', '', '9004');"
-                + "INSERT INTO " + s + ".tblrordetails (documentnumber, docyear, mutationno, numeric_pin, pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8)"
-                + " VALUES (@p0, 2024, @p2, 12, '12', '1', '', '', '', '', '', '', '');"
                 + "INSERT INTO " + s + ".tblpropertydetails (documentnumber, docyear) VALUES (@p0, 2024)",
                 doc, ccode, (object)mutNo ?? DBNull.Value, status);
+            new clsLREntry().funInsertRORDetails(Db.Name, s, "ntc" + doc, doc, 2024, mutNo ?? 0, "12/1", ref l, "S");
         }
 
         /// <summary>A register entry (as the mutation entry leaves it) of a village.</summary>
         private void Register(string ccode, int mutNo, string tableName = "Talathi", int mutType = 1)
         {
-            Db.Exec("INSERT INTO " + s + ".mutregister (ccode, mut_no, mut_type, mut_name, mut_date, mut_info_date, mut_status_code, mutcheck, table_name)"
-                + " VALUES (@p0, @p1, @p2, 'Kharedi', '2024-02-05', '2024-02-01', 1, 'N', @p3)", ccode, mutNo, mutType, tableName);
+            Db.Exec("INSERT INTO " + s + ".mutregister (ccode, mut_no, mut_type, mut_name, mut_date, mut_info_date, mut_status_code, table_name)"
+                + " VALUES (@p0, @p1, @p2, 'Kharedi', '2024-02-05', '2024-02-01', 1, @p3)", ccode, mutNo, mutType, tableName);
         }
 
         /// <summary>The notice page's steps: the village's next number, given to the document, its notice read and stored, the notice marked out.</summary>
@@ -260,7 +259,7 @@ namespace Tests
             gen.funInserSingleRecordLinkageDB("rcis_uni.logtable", "doc_no,operation", "6301,'ntc'");
             gen.funInserSingleRecordLinkageDB("27", "0901", "906301", "10:15", 6302, 4, 2024, "ntcsro", "ntccell");
             Assert.Equal("ntc", Db.Scalar("SELECT operation FROM rcis_uni.logtable WHERE doc_no = 6301"));
-            Assert.Equal(new object[] { "27", "901", "906301", "10:15", "6", 6302, 2024, 4, "ntcsro", "ntccell", "Push" },
+            Assert.Equal(new object[] { "27", "0901", "906301", "10:15", "6", 6302, 2024, 4, "ntcsro", "ntccell", "Push" },
                 Db.Query("SELECT dist_code, taluka_code, ccode, response_time, category, doc_no, docyear, mutation_number, sroid, mutationcell_id, operation"
                     + " FROM rcis_uni.logtable WHERE doc_no = 6302").Rows[0].ItemArray);
         }
@@ -406,7 +405,7 @@ namespace Tests
             Assert.Equal(step == "circle" ? DBNull.Value : (object)objection, r["isobjection"]);
             Assert.Equal((object)code ?? DBNull.Value, r["notice_code"]);
             Assert.Equal(step == "circle" ? "C1" : (object)DBNull.Value, r["circle_id"]);
-            Assert.Equal(step == "circle" ? 1 : -1, rows);
+            Assert.Equal(1, rows);
         }
 
         [Fact]

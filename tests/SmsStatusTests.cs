@@ -168,9 +168,11 @@ namespace Tests
         {
             Db.Exec("DELETE FROM t_status.tblinputentry; DELETE FROM t_status.m_village_census; DELETE FROM t_status.tblrordetails;"
                 + " INSERT INTO t_status.m_village_census (ccode, village_name) VALUES ('Q2', 'Ranjangaon');"
-                + " INSERT INTO t_status.tblinputentry (documentnumber, docyear, censuscode, noticegen) VALUES (711, 2021, 'Q2', '2021-03-01'), (712, 2021, 'Q2', '2021-03-01');"
-                + " INSERT INTO t_status.tblrordetails (ccode, documentnumber, docyear, mutationno, pending_mut_flag, numeric_pin, pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8) VALUES"
-                + " ('Q2', 711, 2021, 31, 'T', 7, '7', 'A', '2', '', '', '', '', '', ''), ('Q2', 712, 2021, 32, 'F', 8, '8', '', '', '', '', '', '', '', '')");
+                + " INSERT INTO t_status.tblinputentry (documentnumber, docyear, censuscode, noticegen) VALUES (711, 2021, 'Q2', '2021-03-01'), (712, 2021, 'Q2', '2021-03-01');");
+            Label lbl = new Label();
+            new clsLREntry().funInsertRORDetails(Db.Name, schema, "tal1", 711, 2021, 31, "7/A/2", ref lbl, "S");
+            new clsLREntry().funInsertRORDetails(Db.Name, schema, "tal1", 712, 2021, 32, "8", ref lbl, "S");
+            Db.Exec("UPDATE t_status.tblrordetails SET ccode = 'Q2', pending_mut_flag = CASE mutationno WHEN 31 THEN 'T' ELSE 'F' END");
             DataTable dt = ((DataSet)typeof(ClassStatusQuery).GetMethod(method).Invoke(query, new object[] { Db.Name, schema })).Tables[0];
             Assert.Single(dt.Rows);
             Assert.Equal(doc + "|" + pins + "|" + new DateTime(2021, 3, 16), dt.Rows[0]["docidyear"] + "|" + dt.Rows[0]["pins"] + "|" + dt.Rows[0]["dom"]);

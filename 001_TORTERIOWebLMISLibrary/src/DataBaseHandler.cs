@@ -89,9 +89,25 @@ namespace TORTERIO.WebLMISLibrary
             return ds.Tables.Count > 0 ? ds.Tables[0] : new DataTable();
         }
 
+        /// <summary>
+        /// The rows the command changed: a procedure gives its own count (its para_id), as a procedure's call reports the
+        /// rows it changed; a text command, and a procedure without that count, what Npgsql reports.
+        /// </summary>
         public int ExecuteNonQuery(DbCommand cmd)
         {
-            return Run(cmd, c => c.ExecuteNonQuery());
+            return Run(cmd, c =>
+            {
+                if (c.CommandType != CommandType.StoredProcedure)
+                    return c.ExecuteNonQuery();
+                using (DbDataReader reader = c.ExecuteReader())
+                {
+                    for (int i = 0; i < reader.FieldCount; i++)
+                        if (reader.GetName(i) == "para_id")
+                            return reader.Read() && !reader.IsDBNull(i) ? Convert.ToInt32(reader.GetValue(i)) : 0;
+                    while (reader.NextResult()) { }
+                    return reader.RecordsAffected;
+                }
+            });
         }
 
         public int ExecuteScalar(DbCommand cmd)

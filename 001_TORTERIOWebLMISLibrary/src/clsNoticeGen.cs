@@ -706,7 +706,7 @@ namespace TORTERIO.WebLMISLibrary
             string ColValue="";
             string schema = "rcis_uni";
             ColName = "dist_code,taluka_code,ccode,response_time,category,doc_no,docyear,mutation_number,sroid,mutationcell_id,operation";
-            ColValue = "'" + System.Convert.ToString(Dist_code) + "'," + System.Convert.ToString(TalukaCode) + ",'" + System.Convert.ToString(villageccode) + "','" + System.Convert.ToString(response_time)
+            ColValue = "'" + System.Convert.ToString(Dist_code) + "','" + System.Convert.ToString(TalukaCode) + "','" + System.Convert.ToString(villageccode) + "','" + System.Convert.ToString(response_time)
                       + "','6','" + System.Convert.ToInt32(docno) + "'," + System.Convert.ToInt32(docyear) + ",'"
                       + System.Convert.ToInt32(mutno) + "','" + System.Convert.ToString(loginid) + "','" + System.Convert.ToString(login_id) + "','Push'";
             System.Data.Common.DbCommand dbCommand = dbHandler.SetCommandText(schema + ".sp_insert", CommandType.StoredProcedure);

@@ -44,14 +44,14 @@ CREATE TABLE IF NOT EXISTS tblpropertydetails (propertysrno integer, loginid tex
   lr_attributetype1 integer, lr_attributevalue1 text, lr_newattributevalue text, hector numeric, aar numeric, sqm numeric,
   other_rights text, unit_type text);
 CREATE TABLE IF NOT EXISTS tblrordetails (ccode text, documentnumber integer, docyear integer, mutationno integer,
-  pending_mut_flag text, numeric_pin integer, pin text, pin1 text, pin2 text, pin3 text, pin4 text, pin5 text, pin6 text,
-  pin7 text, pin8 text, loginid text);
+  pending_mut_flag text, numeric_pin integer, pin text, pin1 text DEFAULT '', pin2 text DEFAULT '', pin3 text DEFAULT '',
+  pin4 text DEFAULT '', pin5 text DEFAULT '', pin6 text DEFAULT '', pin7 text DEFAULT '', pin8 text DEFAULT '', loginid text);
 
 -- The mutation register and its verify twin: the notice dates, checks, remarks and signatures written on it; the mutation
 -- names. The verify_ tables are the talathi's verified copies of a mutation's rows (read by the talathi_ certifications).
 CREATE TABLE IF NOT EXISTS mutregister (ccode text, mut_no integer, mut_type integer, mut_name text, amount numeric, ref_no1 text,
   ref_no2 text, ref_date1 date, ref_date2 date, mut_date date, mut_info_date date, mut_status_code integer, talathi_id text,
-  table_name text, muktiar text, mutcheck text, sdo_remark text, isobjection boolean, notice_code integer, circle_id text,
+  table_name text, muktiar text, mutcheck text DEFAULT 'N', sdo_remark text, isobjection boolean, notice_code integer, circle_id text,
   tal_digi text, cir_digi text, notice_issue_date date, notice_board_date date, notice_last_date date, certi_inti_date date,
   from_date date);
 CREATE TABLE IF NOT EXISTS verify_mutregister (ccode text, mut_no integer, mut_type integer, mut_name text, amount numeric,
@@ -224,13 +224,16 @@ CREATE TABLE IF NOT EXISTS form1e (ccode text, numeric_pin integer, pin text, pi
 CREATE TABLE IF NOT EXISTS form2 (ccode text, numeric_pin integer, pin text, pin1 text, pin2 text, pin3 text, pin4 text,
   pin5 text, pin6 text, pin7 text, pin8 text, is_gavthan boolean, internal_no integer, land_type_code integer, area numeric,
   year text);
+CREATE TABLE IF NOT EXISTS form3 (ccode text, year text);
 CREATE TABLE IF NOT EXISTS form6a (ccode text, alteration_details integer, details text, year text);
 CREATE TABLE IF NOT EXISTS form6b (ccode text, reference_from_namuna6 integer, details text, year text);
 CREATE TABLE IF NOT EXISTS form6c (ccode text, mut_no integer, death_person_name text, heirs text, year text);
 CREATE TABLE IF NOT EXISTS form6d (ccode text, alteration_no_from_namuna6 integer, details text, year text);
 CREATE TABLE IF NOT EXISTS form7a (id integer, ccode text, numeric_pin integer, pin text, pin1 text, pin2 text, pin3 text,
   pin4 text, pin5 text, pin6 text, pin7 text, pin8 text, tenant_name text, rent numeric, year text);
+CREATE TABLE IF NOT EXISTS form7b (ccode text, year text);
 CREATE TABLE IF NOT EXISTS form9b (id integer, ccode text, details text, year text);
+CREATE TABLE IF NOT EXISTS form10a (ccode text, year text);
 CREATE TABLE IF NOT EXISTS form13 (ccode text, home_no text, head_name text, members integer, year text);
 CREATE TABLE IF NOT EXISTS form14 (id integer, ccode text, numeric_pin integer, pin text, pin1 text, pin2 text, pin3 text,
   pin4 text, pin5 text, pin6 text, pin7 text, pin8 text, w_year integer, water_supply_code integer, water_usage_code integer,

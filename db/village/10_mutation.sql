@@ -27,3 +27,12 @@ BEGIN
   VALUES (para_ccode, para_pin, para_pin1, para_pin2, para_pin3, para_pin4, para_pin5, para_pin6, para_pin7, para_pin8,
     p_sevarth_id, p_signed_data);
 END $$;
+
+-- m_village_census.mut_no follows the highest mutation number entered in the village, so that the next entry, which
+-- takes max(mut_no)+1 from there, gets the next number.
+CREATE OR REPLACE FUNCTION mutregister_last_mut_no() RETURNS trigger LANGUAGE plpgsql SET search_path FROM CURRENT AS $$
+BEGIN
+  UPDATE m_village_census SET mut_no = NEW.mut_no WHERE ccode = NEW.ccode AND coalesce(mut_no, 0) < NEW.mut_no;
+  RETURN NULL;
+END $$;
+CREATE OR REPLACE TRIGGER mutregister_last_mut_no AFTER INSERT ON mutregister FOR EACH ROW EXECUTE FUNCTION mutregister_last_mut_no();

@@ -53,15 +53,17 @@ CREATE OR REPLACE FUNCTION sptblinputentry(para_loginid text, para_documentnumbe
     para_unit_type, NULL, para_oprtype, para_docinfo)
 $$;
 
--- One party of a document (P purchaser, S seller, A consenting, E other).
+-- One party of a document (P purchaser, S seller, A consenting, E other); pins is the document's own survey number
+-- (its surveynoror in tblinputentry), by which the LR checks find the document's sellers.
 CREATE OR REPLACE FUNCTION spinsertpartydetails(para_partysrno integer, para_documentnumber integer, para_year integer,
   para_firstname text, para_middlename text, para_surname text, para_address text, para_pincode text, para_navearea numeric,
   para_vikri numeric, para_khatano text, para_area text, para_ispresent boolean, para_partytype text, para_mobno text)
 RETURNS void LANGUAGE sql SET search_path FROM CURRENT AS $$
-  INSERT INTO tblpartydetails (partysrno, documentnumber, docyear, firstname, middlename, surname, address, pincode, nave_area,
+  INSERT INTO tblpartydetails (partysrno, documentnumber, docyear, firstname, middlename, surname, address, pincode, pins, nave_area,
     vikri_area, khata_no, area, ispresent, partytype, mobilenumber)
   VALUES (para_partysrno, para_documentnumber, para_year, para_firstname, para_middlename, para_surname, para_address,
-    para_pincode, para_navearea, para_vikri, para_khatano, nullif(para_area, '')::numeric, para_ispresent, para_partytype, para_mobno)
+    para_pincode, (SELECT max(surveynoror) FROM tblinputentry WHERE documentnumber = para_documentnumber AND docyear = para_year),
+    para_navearea, para_vikri, para_khatano, nullif(para_area, '')::numeric, para_ispresent, para_partytype, para_mobno)
 $$;
 
 -- One property of a multiple-property document.
