@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The web app in its host for the tests of a class: scripts/start (the ApleSarkarPde replacement,
+    /// <summary>The web app in its host for the tests of a class: scripts/start (the ApleSarkarPde and LRAS replacements,
     /// fastcgi-mono-server4 and nginx on 127.0.0.1; the test run has started the database and built), scripts/stop after.</summary>
     public sealed class WebHost : IDisposable
     {

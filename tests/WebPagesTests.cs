@@ -284,6 +284,26 @@ namespace Tests
             Assert.StartsWith("आपला " + mutname + " साठीचा अर्ज", LastSms());
         }
 
+        /// <summary>Role 4 chooses among the villages the LRAS service gives the user; a user it gives none chooses district and taluka.</summary>
+        [Fact]
+        public void TheVillageSelectionOfRole4TakesTheUsersVillagesFromTheLrasService()
+        {
+            Area("tpa7");
+            WebHost.Exec("DELETE FROM lras.user_village WHERE username = 't_pagesa_r4'; INSERT INTO lras.user_village VALUES ('t_pagesa_r4', 'tpa702', 'राम')");
+            Browser browser = new Browser();
+            browser.Get(Entry("t_pagesa_r4", "4"));
+            Assert.Equal("ddlVillage ddlMutname", string.Join(" ", Regex.Matches(browser.Body, "<select [^>]*id=\"(ddl[A-Za-z]+)\"").Cast<Match>().Select(m => m.Groups[1].Value)));
+            Assert.Contains("<option value=\"tpa702\">tpa7 village 02</option>", browser.Body);
+            Assert.DoesNotContain("tpa701", browser.Body);
+            Assert.Equal("राम", Text(browser, "lblFullname"));
+
+            browser = new Browser();
+            browser.Get(Entry("t_pagesa_r4none", "4"));
+            Assert.DoesNotContain("alert(", browser.Body);
+            Assert.Contains("<option value=\"tpa7\">tpa7 district</option>", browser.Body);
+            Assert.Contains("id=\"ddlTaluka\"", browser.Body);
+        }
+
         /// <summary>t_pagesa_dash's applications: two submitted (tpa akum of 5 March, tpa apk of 6 March), one draft; another
         /// user's application beside them.</summary>
         private static Browser Dashboard(string list, string button)

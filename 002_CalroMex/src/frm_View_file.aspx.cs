@@ -19,7 +19,7 @@ namespace CalroMex
                 return;
             }
             Response.ContentType = "application/pdf";
-            Response.AppendHeader("Content-Disposition;", "attachment;filename=" + Request.QueryString["FN"]);
+            Response.AppendHeader("Content-Disposition", "attachment;filename=" + Request.QueryString["FN"]);
             Response.WriteFile(path);
             Response.End();
 

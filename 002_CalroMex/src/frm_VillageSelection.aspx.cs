@@ -186,6 +186,7 @@ namespace CalroMex
                     try
                     {
                         CalroMex.BRARIRELService.LRASServiceSoapClient service = new CalroMex.BRARIRELService.LRASServiceSoapClient();
+                        dsVill = service.GetUserVillageData(username);
                         if (dsVill != null)
                         {
                             ddlDistrict.Visible = false;
