@@ -106,10 +106,14 @@ namespace Tests
             e.Rows[0]["usrno"] = "9";
             e.Rows[0]["tenure_code"] = "2";
             e.Rows[0]["information"] = "loan of 75000";
-            if (withSevarthId)
-                boja.funUpdateBojaEntrySevarthID(Db.Name, s, Pins("101"), ref e, "sevarth1", ref l);
-            else
-                boja.funUpdateBojaEntry(Db.Name, s, Pins("101"), ref e, ref l);
+            Action<DataTable> update = entry =>
+            {
+                if (withSevarthId)
+                    boja.funUpdateBojaEntrySevarthID(Db.Name, s, Pins("101"), ref entry, "sevarth1", ref l);
+                else
+                    boja.funUpdateBojaEntry(Db.Name, s, Pins("101"), ref entry, ref l);
+            };
+            update(e);
 
             DataTable r = Db.Query("SELECT m.amount, b.usrno, b.buyer_name, b.tenure_code, sl.tenure_code, d.deal_text FROM " + s + ".mutregister m"
                 + " JOIN " + s + ".mut_kharedi_buyer b USING (ccode, mut_no) JOIN " + s + ".mut_kharedi_seller sl USING (ccode, mut_no)"
@@ -117,11 +121,7 @@ namespace Tests
             Assert.Equal(new object[] { 75000m, 9m, "Bank-Pune-75000", 2, 2, "loan of 75000" }, r.Rows[0].ItemArray);
             Assert.NotEqual("माहिती साठवली नाही", l.Text);
 
-            e = Entry(cc, 42);   // no such mutation
-            if (withSevarthId)
-                boja.funUpdateBojaEntrySevarthID(Db.Name, s, Pins("101"), ref e, "sevarth1", ref l);
-            else
-                boja.funUpdateBojaEntry(Db.Name, s, Pins("101"), ref e, ref l);
+            update(Entry(cc, 42));   // no such mutation
             Assert.Equal("माहिती साठवली नाही", l.Text);
         }
 
