@@ -142,6 +142,7 @@ namespace Tests
             form12.funInsertDataInputEntry(Db.Name, schema, CropGrid(2020, 1, 11), ref lbl);
             DataRow survey = crop.Getsurvey(Db.Name, schema, "1", 2020, "C1").Tables[0].Rows.Cast<DataRow>().Single();
             Assert.Equal("Khed|12|A|Kharif|False", survey["village_name"] + "|" + survey["pin"] + "|" + survey["pin1"] + "|" + survey["season_name"] + "|" + survey["chk"]);
+            Assert.Equal("Kharif", crop.Getsurvey(Db.Name, schema, "5", 2020, "C1").Tables[0].Rows.Cast<DataRow>().Single()["season_name"]);
 
             Assert.Equal(1, crop.checkform12temp(Db.Name, schema, 2020, "C1", 12, Pins[0], Pins[1], Pins[2], Pins[3], Pins[4], Pins[5], Pins[6], Pins[7], Pins[8]));
             crop.Inserttemp(Db.Name, schema, "C1", 12, Pins[0], Pins[1], Pins[2], Pins[3], Pins[4], Pins[5], Pins[6], Pins[7], Pins[8], 2020, 1);

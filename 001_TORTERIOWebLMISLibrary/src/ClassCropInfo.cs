@@ -107,10 +107,10 @@ namespace TORTERIO.WebLMISLibrary
             DbCommand dcmd;
 
             strqry = strqry + sch_name + ".form12," + sch_name + ".m_village_census," + sch_name + ".m_season ";
-            strqry = strqry + "where form12.ccode='" + SqlText(ccode) + "' and form12.year_culti='" + year + "' and form12.ccode=m_village_census.ccode ";
+            strqry = strqry + "where form12.ccode='" + SqlText(ccode) + "' and form12.year_culti='" + year + "' and form12.ccode=m_village_census.ccode and form12.season_code=m_season.season_code ";
             if (season != "5")
             {
-                strqry = strqry + " and form12.season_code='" + SqlText(season) + "' and form12.season_code=m_season.season_code ";
+                strqry = strqry + " and form12.season_code='" + SqlText(season) + "' ";
             }
             dcmd = dbh.SetCommandText(strqry, CommandType.Text);
             dset = dbh.FillDataset(dcmd);
