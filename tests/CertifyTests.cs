@@ -162,6 +162,20 @@ namespace Tests
             Assert.Equal("11 0.3,12 0.2", One("SELECT string_agg(khata_no||' '||area_8a, ',' ORDER BY khata_no) FROM S.form8a WHERE ccode=@p0 AND pin1='1'", ccode));
         }
 
+        /// <summary>Buyers joining khatas already held (khata type 0): the first khata of each survey gets the survey's form 8A row.</summary>
+        [Fact]
+        public void EachSurveyOfTheBuyersJoiningHeldKhatasGetsItsEightA()
+        {
+            Pending("HKH1", 222, "23");
+            string cols = "ccode,mut_no,buyer_doc_type1,fname,mname,lname,topan_name,buyer_khata_no,usrno,buyer_area_tot,na_assessment,buyer_anne,buyer_pai,buyer_area_pot,buyer_khata_type," + PinCols;
+            Put("mut_kharedi_buyer", cols, "'HKH1',222,53,'Asha','K','P','','11',1,0.3,1,0,0,0,'0'," + Pins("23/1"));
+            Put("mut_kharedi_buyer", cols, "'HKH1',222,53,'Usha','K','P','','12',1,0.2,1,0,0,0,'0'," + Pins("23/1"));
+            Put("mut_kharedi_buyer", cols, "'HKH1',222,53,'Nisha','K','P','','13',1,0.4,1,0,0,0,'0'," + Pins("24/1"));
+            InTransaction(cmd => new clsAmalgamation().certifyAmal(Mutation("HKH1", 222, "23"), cmd));
+
+            Assert.Equal("23 11,24 13", One("SELECT string_agg(pin||' '||khata_no, ',' ORDER BY pin) FROM S.form8a WHERE ccode='HKH1'"));
+        }
+
         /// <summary>Two surveys of a pending exchange, each with its own 7/12 (survey A with every table).</summary>
         private void Exchange(string ccode, int mut)
         {

@@ -43,7 +43,7 @@ namespace TORTERIO.WebLMISLibrary
                     {
                         for (int i = 0; i <= ds.Tables[0].Rows.Count - 1; i++)
                         {
-                            ds1 = objclscommonfunedit.funReturnDataSet(Amal.Database, Amal.Schema + ".form7_khata", "distinct  mut_no", "ccode = '" + Amal.Ccode + "'and pin='" + Convert.ToString(ds.Tables[0].Rows[i]["pin"]) + "' and pin1='" + Convert.ToString(ds.Tables[0].Rows[i]["pin1"]) + "' and  pin2='" + Convert.ToString(ds.Tables[0].Rows[i]["pin2"]) + "' and pin3='" + Convert.ToString(ds.Tables[0].Rows[i]["pin3"]) + "' and pin4='" + Convert.ToString(ds.Tables[0].Rows[i]["pin4"]) + "' and pin5='" + Convert.ToString(ds.Tables[0].Rows[i]["pin5"]) + "' and pin6='" + Convert.ToString(ds.Tables[0].Rows[i]["pin6"]) + "'  and pin7='" + Convert.ToString(ds.Tables[0].Rows[i]["pin7"]) + "' and pin8 ='" + Convert.ToString(ds.Tables[0].Rows[i]["pin8"]) + "' and usrno=" + Convert.ToString(ds.Tables[0].Rows[i][1]) + " and khata_no='" + Convert.ToString(ds.Tables[0].Rows[0][0]) + "'", "");
+                            ds1 = objclscommonfunedit.funReturnDataSet(Amal.Database, Amal.Schema + ".form7_khata", "distinct  mut_no", "ccode = '" + Amal.Ccode + "'and pin='" + Convert.ToString(ds.Tables[0].Rows[i]["pin"]) + "' and pin1='" + Convert.ToString(ds.Tables[0].Rows[i]["pin1"]) + "' and  pin2='" + Convert.ToString(ds.Tables[0].Rows[i]["pin2"]) + "' and pin3='" + Convert.ToString(ds.Tables[0].Rows[i]["pin3"]) + "' and pin4='" + Convert.ToString(ds.Tables[0].Rows[i]["pin4"]) + "' and pin5='" + Convert.ToString(ds.Tables[0].Rows[i]["pin5"]) + "' and pin6='" + Convert.ToString(ds.Tables[0].Rows[i]["pin6"]) + "'  and pin7='" + Convert.ToString(ds.Tables[0].Rows[i]["pin7"]) + "' and pin8 ='" + Convert.ToString(ds.Tables[0].Rows[i]["pin8"]) + "' and usrno=" + Convert.ToString(ds.Tables[0].Rows[i][1]) + " and khata_no='" + Convert.ToString(ds.Tables[0].Rows[i][0]) + "'", "");
                             jj = 0;
                             if (ds1.Tables[0].Rows.Count > 0)
                             {
@@ -65,7 +65,7 @@ namespace TORTERIO.WebLMISLibrary
                             }
                         }
                     }                   
-                    ds = objclscommonfunedit.funReturnDataSet(Amal.Database, Amal.Schema + ".mut_kharedi_seller", "seller_khata_no,usrno, seller_area_culti,anne,pai,na_assessment,seller_area_pot,tenure_code,seller_anne", "mut_no=" + Amal.Val + " and ccode = '" + Amal.Ccode + "'and pin='" + Amal.Pin + "' and pin1='" + Amal.Pin1 + "' and  pin2='" + Amal.Pin2 + "' and pin3='" + Amal.Pin3 + "' and pin4='" + Amal.Pin4 + "' and pin5='" + Amal.Pin5 + "' and pin6='" + Amal.Pin6 + "'  and pin7='" + Amal.Pin7 + "' and pin8 ='" + Amal.Pin8 + "' and seller_usrno=53 and tenure_code=1", "");
+                    ds = objclscommonfunedit.funReturnDataSet(Amal.Database, Amal.Schema + ".mut_kharedi_seller", "seller_khata_no,usrno, seller_area_culti,anne,pai,na_assessment,seller_area_pot,tenure_code,seller_anne,pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8", "mut_no=" + Amal.Val + " and ccode = '" + Amal.Ccode + "'and pin='" + Amal.Pin + "' and pin1='" + Amal.Pin1 + "' and  pin2='" + Amal.Pin2 + "' and pin3='" + Amal.Pin3 + "' and pin4='" + Amal.Pin4 + "' and pin5='" + Amal.Pin5 + "' and pin6='" + Amal.Pin6 + "'  and pin7='" + Amal.Pin7 + "' and pin8 ='" + Amal.Pin8 + "' and seller_usrno=53 and tenure_code=1", "");
                     if (ds.Tables[0].Rows.Count > 0)
                     {
                         if (Convert.ToInt32(ds.Tables[0].Rows[0][8]) == 0)
@@ -142,7 +142,7 @@ namespace TORTERIO.WebLMISLibrary
                     }
 
                     string[] sellerData = gg.Split(' ');
-                    if (sellerData[0] == "1" || sellerData[1] == "2")
+                    if (sellerData[0] == "1" || (sellerData.Length > 1 && sellerData[1] == "2"))
                     {
 
                     }
@@ -198,6 +198,7 @@ namespace TORTERIO.WebLMISLibrary
                                     r = objclscommonfunedit.funReturnSingleValueInt(Amal.Database, Amal.Schema + ".form8a", "count(*)", "ccode = '" + Amal.Ccode + "'and pin='" + Convert.ToString(ds.Tables[0].Rows[i]["pin"]) + "' and pin1='" + Convert.ToString(ds.Tables[0].Rows[i]["pin1"]) + "' and  pin2='" + Convert.ToString(ds.Tables[0].Rows[i]["pin2"]) + "' and pin3='" + Convert.ToString(ds.Tables[0].Rows[i]["pin3"]) + "' and pin4='" + Convert.ToString(ds.Tables[0].Rows[i]["pin4"]) + "' and pin5='" + Convert.ToString(ds.Tables[0].Rows[i]["pin5"]) + "' and pin6='" + Convert.ToString(ds.Tables[0].Rows[i]["pin6"]) + "'  and pin7='" + Convert.ToString(ds.Tables[0].Rows[i]["pin7"]) + "' and pin8 ='" + Convert.ToString(ds.Tables[0].Rows[i]["pin8"]) + "' and khata_no='" + ds.Tables[0].Rows[i][14] + "'", "");
                                     if (r.Equals(0))
                                     {
+                                        flag = true;
                                         for (int j = 0; j < pLength; j++)
                                         {
                                             string pn = Convert.ToString(Pin[j]);
