@@ -202,6 +202,7 @@ namespace Tests
             }
             if (prefix != "")
                 Assert.Equal(0, Count("tblrordetails", cc, 41));
+            Assert.Equal(0, Count("mut_deal", cc, 5) + Count("verify_mut_deal", cc, 5));
         }
 
         [Theory]

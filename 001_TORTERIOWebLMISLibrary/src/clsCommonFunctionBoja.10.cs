@@ -123,10 +123,11 @@ namespace TORTERIO.WebLMISLibrary
                     dbh.SetInParameter(dbcmd, "@para_column_value", DbType.String, columnValueS);
                     dbh.SetInParameter(dbcmd, "@para_login_id", DbType.String, UserName);
                     dbh.SetInParameter(dbcmd, "@para_app_name", DbType.String, "eMutation");
-                    // x is overwritten on every parcel, so the check below sees only the last
-                    // parcel's result. With no parcels the loop never runs, x stays 0, and the
+                    // x stays 0 once any parcel saves no row, so the check below sees a failure
+                    // on any parcel. With no parcels the loop never runs, x stays 0, and the
                     // entry is rolled back.
-                    x = dbh.ExecuteNonQuery(dbcmd);
+                    int rowsKharedi = dbh.ExecuteNonQuery(dbcmd);
+                    x = (x == 0 && dtpintable.Rows.IndexOf(dr_pin) > 0) ? 0 : rowsKharedi;
 
 
 
@@ -155,8 +156,9 @@ namespace TORTERIO.WebLMISLibrary
                     dbh.SetInParameter(dbcmd, "@para_login_id", DbType.String, UserName);
                     dbh.SetInParameter(dbcmd, "@para_app_name", DbType.String, "eMutation");
 
-                    // Like x, m keeps only the last parcel's row count.
-                    m = dbh.ExecuteNonQuery(dbcmd);
+                    // Like x, m stays 0 once any parcel saves no row.
+                    int rowsSeller = dbh.ExecuteNonQuery(dbcmd);
+                    m = (m == 0 && dtpintable.Rows.IndexOf(dr_pin) > 0) ? 0 : rowsSeller;
                 }
 
                 //new data for mut_kharedi_seller  ending
@@ -186,8 +188,9 @@ namespace TORTERIO.WebLMISLibrary
                     dbh.SetInParameter(dbcmd, "@para_login_id", DbType.String, UserName);
                     dbh.SetInParameter(dbcmd, "@para_app_name", DbType.String, "eMutation");
 
-                    // Like x and m, n keeps only the last parcel's row count.
-                    n = dbh.ExecuteNonQuery(dbcmd);
+                    // Like x and m, n stays 0 once any parcel saves no row.
+                    int rowsBuyer = dbh.ExecuteNonQuery(dbcmd);
+                    n = (n == 0 && dtpintable.Rows.IndexOf(dr_pin) > 0) ? 0 : rowsBuyer;
 
                 }
 
@@ -201,9 +204,7 @@ namespace TORTERIO.WebLMISLibrary
                     dbh.SetInParameter(dbcmd, "@para_table_name", DbType.String, SchemaName + ".mut_deal");
                     // This removes any earlier mut_deal row for this village, parcel and mutation
                     // before the insert below, so a repeated save does not add a second deal row.
-                    // The mutation number here comes from the input row's mut_no column, not from
-                    // the number fetched above.
-                    dbh.SetInParameter(dbcmd, "@para_condition_column", DbType.String, "ccode='" + funSqlText(dr_boja1["ccode"]) + "' and pin='" + funSqlText(dr_pin["pin"]) + "' and pin1='" + funSqlText(dr_pin["pin1"]) + "' and pin2='" + funSqlText(dr_pin["pin2"]) + "' and pin3='" + funSqlText(dr_pin["pin3"]) + "' and pin4='" + funSqlText(dr_pin["pin4"]) + "' and pin5='" + funSqlText(dr_pin["pin5"]) + "' and pin6='" + funSqlText(dr_pin["pin6"]) + "' and pin7='" + funSqlText(dr_pin["pin7"]) + "' and pin8='" + funSqlText(dr_pin["pin8"]) + "' and mut_no='" + Convert.ToInt32(dr_boja1["mut_no"]) + "'");
+                    dbh.SetInParameter(dbcmd, "@para_condition_column", DbType.String, "ccode='" + funSqlText(dr_boja1["ccode"]) + "' and pin='" + funSqlText(dr_pin["pin"]) + "' and pin1='" + funSqlText(dr_pin["pin1"]) + "' and pin2='" + funSqlText(dr_pin["pin2"]) + "' and pin3='" + funSqlText(dr_pin["pin3"]) + "' and pin4='" + funSqlText(dr_pin["pin4"]) + "' and pin5='" + funSqlText(dr_pin["pin5"]) + "' and pin6='" + funSqlText(dr_pin["pin6"]) + "' and pin7='" + funSqlText(dr_pin["pin7"]) + "' and pin8='" + funSqlText(dr_pin["pin8"]) + "' and mut_no='" + Convert.ToInt32(mut_no) + "'");
 
                     dbh.SetInParameter(dbcmd, "@para_login_id", DbType.String, UserName);
                     dbh.SetInParameter(dbcmd, "@para_app_name", DbType.String, "eMutation");
@@ -218,12 +219,12 @@ namespace TORTERIO.WebLMISLibrary
                     dbh.SetInParameter(dbcmd, "@para_schema_name", DbType.String, SchemaName);
                     dbh.SetInParameter(dbcmd, "@para_table_name", DbType.String, "mut_deal");
                     dbh.SetInParameter(dbcmd, "@para_column_name", DbType.String, "ccode,pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8,mut_no,deal_text,deal_text_old,deal_text_new,deal_text_original");
-                    // The mutation number here is also taken from the input row and is quoted as
+                    // The mutation number here is the one fetched above and is quoted as
                     // text.
                     dbh.SetInParameter(dbcmd, "@para_column_value", DbType.String, "'" + funSqlText(dr_boja1["ccode"]) + "','" + funSqlText(dr_pin["pin"]) + "', '" + funSqlText(dr_pin["pin1"]) + "','" +
                                                                                     funSqlText(dr_pin["pin2"]) + "' ,'" + funSqlText(dr_pin["pin3"]) + "' ,'" + funSqlText(dr_pin["pin4"]) + "' ,'" +
                                                                                     funSqlText(dr_pin["pin5"]) + "' ,'" + funSqlText(dr_pin["pin6"]) + "' ,'" + funSqlText(dr_pin["pin7"]) + "','" +
-                                                                                    funSqlText(dr_pin["pin8"]) + "','" + Convert.ToInt32(dr_boja1["mut_no"]) + "','" + funSqlText(dr_boja1["deal"]) + "','" +
+                                                                                    funSqlText(dr_pin["pin8"]) + "','" + Convert.ToInt32(mut_no) + "','" + funSqlText(dr_boja1["deal"]) + "','" +
                                                                                     funSqlText(dr_boja1["deal_old"]) + "','" + funSqlText(dr_boja1["deal_new"]) + "','" + funSqlText(dr_boja1["information_original"]) + "'");
                     dbh.SetInParameter(dbcmd, "@para_login_id", DbType.String, UserName);
                     dbh.SetInParameter(dbcmd, "@para_app_name", DbType.String, "eMutation");
