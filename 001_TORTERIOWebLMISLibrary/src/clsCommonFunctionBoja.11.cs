@@ -133,7 +133,7 @@ namespace TORTERIO.WebLMISLibrary
                     + "','" + funQuoteText(dr1["pin"]) + "', '" + funQuoteText(dr1["pin1"])
                     + "','" + funQuoteText(dr1["pin2"]) + "' ,'" + funQuoteText(dr1["pin3"]) + "' ,'" + funQuoteText(dr1["pin4"])
                     + "' ,'" + funQuoteText(dr1["pin5"]) + "' ,'" + funQuoteText(dr1["pin6"]) + "' ,'" + funQuoteText(dr1["pin7"])
-                    + "','" + funQuoteText(dr1["pin8"]) + "','" + Convert.ToInt32(dr["mut_no"]) + "','" + funQuoteText(dr["deal"]) + "'");
+                    + "','" + funQuoteText(dr1["pin8"]) + "','" + Convert.ToInt32(ctrlno) + "','" + funQuoteText(dr["deal"]) + "'");
 
                     resdeal = dataBaseHandler5.ExecuteNonQuery(objDalladexDbCommand5);
 
@@ -287,7 +287,7 @@ namespace TORTERIO.WebLMISLibrary
                         + " and pin2=@para_pin2 and pin3=@para_pin3"
                         + " and pin4=@para_pin4 and pin5=@para_pin5"
                         + " and pin6=@para_pin6 and pin7=@para_pin7"
-                        + " and pin8=@para_pin8 and mut_no='" + Convert.ToInt32(dr["mut_no"]) + "';";
+                        + " and pin8=@para_pin8 and mut_no='" + Convert.ToInt32(ctrlno) + "';";
 
                     DbCommand cmd = dataBaseHandler5.SetCommandText(sql1, CommandType.Text);
                     dataBaseHandler5.SetInParameter(cmd, "@para_ccode", DbType.String, Convert.ToString(dr["ccode"]));
@@ -302,7 +302,7 @@ namespace TORTERIO.WebLMISLibrary
                         ".mut_deal(ccode,pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8,mut_no,deal_text) values("
                         + "@para_ccode,@para_pin,@para_pin1,@para_pin2,@para_pin3,@para_pin4"
                         + ",@para_pin5,@para_pin6,@para_pin7,@para_pin8"
-                        + ",'" + Convert.ToInt32(dr["mut_no"])
+                        + ",'" + Convert.ToInt32(ctrlno)
                         + "',@para_deal)";
                     
 
