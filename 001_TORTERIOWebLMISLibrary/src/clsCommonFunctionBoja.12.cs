@@ -164,6 +164,7 @@ namespace TORTERIO.WebLMISLibrary
                     dbHandlerTalathi.SetInParameter(cmdTalathi, "@para_login_id", DbType.String, strloginuser);
                     dbHandlerTalathi.SetInParameter(cmdTalathi, "@para_app_name", DbType.String, "eMutation");
                     SellerRowAffect1 = dbHandlerTalathi.ExecuteNonQuery(cmdTalathi);
+                    break;
                 }
 
                 foreach (System.Data.DataRow drVar in tblVars.Rows)
@@ -317,6 +318,7 @@ namespace TORTERIO.WebLMISLibrary
                     dbHandlerTalathi.SetInParameter(cmdTalathi, "@para_column_name", DbType.String, strColumnName);
                     dbHandlerTalathi.SetInParameter(cmdTalathi, "@para_column_value", DbType.String, strColumnValue);
                     SellerRowAffect1 = dbHandlerTalathi.ExecuteNonQuery(cmdTalathi);
+                    break;
                 }
 
                 foreach (System.Data.DataRow drVar in tblVars.Rows)
