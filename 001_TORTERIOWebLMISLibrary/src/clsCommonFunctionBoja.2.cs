@@ -74,11 +74,11 @@ namespace TORTERIO.WebLMISLibrary
                 {
                     str_column_name = "ccode ,mut_no,or_code3,remark,pin,pin1,pin2,pin3,pin4 ,pin5 ,pin6 ,pin7 ,pin8";
                     str_column_value = "'" + Convert.ToString(drow[1]) + "'," + Convert.ToInt32(mut_no) + "," + Convert.ToInt32(or_code3) + ",'" + Convert.ToString(mutation_type)
-                        + "','" + Convert.ToString(dr[0])
-                        + "','" + Convert.ToString(dr[1]) + "','" + Convert.ToString(dr[2])
-                        + "','" + Convert.ToString(dr[3]) + "','" + Convert.ToString(dr[4])
-                        + "','" + Convert.ToString(dr[5]) + "','" + Convert.ToString(dr[6]) + "','" + Convert.ToString(dr[7])
-                        + "','" + Convert.ToString(dr[8]) + "'";
+                        + "','" + funSqlText(dr[0])
+                        + "','" + funSqlText(dr[1]) + "','" + funSqlText(dr[2])
+                        + "','" + funSqlText(dr[3]) + "','" + funSqlText(dr[4])
+                        + "','" + funSqlText(dr[5]) + "','" + funSqlText(dr[6]) + "','" + funSqlText(dr[7])
+                        + "','" + funSqlText(dr[8]) + "'";
 
                     DbCommand objDBCommandORDetails1 = dbhandlerORDetails.SetCommandText(SchemaName + ".sptblmutregister_all", CommandType.StoredProcedure);
                     dbhandlerORDetails.SetInParameter(objDBCommandORDetails1, "@para_schema_name", DbType.String, SchemaName);
@@ -92,15 +92,15 @@ namespace TORTERIO.WebLMISLibrary
                 {
                     str_column_name = "ccode ,mut_no ,seller_khata_no,fname,mname,lname,topan_name,tenure_code,tenure_sub_code,pin,pin1,pin2,pin3,pin4 ,pin5,pin6 ,pin7 ,pin8";
                     str_column_value = "'" + Convert.ToString(drow[1]) + "'," + Convert.ToInt32(mut_no)
-                        + ",'" + Convert.ToString(drow[15]) + "','" + Convert.ToString(drow[16])
-                        + "','" + Convert.ToString(drow[17]) + "','" + Convert.ToString(drow[18])
-                        + "','" + Convert.ToString(drow[19]) + "'," + Convert.ToInt32(drow[20])
+                        + ",'" + funSqlText(drow[15]) + "','" + funSqlText(drow[16])
+                        + "','" + funSqlText(drow[17]) + "','" + funSqlText(drow[18])
+                        + "','" + funSqlText(drow[19]) + "'," + Convert.ToInt32(drow[20])
                         + "," + Convert.ToInt32(drow[21])
-                        + ",'" + Convert.ToString(dr[0])
-                        + "','" + Convert.ToString(dr[1]) + "','" + Convert.ToString(dr[2])
-                        + "','" + Convert.ToString(dr[3]) + "','" + Convert.ToString(dr[4])
-                        + "','" + Convert.ToString(dr[5]) + "','" + Convert.ToString(dr[6]) + "','" + Convert.ToString(dr[7])
-                        + "','" + Convert.ToString(dr[8]) + "'";
+                        + ",'" + funSqlText(dr[0])
+                        + "','" + funSqlText(dr[1]) + "','" + funSqlText(dr[2])
+                        + "','" + funSqlText(dr[3]) + "','" + funSqlText(dr[4])
+                        + "','" + funSqlText(dr[5]) + "','" + funSqlText(dr[6]) + "','" + funSqlText(dr[7])
+                        + "','" + funSqlText(dr[8]) + "'";
 
                     DbCommand objDBCommandORDetails1 = dbhandlerORDetails.SetCommandText(SchemaName + ".sptblmutregister_all", CommandType.StoredProcedure);
                     dbhandlerORDetails.SetInParameter(objDBCommandORDetails1, "@para_schema_name", DbType.String, SchemaName);
@@ -114,20 +114,20 @@ namespace TORTERIO.WebLMISLibrary
                 {
                     str_column_name = "ccode ,mut_no ,fname,address,usrno,khata_no,buyer_doc_type1,buyer_name,tenure_code,tenure_sub_code,pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8";
                     str_column_value = "'" + Convert.ToString(drow[1]) + "'," + Convert.ToInt32(mut_no)
-                        + ",'" + Convert.ToString(drow[12]) + "','" + Convert.ToString(drow[13])
-                        + "','" + Convert.ToString(drow[14]) + "','" + Convert.ToString(drow[15])
+                        + ",'" + funSqlText(drow[12]) + "','" + funSqlText(drow[13])
+                        + "','" + funSqlText(drow[14]) + "','" + funSqlText(drow[15])
                         + "'," + Convert.ToInt32(password)
                         + ",'दिनांक " + Convert.ToString(drow["ref_date1"])
-                        + " रोजी " + Convert.ToString(drow["fnameB"])
-                        + " चा " + Convert.ToString(drow["buyer_name"])
+                        + " रोजी " + funSqlText(drow["fnameB"])
+                        + " चा " + funSqlText(drow["buyer_name"])
                         + " यांच्या नावे   र.रु." + Convert.ToString(drow[5])
                         + "/- कर्ज.' ," + Convert.ToInt32(drow[20])
                         + "," + Convert.ToInt32(drow[21])
-                        + ",'" + Convert.ToString(dr[0])
-                        + "','" + Convert.ToString(dr[1]) + "','" + Convert.ToString(dr[2])
-                        + "','" + Convert.ToString(dr[3]) + "','" + Convert.ToString(dr[4])
-                        + "','" + Convert.ToString(dr[5]) + "','" + Convert.ToString(dr[6]) + "','" + Convert.ToString(dr[7])
-                        + "','" + Convert.ToString(dr[8]) + "'";
+                        + ",'" + funSqlText(dr[0])
+                        + "','" + funSqlText(dr[1]) + "','" + funSqlText(dr[2])
+                        + "','" + funSqlText(dr[3]) + "','" + funSqlText(dr[4])
+                        + "','" + funSqlText(dr[5]) + "','" + funSqlText(dr[6]) + "','" + funSqlText(dr[7])
+                        + "','" + funSqlText(dr[8]) + "'";
 
                     DbCommand objDBCommandORDetails1 = dbhandlerORDetails.SetCommandText(SchemaName + ".sptblmutregister_all", CommandType.StoredProcedure);
                     dbhandlerORDetails.SetInParameter(objDBCommandORDetails1, "@para_schema_name", DbType.String, SchemaName);
@@ -141,12 +141,12 @@ namespace TORTERIO.WebLMISLibrary
                 {
                     str_column_name = "ccode ,mut_no ,deal_text,pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8";
                     str_column_value = "'" + Convert.ToString(drow["ccode"]) + "'," + Convert.ToInt32(mut_no)
-                        + ",'" + Convert.ToString(drow["information"])
-                        + "','" + Convert.ToString(dr[0])
-                        + "','" + Convert.ToString(dr[1]) + "','" + Convert.ToString(dr[2])
-                        + "','" + Convert.ToString(dr[3]) + "','" + Convert.ToString(dr[4])
-                        + "','" + Convert.ToString(dr[5]) + "','" + Convert.ToString(dr[6]) + "','" + Convert.ToString(dr[7])
-                        + "','" + Convert.ToString(dr[8]) + "'";
+                        + ",'" + funSqlText(drow["information"])
+                        + "','" + funSqlText(dr[0])
+                        + "','" + funSqlText(dr[1]) + "','" + funSqlText(dr[2])
+                        + "','" + funSqlText(dr[3]) + "','" + funSqlText(dr[4])
+                        + "','" + funSqlText(dr[5]) + "','" + funSqlText(dr[6]) + "','" + funSqlText(dr[7])
+                        + "','" + funSqlText(dr[8]) + "'";
 
                     DbCommand objDBCommandORDetails1 = dbhandlerORDetails.SetCommandText(SchemaName + ".sptblmutregister_all", CommandType.StoredProcedure);
                     dbhandlerORDetails.SetInParameter(objDBCommandORDetails1, "@para_schema_name", DbType.String, SchemaName);
@@ -220,11 +220,11 @@ namespace TORTERIO.WebLMISLibrary
                 {
                     str_column_name = "ccode ,mut_no,or_code3,remark,pin,pin1,pin2,pin3,pin4 ,pin5 ,pin6 ,pin7 ,pin8";
                     str_column_value = "'" + Convert.ToString(drow[1]) + "'," + Convert.ToInt32(mut_no) + "," + Convert.ToInt32(or_code3) + ",'" + Convert.ToString(mutation_type)
-                        + "','" + Convert.ToString(dr[0])
-                        + "','" + Convert.ToString(dr[1]) + "','" + Convert.ToString(dr[2])
-                        + "','" + Convert.ToString(dr[3]) + "','" + Convert.ToString(dr[4])
-                        + "','" + Convert.ToString(dr[5]) + "','" + Convert.ToString(dr[6]) + "','" + Convert.ToString(dr[7])
-                        + "','" + Convert.ToString(dr[8]) + "'";
+                        + "','" + funSqlText(dr[0])
+                        + "','" + funSqlText(dr[1]) + "','" + funSqlText(dr[2])
+                        + "','" + funSqlText(dr[3]) + "','" + funSqlText(dr[4])
+                        + "','" + funSqlText(dr[5]) + "','" + funSqlText(dr[6]) + "','" + funSqlText(dr[7])
+                        + "','" + funSqlText(dr[8]) + "'";
 
                     DbCommand objDBCommandORDetails1 = dbhandlerORDetails.SetCommandText(SchemaName + ".sptblmutregister_all_em", CommandType.StoredProcedure);
                     dbhandlerORDetails.SetInParameter(objDBCommandORDetails1, "@para_schema_name", DbType.String, SchemaName);
@@ -240,15 +240,15 @@ namespace TORTERIO.WebLMISLibrary
                 {
                     str_column_name = "ccode ,mut_no ,seller_khata_no,fname,mname,lname,topan_name,tenure_code,tenure_sub_code,pin,pin1,pin2,pin3,pin4 ,pin5,pin6 ,pin7 ,pin8";
                     str_column_value = "'" + Convert.ToString(drow[1]) + "'," + Convert.ToInt32(mut_no)
-                        + ",'" + Convert.ToString(drow[15]) + "','" + Convert.ToString(drow[16])
-                        + "','" + Convert.ToString(drow[17]) + "','" + Convert.ToString(drow[18])
-                        + "','" + Convert.ToString(drow[19]) + "'," + Convert.ToInt32(drow[20])
+                        + ",'" + funSqlText(drow[15]) + "','" + funSqlText(drow[16])
+                        + "','" + funSqlText(drow[17]) + "','" + funSqlText(drow[18])
+                        + "','" + funSqlText(drow[19]) + "'," + Convert.ToInt32(drow[20])
                         + "," + Convert.ToInt32(drow[21])
-                        + ",'" + Convert.ToString(dr[0])
-                        + "','" + Convert.ToString(dr[1]) + "','" + Convert.ToString(dr[2])
-                        + "','" + Convert.ToString(dr[3]) + "','" + Convert.ToString(dr[4])
-                        + "','" + Convert.ToString(dr[5]) + "','" + Convert.ToString(dr[6]) + "','" + Convert.ToString(dr[7])
-                        + "','" + Convert.ToString(dr[8]) + "'";
+                        + ",'" + funSqlText(dr[0])
+                        + "','" + funSqlText(dr[1]) + "','" + funSqlText(dr[2])
+                        + "','" + funSqlText(dr[3]) + "','" + funSqlText(dr[4])
+                        + "','" + funSqlText(dr[5]) + "','" + funSqlText(dr[6]) + "','" + funSqlText(dr[7])
+                        + "','" + funSqlText(dr[8]) + "'";
 
                     DbCommand objDBCommandORDetails1 = dbhandlerORDetails.SetCommandText(SchemaName + ".sptblmutregister_all_em", CommandType.StoredProcedure);
                     dbhandlerORDetails.SetInParameter(objDBCommandORDetails1, "@para_schema_name", DbType.String, SchemaName);
@@ -264,20 +264,20 @@ namespace TORTERIO.WebLMISLibrary
                 {
                     str_column_name = "ccode ,mut_no ,fname,address,usrno,khata_no,buyer_doc_type1,buyer_name,tenure_code,tenure_sub_code,pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8";
                     str_column_value = "'" + Convert.ToString(drow[1]) + "'," + Convert.ToInt32(mut_no)
-                        + ",'" + Convert.ToString(drow[12]) + "','" + Convert.ToString(drow[13])
-                        + "','" + Convert.ToString(drow[14]) + "','" + Convert.ToString(drow[15])
+                        + ",'" + funSqlText(drow[12]) + "','" + funSqlText(drow[13])
+                        + "','" + funSqlText(drow[14]) + "','" + funSqlText(drow[15])
                         + "'," + Convert.ToInt32(password)
                         + ", 'दिनांक " + Convert.ToString(drow["ref_date1"])
-                        + " रोजी " + Convert.ToString(drow["fnameB"])
-                        + " चा " + Convert.ToString(drow["buyer_name"])
+                        + " रोजी " + funSqlText(drow["fnameB"])
+                        + " चा " + funSqlText(drow["buyer_name"])
                         + " यांच्या नावे   र.रु." + Convert.ToString(drow[5])
                         + "/- कर्ज.' ," + Convert.ToInt32(drow[20])
                         + "," + Convert.ToInt32(drow[21])
-                        + ",'" + Convert.ToString(dr[0])
-                        + "','" + Convert.ToString(dr[1]) + "','" + Convert.ToString(dr[2])
-                        + "','" + Convert.ToString(dr[3]) + "','" + Convert.ToString(dr[4])
-                        + "','" + Convert.ToString(dr[5]) + "','" + Convert.ToString(dr[6]) + "','" + Convert.ToString(dr[7])
-                        + "','" + Convert.ToString(dr[8]) + "'";
+                        + ",'" + funSqlText(dr[0])
+                        + "','" + funSqlText(dr[1]) + "','" + funSqlText(dr[2])
+                        + "','" + funSqlText(dr[3]) + "','" + funSqlText(dr[4])
+                        + "','" + funSqlText(dr[5]) + "','" + funSqlText(dr[6]) + "','" + funSqlText(dr[7])
+                        + "','" + funSqlText(dr[8]) + "'";
 
                     DbCommand objDBCommandORDetails1 = dbhandlerORDetails.SetCommandText(SchemaName + ".sptblmutregister_all_em", CommandType.StoredProcedure);
                     dbhandlerORDetails.SetInParameter(objDBCommandORDetails1, "@para_schema_name", DbType.String, SchemaName);
@@ -293,15 +293,15 @@ namespace TORTERIO.WebLMISLibrary
                 {
                     str_column_name = "ccode ,mut_no ,deal_text,deal_text_old,deal_text_new,deal_text_original,pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8";
                     str_column_value = "'" + Convert.ToString(drow["ccode"]) + "'," + Convert.ToInt32(mut_no)
-                        + ",'" + Convert.ToString(drow["information"])
-                        + "','" + Convert.ToString(drow["information_old"])
-                        + "','" + Convert.ToString(drow["information_new"])
-                        + "','" + Convert.ToString(drow["information_original"])
-                        + "','" + Convert.ToString(dr[0])
-                        + "','" + Convert.ToString(dr[1]) + "','" + Convert.ToString(dr[2])
-                        + "','" + Convert.ToString(dr[3]) + "','" + Convert.ToString(dr[4])
-                        + "','" + Convert.ToString(dr[5]) + "','" + Convert.ToString(dr[6]) + "','" + Convert.ToString(dr[7])
-                        + "','" + Convert.ToString(dr[8]) + "'";
+                        + ",'" + funSqlText(drow["information"])
+                        + "','" + funSqlText(drow["information_old"])
+                        + "','" + funSqlText(drow["information_new"])
+                        + "','" + funSqlText(drow["information_original"])
+                        + "','" + funSqlText(dr[0])
+                        + "','" + funSqlText(dr[1]) + "','" + funSqlText(dr[2])
+                        + "','" + funSqlText(dr[3]) + "','" + funSqlText(dr[4])
+                        + "','" + funSqlText(dr[5]) + "','" + funSqlText(dr[6]) + "','" + funSqlText(dr[7])
+                        + "','" + funSqlText(dr[8]) + "'";
 
                     DbCommand objDBCommandORDetails1 = dbhandlerORDetails.SetCommandText(SchemaName + ".sptblmutregister_all_em", CommandType.StoredProcedure);
                     dbhandlerORDetails.SetInParameter(objDBCommandORDetails1, "@para_schema_name", DbType.String, SchemaName);
@@ -317,11 +317,11 @@ namespace TORTERIO.WebLMISLibrary
                     //tblrordetails insertion process
                     str_column_name = "ccode ,mutationno,pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8,pending_mut_flag";
                     str_column_value = "'" + Convert.ToString(drow["ccode"]) + "'," + Convert.ToInt32(mut_no)
-                        + ",'" + Convert.ToString(dr[0])
-                        + "','" + Convert.ToString(dr[1]) + "','" + Convert.ToString(dr[2])
-                        + "','" + Convert.ToString(dr[3]) + "','" + Convert.ToString(dr[4])
-                        + "','" + Convert.ToString(dr[5]) + "','" + Convert.ToString(dr[6]) + "','" + Convert.ToString(dr[7])
-                        + "','" + Convert.ToString(dr[8])
+                        + ",'" + funSqlText(dr[0])
+                        + "','" + funSqlText(dr[1]) + "','" + funSqlText(dr[2])
+                        + "','" + funSqlText(dr[3]) + "','" + funSqlText(dr[4])
+                        + "','" + funSqlText(dr[5]) + "','" + funSqlText(dr[6]) + "','" + funSqlText(dr[7])
+                        + "','" + funSqlText(dr[8])
                         + "','T'";
 
                     DbCommand objDBCommandORDetails1 = dbhandlerORDetails.SetCommandText(SchemaName + ".sptblmutregister_all_em", CommandType.StoredProcedure);
