@@ -178,6 +178,7 @@ namespace TORTERIO.WebLMISLibrary
             catch (NpgsqlException ex)
             {
                 lblMessage.Text = "समस्या :";
+                funcRollBackEntry(DataBaseName, SchemaName, strSubstituteSchemaName, intMutationNo);
                 lblMessage.Text = "माहिती साठवली नाही";
                 throw ex;
             }
