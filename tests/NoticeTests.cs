@@ -302,22 +302,24 @@ namespace Tests
         public void DownloadGridListsIssuedNoticesOfCertifiedEntries()
         {
             Village("902101", 3);
+            Village("902102", 2);
             Register("902101", 2);
             Register("902101", 3);
-            Db.Exec("UPDATE " + s + ".mutregister SET notice_issue_date = '2024-02-10', mut_status_code = 0 WHERE ccode = '902101' AND mut_no = 2");
+            Register("902102", 2);
+            Db.Exec("UPDATE " + s + ".mutregister SET notice_issue_date = '2024-02-10', mut_status_code = 0 WHERE ccode IN ('902101', '902102') AND mut_no = 2");
             GridView gv = new GridView();
             lr.FillMutationGridByTahsilCodedownloadseven(Db.Name, s, "tal902101", ref gv);
-            DataRow[] rows = Grid(gv).Select("censuscode = '902101'");
-            Assert.Equal(new object[] { "902101", "Gaon902101", "2 - 2024-02-05", "Kharedi" }, rows.Single().ItemArray);
+            Assert.Equal(new object[] { "902101", "Gaon902101", "2 - 2024-02-05", "Kharedi" }, Grid(gv).Rows.Cast<DataRow>().Single().ItemArray);
         }
 
         [Theory]
         [InlineData("Talathi", "खरेदी", "Anil Kumar Deshmukh,Sita Ram Joshi,Vasant Rao More")]
         [InlineData("Talathi", "वारस", "Anil Kumar Deshmukh,Lata Rao More,Sita Ram Joshi")]
         [InlineData("SRO", "खरेदी", "Sita Ram Joshi")]
+        [InlineData("Talathi", "हक्कसोड", "Anil Kumar Deshmukh,Lata Rao More,Sita Ram Joshi")]
         public void PartiesOfASurveyNumberFollowTheRegisterAndMutationKind(string tableName, string mutType, string names)
         {
-            string cc = "9022" + (tableName == "SRO" ? 3 : mutType == "वारस" ? 2 : 1) + "1";
+            string cc = "9022" + (tableName == "SRO" ? 3 : mutType == "वारस" ? 2 : mutType == "खरेदी" ? 1 : 4) + "1";
             Village(cc, 1);
             Register(cc, 4, tableName);
             Db.Exec("INSERT INTO " + s + ".form7_khata (ccode, pin, khata_no, fname, mname, lname, marked) VALUES (@p0, '12', '15', 'Sita', 'Ram', 'Joshi', 'N'),"
@@ -380,9 +382,10 @@ namespace Tests
             Assert.Equal(5, lr.selectmaxusrno(Db.Name, s, 6501, 2024));
 
             lr.funInsertparty(Db.Name, s, "ntc6501", 6501, 2024, parties, ref l);
+            lr.funInsertparty(Db.Name, s, "ntc6501", 6501, 2024, parties, ref l);
 
             Assert.Equal(new object[] { 6, "Kiran", "V", "Rao", "Satara", "12/1", "T" }, Db.Query("SELECT partysrno, firstname, middlename, surname, address, pins, partytype FROM "
-                + s + ".new_notice_names WHERE documentnumber = 6501 AND docyear = 2024").Rows.Cast<DataRow>().Single().ItemArray);
+                + s + ".tblpartydetails WHERE documentnumber = 6501 AND docyear = 2024 AND partytype = 'T'").Rows.Cast<DataRow>().Single().ItemArray);
         }
 
         [Theory]

@@ -45,7 +45,7 @@ namespace TORTERIO.WebLMISLibrary
         public void FillMutationGridByTahsilCodedownloadseven(string DataBaseName, string SchemaName, string username, ref System.Web.UI.WebControls.GridView gv)
         {
             string sql = " select distinct v.ccode as censuscode,v.village_name,( i.mut_no || ' - ' || i.mut_date ) as docnoyear,  i.mut_name as mut_name";
-            sql=sql+" FROM " + SchemaName + ".mutregister as i,"+SchemaName+".m_village_census  as v,"+SchemaName+".m_officermast  as m  where i.ccode=v.ccode  and m.username=@para_username and  i.notice_issue_date IS NOT NULL  and mut_status_code=0  order by v.ccode";
+            sql=sql+" FROM " + SchemaName + ".mutregister as i,"+SchemaName+".m_village_census  as v,"+SchemaName+".m_officermast  as m  where i.ccode=v.ccode  and m.ccode=v.ccode and m.username=@para_username and  i.notice_issue_date IS NOT NULL  and mut_status_code=0  order by v.ccode";
 
             DataBaseHandler db = new DataBaseHandler(DataBaseName, "Tahsil Connection String");
             DataSet ds = null;
@@ -198,6 +198,8 @@ namespace TORTERIO.WebLMISLibrary
                         DataSet dsseller_khata;
                         dsseller_khata = null;
                         dsseller_khata = db.FillDataset(dbcnd);
+                        if (mut_type != "वारस" && mut_type != "बोजा")
+                            ds.Merge(dsseller_khata);
                     }
                     
                     ds.Merge(dsnew);
@@ -486,7 +488,7 @@ namespace TORTERIO.WebLMISLibrary
             if (dtParty != null)
             {
                 //table name//column name//column value
-                string tableName = "new_notice_names";
+                string tableName = "tblpartydetails";
                 string columnName = "partysrno,documentnumber,docyear,firstname,middlename,surname,address,pins,nave_area,vikri_area,khata_no,area,ispresent,partytype,mobilenumber";
                 string columnValue = string.Empty;
 
@@ -608,7 +610,7 @@ namespace TORTERIO.WebLMISLibrary
             try
             {
                 db = new DataBaseHandler(DataBaseName, "Tahsil Connection String");
-                strsql = "select count(*) from  " + SchemaName + ".tblnoticetable1";
+                strsql = "select coalesce(max(srnonotice),0)+1 from  " + SchemaName + ".tblnoticetable1";
 
                 dbCmd = db.SetCommandText(strsql, CommandType.Text);
                 intReturnValue = Convert.ToInt32(db.ExecuteScalar(dbCmd));
@@ -655,13 +657,15 @@ namespace TORTERIO.WebLMISLibrary
                 strsql = "delete from " + SchemaName + ".tblnoticetable1 where srnonotice=" + intReturnValue;
 
                 dbCmd = db.SetCommandText(strsql, CommandType.Text);
-                db.ExecuteScalar(dbCmd);
+                if (intReturnValue > 0)
+                    db.ExecuteScalar(dbCmd);
 
                 db = new DataBaseHandler(DataBaseName, "Tahsil Connection String");
                 strsql = "delete from " + SchemaName + ".tblnoticetable2 where srnonotice=" + intReturnValue;
 
                 dbCmd = db.SetCommandText(strsql, CommandType.Text);
-                db.ExecuteScalar(dbCmd);
+                if (intReturnValue > 0)
+                    db.ExecuteScalar(dbCmd);
 
                 lblMessage.Text = err.Message;
                 throw err;

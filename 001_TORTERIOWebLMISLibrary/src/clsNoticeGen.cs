@@ -65,7 +65,7 @@ namespace TORTERIO.WebLMISLibrary
             try
             {
                 db = new DataBaseHandler(DataBaseName, "Tahsil Connection String");
-                Qry = "select count(*) from  " + SchemaName + ".tblnoticetable1";
+                Qry = "select coalesce(max(srnonotice),0)+1 from  " + SchemaName + ".tblnoticetable1";
                 dbCommand = db.SetCommandText(Qry, CommandType.Text);
                 ColCount = Convert.ToInt32(db.ExecuteScalar(dbCommand));
                 db = new DataBaseHandler(DataBaseName, "Tahsil Connection String");
@@ -108,11 +108,13 @@ namespace TORTERIO.WebLMISLibrary
                 db = new DataBaseHandler(DataBaseName, "Tahsil Connection String");
                 Qry = "delete from " + SchemaName + ".tblnoticetable1 where srnonotice=" + ColCount;
                 dbCommand = db.SetCommandText(Qry, CommandType.Text);
-                db.ExecuteScalar(dbCommand);
+                if (ColCount > 0)
+                    db.ExecuteScalar(dbCommand);
                 db = new DataBaseHandler(DataBaseName, "Tahsil Connection String");
                 Qry = "delete from " + SchemaName + ".tblnoticetable2 where srnonotice=" + ColCount;
                 dbCommand = db.SetCommandText(Qry, CommandType.Text);
-                db.ExecuteScalar(dbCommand);
+                if (ColCount > 0)
+                    db.ExecuteScalar(dbCommand);
                 lblMessage.Text = e.Message;
                 return 0;
             }

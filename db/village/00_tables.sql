@@ -119,11 +119,9 @@ CREATE TABLE IF NOT EXISTS preview_comments (ccode text, mut_no integer, pin tex
 CREATE TABLE IF NOT EXISTS ror_bulk_sign_data (ccode text, pin text, pin1 text, pin2 text, pin3 text, pin4 text, pin5 text,
   pin6 text, pin7 text, pin8 text, sevarth_id text, signed_data text, signed_on timestamp DEFAULT now());
 
--- The names a notice is served on: those of an unregistered mutation (by village and mutation number) and those added to
--- a document's notice (by document number and year).
-CREATE TABLE IF NOT EXISTS new_notice_names (mut_no integer, ccode text, partysrno integer, documentnumber integer,
-  docyear integer, firstname text, middlename text, surname text, address text, pincode text, pins text, khata_no text,
-  nave_area numeric, vikri_area numeric, area numeric, ispresent boolean, partytype text, mobilenumber text);
+-- The names the notice of an unregistered mutation is served on (by village and mutation number).
+CREATE TABLE IF NOT EXISTS new_notice_names (mut_no integer, ccode text, firstname text, middlename text, surname text,
+  address text, pincode text, khata_no text);
 
 -- The stored notice 9 of a document (one row per line of the notice) and the names it is served on.
 CREATE TABLE IF NOT EXISTS tblnoticetable1 (srnonotice integer, ccode text, documentnumber integer, docyear integer,
