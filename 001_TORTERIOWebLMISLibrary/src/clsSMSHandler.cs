@@ -44,18 +44,16 @@ namespace TORTERIO.WebLMISLibrary
             // The tracker insert omits request_id, so the database must supply it.
             qry = "insert into rcis_uni.tblsmsglobaltracker" +
                 "  (mobileno,district_code,taluka_code,message,flag) values('" + SqlText(MobileNo) + "','" +
-                SqlText(DistCode) + "','" + SqlText(TalukaCode) + "','" + SqlText(Message) + "','" + SqlText(Status) + "')";
+                SqlText(DistCode) + "','" + SqlText(TalukaCode) + "','" + SqlText(Message) + "','" + SqlText(Status) + "') returning request_id";
 
             DataBaseHandler db = new DataBaseHandler("LRSRO Connection String");
 
             DbCommand cmdCommand = db.SetCommandText(qry, CommandType.Text);
-            int NoOfRowEffected = Convert.ToInt32(db.ExecuteNonQuery(cmdCommand));
+            // Takes the id returned by this insert, so a concurrent insert cannot change the link.
+            request_id = Convert.ToInt64(db.ExecuteScalarString(cmdCommand));
+            int NoOfRowEffected = request_id > 0 ? 1 : 0;
             if (NoOfRowEffected > 0)
             {
-
-                // Takes the highest id rather than the id of this insert, so a concurrent insert
-                // between the two statements gives the wrong link.
-                request_id = funGetMaxRequestID();
 
                 // Registers the sender's number for the district and taluka with no duplicate
                 // check, so repeat messages add repeat rows.
@@ -92,16 +90,15 @@ namespace TORTERIO.WebLMISLibrary
             long request_id = 0;
             qry = "insert into rcis_uni.tblsmsglobaltracker" +
                 "  (mobileno,district_code,taluka_code,message,flag,ctsotalathiflag) values('" + SqlText(MobileNo) + "','" +
-                SqlText(DistCode) + "','" + SqlText(TalukaCode) + "','" + SqlText(Message) + "','" + SqlText(Status) + "','" + SqlText(userType) + "')";
+                SqlText(DistCode) + "','" + SqlText(TalukaCode) + "','" + SqlText(Message) + "','" + SqlText(Status) + "','" + SqlText(userType) + "') returning request_id";
 
             DataBaseHandler db = new DataBaseHandler("LRSRO Connection String");
 
             DbCommand cmdCommand = db.SetCommandText(qry, CommandType.Text);
-            int NoOfRowEffected = Convert.ToInt32(db.ExecuteNonQuery(cmdCommand));
+            request_id = Convert.ToInt64(db.ExecuteScalarString(cmdCommand));
+            int NoOfRowEffected = request_id > 0 ? 1 : 0;
             if (NoOfRowEffected > 0)
             {
-
-                request_id = funGetMaxRequestID();
 
                 qry = "insert into " + SchemaName + ".sms_incoming" +
                  "  (mobile_no,message,status,date,request_id) values('" + SqlText(MobileNo) + "','" + SqlText(Message) + "','" + SqlText(Status) + "'"
@@ -127,16 +124,15 @@ namespace TORTERIO.WebLMISLibrary
             long request_id = 0;
             qry = "insert into rcis_uni.tblsmsglobaltracker" +
                 "  (mobileno,district_code,taluka_code,message,flag) values('" + SqlText(MobileNo) + "','" +
-                SqlText(DistCode) + "','" + SqlText(TalukaCode) + "','" + SqlText(Message) + "','" + SqlText(Status) + "')";
+                SqlText(DistCode) + "','" + SqlText(TalukaCode) + "','" + SqlText(Message) + "','" + SqlText(Status) + "') returning request_id";
 
             DataBaseHandler db = new DataBaseHandler("LRSRO Connection String");
 
             DbCommand cmdCommand = db.SetCommandText(qry, CommandType.Text);
-            int NoOfRowEffected = Convert.ToInt32(db.ExecuteNonQuery(cmdCommand));
+            request_id = Convert.ToInt64(db.ExecuteScalarString(cmdCommand));
+            int NoOfRowEffected = request_id > 0 ? 1 : 0;
             if (NoOfRowEffected > 0)
             {
-
-                request_id = funGetMaxRequestID();
 
                 qry = "insert into " + SchemaName + ".sms_incoming" +
                  "  (mobile_no,message,status,date,request_id) values('" + SqlText(MobileNo) + "','" + SqlText(Message) + "','" + SqlText(Status) + "'"
