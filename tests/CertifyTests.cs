@@ -202,6 +202,7 @@ namespace Tests
             Assert.Equal("Ram", One("SELECT fname FROM S.form7_khata WHERE ccode='EXC1' AND pin='31'"));
             Assert.Equal(1.25m, One("SELECT jirayat_area_h FROM S.form7_area WHERE ccode='EXC1' AND pin='31'"));
             Assert.Equal("Bank", One("SELECT tenant_name FROM S.form7_orights WHERE ccode='EXC1' AND pin='31'"));
+            Assert.Equal("31 70", One("SELECT string_agg(pin||' '||mutation_no, ',') FROM S.form7_mut_no WHERE ccode='EXC1'"));
             Assert.Equal("301 tal1 A,B", One("SELECT min(hist_mut_no)||' '||min(hist_user)||' '||string_agg(local_name, ',' ORDER BY local_name) FROM S.form7_history WHERE ccode='EXC1'"));
             AssertCertified("EXC1", 301);
         }
@@ -226,6 +227,7 @@ namespace Tests
 
             Assert.Equal("A", One("SELECT local_name FROM S.pre_form7 WHERE ccode='EXC3' AND pin='31'"));
             Assert.Equal("Ram", One("SELECT fname FROM S.pre_form7_khata WHERE ccode='EXC3' AND pin='31'"));
+            Assert.Equal("31 70", One("SELECT string_agg(pin||' '||mutation_no, ',') FROM S.pre_form7_mut_no WHERE ccode='EXC3'"));
             Assert.Equal("A", One("SELECT local_name FROM S.form7 WHERE ccode='EXC3' AND pin='30'"));
             Assert.Equal(0L, One("SELECT count(*) FROM S.form7_history WHERE ccode='EXC3'"));
             Assert.Equal(0, One("SELECT or_code4 FROM S.mut_kharedi WHERE ccode='EXC3' AND pin='30'"));
@@ -239,14 +241,14 @@ namespace Tests
         }
 
         /// <summary>A survey exchange entry as the entry page hands it over: the mutation row and the two surveys' pins.</summary>
-        private bool EnterExchange(string ccode, int mutNo, string information, Label label)
+        private bool EnterExchange(string ccode, int mutNo, string information, Label label, params string[] surveys)
         {
             Put("m_village_census", "ccode,mut_no", "'" + ccode + "',40");
             DataTable entry = Table("ccode", "mut_no", "mut_type", "mut_name", "c4", "c5", "c6", "c7", "ref_date1", "ref_date2", "user_name", "information", "information_original");
             entry.Rows.Add(ccode, mutNo, 12, "adla badal", "", "", "", "", "2024-03-15", "2024-03-16", "tal1", information, information);
             DataTable pins = Table(PinCols.Split(','));
-            pins.Rows.Add("30", "0", "0", "0", "0", "0", "0", "0", "0");
-            pins.Rows.Add("31", "0", "0", "0", "0", "0", "0", "0", "0");
+            foreach (string survey in surveys)
+                pins.Rows.Add(survey, "0", "0", "0", "0", "0", "0", "0", "0");
             return new clsSurveyExchange().funInsertSurveyExchange(Db.Name, S, pins, entry, "tal1", ref label);
         }
 
@@ -254,13 +256,13 @@ namespace Tests
         public void SurveyExchangeEntryRegistersAPendingMutationUnderTheVillagesNextNumber()
         {
             Label label = new Label();
-            Assert.True(EnterExchange("ENT1", 0, "exchange of 30 and 31", label));
+            Assert.True(EnterExchange("ENT1", 0, "exchange of 30 and 31, at the owners' wish", label, "30", "31"));
 
             Assert.EndsWith(" 41", label.Text);
             Assert.Equal("12 03/15/2024 1", One("SELECT mut_type||' '||to_char(ref_date1,'MM/DD/YYYY')||' '||mut_status_code FROM S.mutregister WHERE ccode='ENT1' AND mut_no=41"));
             Assert.Equal("30,31", One("SELECT string_agg(pin, ',' ORDER BY pin) FROM S.mut_kharedi WHERE ccode='ENT1' AND mut_no=41"));
             Assert.Equal(2L, One("SELECT count(*) FROM S.mut_kharedi_buyer WHERE ccode='ENT1' AND mut_no=41"));
-            Assert.Equal("exchange of 30 and 31", One("SELECT min(deal_text) FROM S.mut_deal WHERE ccode='ENT1' AND mut_no=41"));
+            Assert.Equal("exchange of 30 and 31, at the owners' wish", One("SELECT min(deal_text) FROM S.mut_deal WHERE ccode='ENT1' AND mut_no=41"));
             Assert.Equal("T", One("SELECT min(pending_mut_flag) FROM S.tblrordetails WHERE ccode='ENT1' AND mutationno=41"));
         }
 
@@ -268,7 +270,7 @@ namespace Tests
         public void AFailedSurveyExchangeEntryIsTakenBackAndReported()
         {
             Label label = new Label();
-            Assert.ThrowsAny<Exception>(() => EnterExchange("ENT2", 41, "it's broken", label));
+            Assert.False(EnterExchange("ENT2", 0, "no survey picked", label));
 
             Assert.Equal("माहिती साठवली नाही", label.Text);
             Assert.Equal(0L, One("SELECT count(*) FROM S.mutregister WHERE ccode='ENT2'"));

@@ -155,7 +155,7 @@ public class clsSurveyExchange
             foreach (DataRow itemRow in dtpintable.Rows)
             {
                 columnname = "ccode ,mut_no ,deal_text,deal_text_original,pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8";
-                columnvalue = "'" + ccode + "'," + affrow + ",'" + Convert.ToString(itemRoworg["information"]) + "','" + Convert.ToString(itemRoworg["information_original"]) + "','" + Convert.ToString(itemRow["pin"]) + "'";
+                columnvalue = "'" + ccode + "'," + affrow + ",'" + Convert.ToString(itemRoworg["information"]).Replace("'", "''") + "','" + Convert.ToString(itemRoworg["information_original"]).Replace("'", "''") + "','" + Convert.ToString(itemRow["pin"]) + "'";
                 columnvalue = columnvalue + ",'" + Convert.ToString(itemRow["pin1"]) + "','" + Convert.ToString(itemRow["pin2"]) + "','" + Convert.ToString(itemRow["pin3"]) + "'";
                 columnvalue = columnvalue + ",'" + Convert.ToString(itemRow["pin4"]) + "'";
                 columnvalue = columnvalue + ",'" + Convert.ToString(itemRow["pin5"]) + "'";
@@ -221,7 +221,7 @@ public class clsSurveyExchange
             if (regaffrow == 0 || deaffrow == 0 || dattbselleraffrow == 0 || dattbbuyeraffrow == 0)
             {
                 lblMessage.Text = "माहिती साठवली नाही";
-                funcRollBackEntry(DataBaseName, SchemaName, ccode, mut_no, loginid);
+                funcRollBackEntry(DataBaseName, SchemaName, ccode, affrow, loginid);
                 return false;
             }
             else
@@ -234,14 +234,14 @@ public class clsSurveyExchange
         catch (NpgsqlException Err)
         {
             lblMessage.Text = "समस्या :";
-            funcRollBackEntry(DataBaseName, SchemaName, ccode, mut_no, loginid);
+            funcRollBackEntry(DataBaseName, SchemaName, ccode, affrow, loginid);
             lblMessage.Text = "माहिती साठवली नाही";
             throw Err;
         }
         catch (Exception Err)
         {
             lblMessage.Text = "समस्या :";
-            funcRollBackEntry(DataBaseName, SchemaName, ccode, mut_no, loginid);
+            funcRollBackEntry(DataBaseName, SchemaName, ccode, affrow, loginid);
             lblMessage.Text = "माहिती साठवली नाही";
             throw Err;
         }
@@ -363,7 +363,7 @@ public class clsSurveyExchange
 
                 foreach (DataRow itemRow in ds7_mutno.Tables[0].Rows)
                 {
-                    objclscommonfunedit.funInserSingleValue(surveyExchange.Database, surveyExchange.Schema + ".pre_form7_mut_no", "ccode, numeric_pin, pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8, mutation_no, marked, old_mut_no, mut_no", "'" + itemRow["ccode"] + "'," + itemRow["numeric_pin"] + ",'" + itemRow["pin"] + "','" + itemRow["pin1"] + "','" + itemRow["pin2"] + "','" + itemRow["pin3"] + "','" + itemRow["pin4"] + "','" + itemRow["pin5"] + "','" + itemRow["pin6"] + "','" + itemRow["pin7"] + "','" + itemRow["pin8"] + "', " + itemRow["mutation_no"] + ",'" + itemRow["marked"] + "'," + itemRow["old_mut_no"] + "," + itemRow["mut_no"] + "", ref dbCmd4);
+                    objclscommonfunedit.funInserSingleValue(surveyExchange.Database, surveyExchange.Schema + ".pre_form7_mut_no", "ccode, numeric_pin, pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8, mutation_no, marked, old_mut_no, mut_no", "'" + itemRow["ccode"] + "'," + itemRow["numeric_pin"] + ",'" + ds.Tables[0].Rows[1]["pin"] + "','" + ds.Tables[0].Rows[1]["pin1"] + "','" + ds.Tables[0].Rows[1]["pin2"] + "','" + ds.Tables[0].Rows[1]["pin3"] + "','" + ds.Tables[0].Rows[1]["pin4"] + "','" + ds.Tables[0].Rows[1]["pin5"] + "','" + ds.Tables[0].Rows[1]["pin6"] + "','" + ds.Tables[0].Rows[1]["pin7"] + "','" + ds.Tables[0].Rows[1]["pin8"] + "', " + itemRow["mutation_no"] + ",'" + itemRow["marked"] + "'," + itemRow["old_mut_no"] + "," + itemRow["mut_no"] + "", ref dbCmd4);
 
                 }
             }
@@ -490,7 +490,7 @@ public class clsSurveyExchange
 
                 foreach (DataRow itemRow in ds7_mutno.Tables[0].Rows)
                 {
-                    objclscommonfunedit.funInserSingleValueSevarthID(surveyExchange.Database, surveyExchange.Schema + ".form7_mut_no", "ccode, numeric_pin, pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8, mutation_no, marked, old_mut_no, mut_no", "'" + itemRow["ccode"] + "'," + itemRow["numeric_pin"] + ",'" + itemRow["pin"] + "','" + itemRow["pin1"] + "','" + itemRow["pin2"] + "','" + itemRow["pin3"] + "','" + itemRow["pin4"] + "','" + itemRow["pin5"] + "','" + itemRow["pin6"] + "','" + itemRow["pin7"] + "','" + itemRow["pin8"] + "', " + itemRow["mutation_no"] + ",'" + itemRow["marked"] + "'," + itemRow["old_mut_no"] + "," + itemRow["mut_no"] + "", userid, ref dbCmd4);
+                    objclscommonfunedit.funInserSingleValueSevarthID(surveyExchange.Database, surveyExchange.Schema + ".form7_mut_no", "ccode, numeric_pin, pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8, mutation_no, marked, old_mut_no, mut_no", "'" + itemRow["ccode"] + "'," + itemRow["numeric_pin"] + ",'" + ds.Tables[0].Rows[1]["pin"] + "','" + ds.Tables[0].Rows[1]["pin1"] + "','" + ds.Tables[0].Rows[1]["pin2"] + "','" + ds.Tables[0].Rows[1]["pin3"] + "','" + ds.Tables[0].Rows[1]["pin4"] + "','" + ds.Tables[0].Rows[1]["pin5"] + "','" + ds.Tables[0].Rows[1]["pin6"] + "','" + ds.Tables[0].Rows[1]["pin7"] + "','" + ds.Tables[0].Rows[1]["pin8"] + "', " + itemRow["mutation_no"] + ",'" + itemRow["marked"] + "'," + itemRow["old_mut_no"] + "," + itemRow["mut_no"] + "", userid, ref dbCmd4);
 
                 }
             }
