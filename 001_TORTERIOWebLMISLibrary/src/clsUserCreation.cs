@@ -17,6 +17,11 @@ namespace TORTERIO.WebLMISLibrary
         DataSet ds;
         string qry, qry1, qry2;
 
+        private static string SqlText(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+
         public DataSet select_query(string field1, string filed2, string tablename)
         {
             string selectquery;
@@ -64,7 +69,7 @@ namespace TORTERIO.WebLMISLibrary
         {
             DataBaseHandler dbh = new DataBaseHandler("Linkage Connection String");
             string insertquery;
-            insertquery = "insert into rcis_uni.tblloginmaster(loginid,loginpassword,usertype,distcode) values('" + id + "','" + paswrd + "','" + utype + "','" + distcode + "')";
+            insertquery = "insert into rcis_uni.tblloginmaster(loginid,loginpassword,usertype,distcode) values('" + SqlText(id) + "','" + SqlText(paswrd) + "','" + SqlText(utype) + "','" + SqlText(distcode) + "')";
 
             db = dbh.SetCommandText(insertquery, CommandType.Text);
             ds = dbh.FillDataset(db);
@@ -93,12 +98,12 @@ namespace TORTERIO.WebLMISLibrary
         }
         public void funInsertOfficeMastDetails(string DataBaseName, string SchemaName, string username, string ccode, string MutationNo, string distCode, string talukaCode, string Usertype)
         {
-            qry = "insert into " + SchemaName + ".m_officermast" + " values('" + username.Trim() + "','" + ccode + "','" + distCode + "','" + talukaCode + "','" + Usertype + "')";
+            qry = "insert into " + SchemaName + ".m_officermast" + " values('" + SqlText(username.Trim()) + "','" + SqlText(ccode) + "','" + SqlText(distCode) + "','" + SqlText(talukaCode) + "','" + SqlText(Usertype) + "')";
             DataBaseHandler dbh = new DataBaseHandler(DataBaseName, "Tahsil Connection String");
             DbCommand dbCmd = dbh.SetCommandText(qry, CommandType.Text);
             dbh.ExecuteNonQuery(dbCmd);
 
-            qry = "update " + SchemaName + ".m_village_census set mut_no=" + MutationNo + " where ccode='" + ccode + "'";
+            qry = "update " + SchemaName + ".m_village_census set mut_no='" + SqlText(MutationNo) + "' where ccode='" + SqlText(ccode) + "'";
             dbCmd = dbh.SetCommandText(qry, CommandType.Text);
             dbh.ExecuteNonQuery(dbCmd);
         }
@@ -106,7 +111,7 @@ namespace TORTERIO.WebLMISLibrary
         {
             if (userType == "1" && flag == false)
             {
-                qry = "insert into rcis_uni.tblmobileno (district_code,taluka_code,mobile_no) values ('" + DistCode + "','" + TalukaCode + "','" + mobileno + "')";
+                qry = "insert into rcis_uni.tblmobileno (district_code,taluka_code,mobile_no) values ('" + SqlText(DistCode) + "','" + SqlText(TalukaCode) + "','" + SqlText(mobileno) + "')";
                 DataBaseHandler dbh1 = new DataBaseHandler("Linkage Connection String1");
                 DbCommand dbCmd1 = dbh1.SetCommandText(qry, CommandType.Text);
                 dbh1.ExecuteNonQuery(dbCmd1);
@@ -114,8 +119,8 @@ namespace TORTERIO.WebLMISLibrary
 
             qry = "insert into " + SchemaName + ".fpusers1 ";
             qry = qry + " ( username,fullname,user_type,user_status,district_code,taluka_code,order_no,order_date,remarks,mobileno,signimage ) values ";
-            qry = qry + " ('" + Username + "','" + Fullname + "','" + userType + "','" + userStatus + "','" + DistCode + "','" + TalukaCode + "',";
-            qry = qry + "'" + OrderNo + "','" + func.ConvertDateToMMddyyyyFormat(date) + "','" + remark + "','" + mobileno + "',@para_sign)";
+            qry = qry + " ('" + SqlText(Username) + "','" + SqlText(Fullname) + "','" + SqlText(userType) + "','" + SqlText(userStatus) + "','" + SqlText(DistCode) + "','" + SqlText(TalukaCode) + "',";
+            qry = qry + "'" + SqlText(OrderNo) + "','" + func.ConvertDateToMMddyyyyFormat(date) + "','" + SqlText(remark) + "','" + SqlText(mobileno) + "',@para_sign)";
             DataBaseHandler dbh = new DataBaseHandler(DataBaseName, "Tahsil Connection String");
             DbCommand dbCmd = dbh.SetCommandText(qry, CommandType.Text);
             dbh.SetInParameter(dbCmd, "@para_sign", DbType.Binary, pic);
@@ -124,7 +129,7 @@ namespace TORTERIO.WebLMISLibrary
 
         public void funDeleteOfficeMastDetails(string DataBaseName, string SchemaName, string username, string distCode, string talukaCode, string Usertype)
         {
-            qry = "DELETE FROM " + SchemaName + ".m_officermast WHERE username = '" + username + "' AND district_code='" + distCode + "' AND taluka_code='" + talukaCode + "' AND user_type = '" + Usertype + "'";
+            qry = "DELETE FROM " + SchemaName + ".m_officermast WHERE username = '" + SqlText(username) + "' AND district_code='" + SqlText(distCode) + "' AND taluka_code='" + SqlText(talukaCode) + "' AND user_type = '" + SqlText(Usertype) + "'";
             DataBaseHandler dbh = new DataBaseHandler(DataBaseName, "Tahsil Connection String");
             DbCommand dbCmd = dbh.SetCommandText(qry, CommandType.Text);
             dbh.ExecuteNonQuery(dbCmd);
@@ -134,8 +139,8 @@ namespace TORTERIO.WebLMISLibrary
         public void funDeleteUserDetails(string DataBaseName, string SchemaName, string username, string distCode, string talukaCode, string Usertype)
         {
             qry = "DELETE FROM " + SchemaName + ".m_officermast WHERE username = '" + username + "' AND district_code='" + distCode + "' AND taluka_code='" + talukaCode + "' AND user_type = '" + Usertype + "'";
-            qry1 = "DELETE FROM " + SchemaName + ".fpusers1 WHERE username = '" + username + "' AND district_code='" + distCode + "' AND taluka_code='" + talukaCode + "' AND user_type = '" + Usertype + "'";
-            qry2 = "DELETE FROM " + SchemaName + ".fpusers WHERE username = '" + username + "'  AND taluka_code='" + talukaCode + "' ";
+            qry1 = "DELETE FROM " + SchemaName + ".fpusers1 WHERE username = '" + SqlText(username) + "' AND district_code='" + SqlText(distCode) + "' AND taluka_code='" + SqlText(talukaCode) + "' AND user_type = '" + SqlText(Usertype) + "'";
+            qry2 = "DELETE FROM " + SchemaName + ".fpusers WHERE username = '" + SqlText(username) + "'  AND taluka_code='" + SqlText(talukaCode) + "' ";
             DataBaseHandler dbh = new DataBaseHandler(DataBaseName, "Tahsil Connection String");
             DbCommand dbCmd = dbh.SetCommandText(qry, CommandType.Text);
             DbCommand dbCmd1 = dbh.SetCommandText(qry1, CommandType.Text);
@@ -149,16 +154,16 @@ namespace TORTERIO.WebLMISLibrary
         public void funUpdateUserDetails(string DataBaseName, string SchemaName, string Username, string Fullname, string userType, string userStatus, string DistCode, string TalukaCode, string OrderNo, string date, string remark, string mobileno, byte[] pic)
         {
             qry = " UPDATE " + SchemaName + ".fpusers1 ";
-            qry = qry + " SET fullname = '" + Fullname + "',";
-            qry = qry + " user_type = '" + userType + "',";
-            qry = qry + " user_status = '" + userStatus + "',";
-            qry = qry + " district_code = '" + DistCode + "',";
-            qry = qry + " taluka_code = '" + TalukaCode + "',";
-            qry = qry + " order_no = '" + OrderNo + "',";
-            qry = qry + " remarks = '" + remark + "',";
-            qry = qry + " mobileno = '" + mobileno + "',";
+            qry = qry + " SET fullname = '" + SqlText(Fullname) + "',";
+            qry = qry + " user_type = '" + SqlText(userType) + "',";
+            qry = qry + " user_status = '" + SqlText(userStatus) + "',";
+            qry = qry + " district_code = '" + SqlText(DistCode) + "',";
+            qry = qry + " taluka_code = '" + SqlText(TalukaCode) + "',";
+            qry = qry + " order_no = '" + SqlText(OrderNo) + "',";
+            qry = qry + " remarks = '" + SqlText(remark) + "',";
+            qry = qry + " mobileno = '" + SqlText(mobileno) + "',";
             qry += " signimage = @para_sign ";
-            qry = qry + " WHERE username = '" + Username + "'";
+            qry = qry + " WHERE username = '" + SqlText(Username) + "'";
             DataBaseHandler dbh = new DataBaseHandler(DataBaseName, "Tahsil Connection String");
             DbCommand dbCmd = dbh.SetCommandText(qry, CommandType.Text);
             dbh.SetInParameter(dbCmd, "@para_sign", DbType.Binary, pic);
@@ -249,7 +254,7 @@ namespace TORTERIO.WebLMISLibrary
         public int funGetUserDetailsCount(string DataBaseName, string SchemaName, string Username, string DistCode, string TalukaCode)
         {
             qry = "Select count(*) from " + SchemaName + ".fpusers1 ";
-            qry = qry + " where username ='" + Username + "' and district_code='" + DistCode + "' and taluka_code ='" + TalukaCode + "'";
+            qry = qry + " where username ='" + SqlText(Username) + "' and district_code='" + SqlText(DistCode) + "' and taluka_code ='" + SqlText(TalukaCode) + "'";
             DataBaseHandler dbh = new DataBaseHandler(DataBaseName, "Tahsil Connection String");
             DbCommand dbCmd = dbh.SetCommandText(qry, CommandType.Text);
             int i = Convert.ToInt32(dbh.ExecuteScalar(dbCmd));
@@ -259,7 +264,7 @@ namespace TORTERIO.WebLMISLibrary
         public int funGetUserDetailsCount1(string Username)
         {
             qry = "Select count(*) from rcis_uni.fpusers1 ";
-            qry = qry + " where servarthid ='" + Username + "'";
+            qry = qry + " where servarthid ='" + SqlText(Username) + "'";
             DataBaseHandler dbh = new DataBaseHandler("Linkage Connection String1");
             DbCommand dbCmd = dbh.SetCommandText(qry, CommandType.Text);
             int i = Convert.ToInt32(dbh.ExecuteScalar(dbCmd));
@@ -269,7 +274,7 @@ namespace TORTERIO.WebLMISLibrary
         public DataSet funGetUserDetails(string DistCode, string TalukaCode, string Username)
         {
             qry = " Select servarthid, fullname,user_type,user_status,order_no,order_date,remarks,mobileno,marathiname,order_date from rcis_uni.fpusers1 ";
-            qry = qry + " WHERE district_code='" + DistCode + "' AND taluka_code ='" + TalukaCode + "' AND  servarthid ='" + Username + "'";
+            qry = qry + " WHERE district_code='" + SqlText(DistCode) + "' AND taluka_code ='" + SqlText(TalukaCode) + "' AND  servarthid ='" + SqlText(Username) + "'";
             DataBaseHandler dbh = new DataBaseHandler("Linkage Connection String1");
             DbCommand dbCmd = dbh.SetCommandText(qry, CommandType.Text);
             DataSet Ds = dbh.FillDataset(dbCmd);
@@ -298,7 +303,7 @@ namespace TORTERIO.WebLMISLibrary
         public DataSet funGetUserDetails(string DataBaseName, string SchemaName, string DistCode, string TalukaCode, string Username)
         {
             qry = " Select fullname,user_type,user_status,order_no,order_date,remarks,mobileno from " + SchemaName + ".fpusers1 ";
-            qry = qry + " WHERE district_code='" + DistCode + "' AND taluka_code ='" + TalukaCode + "' AND  username ='" + Username + "'";
+            qry = qry + " WHERE district_code='" + SqlText(DistCode) + "' AND taluka_code ='" + SqlText(TalukaCode) + "' AND  username ='" + SqlText(Username) + "'";
             DataBaseHandler dbh = new DataBaseHandler(DataBaseName, "Tahsil Connection String");
             DbCommand dbCmd = dbh.SetCommandText(qry, CommandType.Text);
             DataSet Ds = dbh.FillDataset(dbCmd);
