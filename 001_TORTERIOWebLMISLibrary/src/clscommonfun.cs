@@ -70,7 +70,9 @@ namespace TORTERIO.WebLMISLibrary
             SetInParameter(dbCommand, "@para_column_name", System.Data.DbType.String, ColValue);
             SetInParameter(dbCommand, "@para_condition_value", System.Data.DbType.String, Condition);
             SetInParameter(dbCommand, "@para_order", System.Data.DbType.String, Orderby);
-            return ExecuteScalarstring(dbCommand);
+            string result = new DataBaseHandler().ExecuteScalarString(dbCommand);
+            dbCommand.Parameters.Clear();
+            return result;
         }
 
         public string funReturnSingleValue(string databaseName, string TableName, string ColValue, string Condition, string Orderby)
@@ -592,7 +594,7 @@ namespace TORTERIO.WebLMISLibrary
             oDb.SetInParameter(cmd, "@para_set_column", System.Data.DbType.String, ColName);
             oDb.SetInParameter(cmd, "@para_condition_column", System.Data.DbType.String, ColValue);
             oDb.SetOutParameter(cmd, "@para_id", System.Data.DbType.Int32, 0);
-            string str = Convert.ToString(oDb.ExecuteNonQuery(cmd)); 
+            string str = oDb.ExecuteScalarstring(cmd); 
             return str;
         }
 
