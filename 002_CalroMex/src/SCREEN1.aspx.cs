@@ -4,6 +4,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Data;
+using System.Globalization;
 using System.Web.UI.DataVisualization.Charting;
 namespace CalroMex
 {
@@ -144,6 +145,12 @@ namespace CalroMex
         /// </summary>
         protected void btnLoadChart_Click(object sender, EventArgs e)
         {
+            DateTime fromDate, toDate;
+            if (!DateTime.TryParseExact(txtFrom.Text, "dd/MM/yyyy", null, DateTimeStyles.None, out fromDate) || !DateTime.TryParseExact(txtTo.Text, "dd/MM/yyyy", null, DateTimeStyles.None, out toDate))
+            {
+                ClientScript.RegisterStartupScript(GetType(), "dateFormat", "alert('Please enter both dates as dd/MM/yyyy.');", true);
+                return;
+            }
             dt_data = null;
             dt_show = null;
             dt_data = GetRecords(Convert.ToString(Session["d_code"]), Convert.ToString(Session["t_code"]));
