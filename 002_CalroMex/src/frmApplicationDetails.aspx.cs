@@ -26,6 +26,15 @@ namespace CalroMex
             return Convert.ToString(value).Replace("'", "''");
         }
 
+        private static string DateFilter(string frmDate, string toDate)
+        {
+            if (frmDate == "")
+            {
+                return "1=1 ";
+            }
+            return "application_date >='" + DateTime.ParseExact(frmDate, "dd/MM/yyyy", null).ToString("yyyy/MM/dd") + "' and application_date <= '" + DateTime.ParseExact(toDate, "dd/MM/yyyy", null).ToString("yyyy/MM/dd") + "'";
+        }
+
             public String showDetails()
             {
                 DataSet ds = new DataSet();
@@ -45,12 +54,16 @@ namespace CalroMex
                     frmDate = Session["txtFromDate"].ToString();
                     toDate = Session["txtToDate"].ToString();
 
+                    Session["mut_name"] = Request.QueryString["mut_name"];
                     if (Request.QueryString["CCode"] != null)
                     {
                         Session["v_code"] = Request.QueryString["CCode"];
+                        Session["t_code"] = Request.QueryString["t_code"];
+                        Session["d_code"] = Request.QueryString["d_code"];
                     }
                     else
                     {
+                        Session["v_code"] = null;
                         Session["t_code"] = Request.QueryString["t_code"];
                         Session["d_code"] = Request.QueryString["d_code"];
                        
@@ -117,19 +130,19 @@ namespace CalroMex
                     popuptitle = "एकूण दाखल झालेले अर्ज";
                     if (Session["v_code"] != null)
                     {
-                        ds = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application", "TRIM(CONCAT(applicant_fname,' ',applicant_mname,' ',applicant_lname,' ',applicant_topanname)) as applicant_name, application_id, to_char(application_date,'dd/MM/yyyy') as application_date, mut_name,  district_name, taluka_name, village_name, status_msg,remarks, mut_no, s_date, rej_reason,applicant_mob", "application_date >='" + DateTime.ParseExact(frmDate.ToString(), "dd/MM/yyyy", null).ToString("yyyy/MM/dd") + "' and application_date <= '" + DateTime.ParseExact(toDate.ToString(), "dd/MM/yyyy", null).ToString("yyyy/MM/dd") + "' and district_code='" + SqlText(Session["d_code"]) + "' and taluka_code='" + SqlText(Session["t_code"]) + "' and ccode='" + SqlText(Session["v_code"]) + "'", "mut_name asc");
+                        ds = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application", "TRIM(CONCAT(applicant_fname,' ',applicant_mname,' ',applicant_lname,' ',applicant_topanname)) as applicant_name, application_id, to_char(application_date,'dd/MM/yyyy') as application_date, mut_name,  district_name, taluka_name, village_name, status_msg,remarks, mut_no, s_date, rej_reason,applicant_mob", DateFilter(frmDate, toDate) + " and district_code='" + SqlText(Session["d_code"]) + "' and taluka_code='" + SqlText(Session["t_code"]) + "' and ccode='" + SqlText(Session["v_code"]) + "'", "mut_name asc");
                     }
                     if (Session["t_code"] != null && Session["v_code"] == null)
                     {
-                        ds = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application", "TRIM(CONCAT(applicant_fname,' ',applicant_mname,' ',applicant_lname,' ',applicant_topanname)) as applicant_name, application_id, to_char(application_date,'dd/MM/yyyy') as application_date, mut_name,  district_name, taluka_name, village_name, status_msg,remarks, mut_no, s_date, rej_reason,applicant_mob", "application_date >='" + DateTime.ParseExact(frmDate.ToString(), "dd/MM/yyyy", null).ToString("yyyy/MM/dd") + "' and application_date <= '" + DateTime.ParseExact(toDate.ToString(), "dd/MM/yyyy", null).ToString("yyyy/MM/dd") + "' and district_code='" + SqlText(Session["d_code"]) + "' and taluka_code='" + SqlText(Session["t_code"]) + "'", "mut_name asc");
+                        ds = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application", "TRIM(CONCAT(applicant_fname,' ',applicant_mname,' ',applicant_lname,' ',applicant_topanname)) as applicant_name, application_id, to_char(application_date,'dd/MM/yyyy') as application_date, mut_name,  district_name, taluka_name, village_name, status_msg,remarks, mut_no, s_date, rej_reason,applicant_mob", DateFilter(frmDate, toDate) + " and district_code='" + SqlText(Session["d_code"]) + "' and taluka_code='" + SqlText(Session["t_code"]) + "'", "mut_name asc");
                     }
                     if (Session["d_code"] != null && Session["t_code"] == null && Session["v_code"] == null)
                     {
-                        ds = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application", "TRIM(CONCAT(applicant_fname,' ',applicant_mname,' ',applicant_lname,' ',applicant_topanname)) as applicant_name, application_id, to_char(application_date,'dd/MM/yyyy') as application_date, mut_name,  district_name, taluka_name, village_name, status_msg,remarks, mut_no, s_date, rej_reason,applicant_mob", "application_date >='" + DateTime.ParseExact(frmDate.ToString(), "dd/MM/yyyy", null).ToString("yyyy/MM/dd") + "' and application_date <= '" + DateTime.ParseExact(toDate.ToString(), "dd/MM/yyyy", null).ToString("yyyy/MM/dd") + "' and district_code='" + SqlText(Session["d_code"]) + "'", "mut_name asc");
+                        ds = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application", "TRIM(CONCAT(applicant_fname,' ',applicant_mname,' ',applicant_lname,' ',applicant_topanname)) as applicant_name, application_id, to_char(application_date,'dd/MM/yyyy') as application_date, mut_name,  district_name, taluka_name, village_name, status_msg,remarks, mut_no, s_date, rej_reason,applicant_mob", DateFilter(frmDate, toDate) + " and district_code='" + SqlText(Session["d_code"]) + "'", "mut_name asc");
                     }
-                    if (Session["division_code"] != null && Session["d_code"] != null && Session["t_code"] == null && Session["v_code"] == null)
+                    if (Session["division_code"] != null && Session["d_code"] == null && Session["t_code"] == null && Session["v_code"] == null)
                     {
-                        ds = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application a,rcis_uni.division_district_mapper b,rcis_uni.m_division_master c", "TRIM(CONCAT(applicant_fname,' ',applicant_mname,' ',applicant_lname,' ',applicant_topanname)) as applicant_name, application_id, to_char(application_date,'dd/MM/yyyy') as application_date, mut_name,  district_name, taluka_name, village_name, status_msg,remarks, mut_no, s_date, rej_reason,applicant_mob", "application_date >='" + DateTime.ParseExact(frmDate.ToString(), "dd/MM/yyyy", null).ToString("yyyy/MM/dd") + "' and application_date <= '" + DateTime.ParseExact(toDate.ToString(), "dd/MM/yyyy", null).ToString("yyyy/MM/dd") + "'" + "and a.district_code=b.district_code and b.div_code=c.div_code group by c.div_code,div_desc,mut_name,mut_type,a.applicant_fname,a.applicant_mname,a.applicant_lname,a.applicant_topanname ,a.application_id having c.div_code='" + SqlText(Session["division_code"]) + "'", "mut_name asc");
+                        ds = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application a,rcis_uni.division_district_mapper b,rcis_uni.m_division_master c", "TRIM(CONCAT(applicant_fname,' ',applicant_mname,' ',applicant_lname,' ',applicant_topanname)) as applicant_name, application_id, to_char(application_date,'dd/MM/yyyy') as application_date, mut_name,  district_name, taluka_name, village_name, status_msg,remarks, mut_no, s_date, rej_reason,applicant_mob", DateFilter(frmDate, toDate) + "and a.district_code=b.district_code and b.div_code=c.div_code group by c.div_code,div_desc,mut_name,mut_type,a.applicant_fname,a.applicant_mname,a.applicant_lname,a.applicant_topanname ,a.application_id having c.div_code='" + SqlText(Session["division_code"]) + "'", "mut_name asc");
                     }
                     DataTable dt = new DataTable();
                     dt = ds.Tables[0];
@@ -162,8 +175,8 @@ namespace CalroMex
 
                             dt1.Rows.Add(Registry);
                         }
-                        Session["dtMutwiseAll"] = dt1;
                     }
+                    Session["dtMutwiseAll"] = dt1;
 
 
                     StringBuilder Message = new StringBuilder();
@@ -204,19 +217,19 @@ namespace CalroMex
                     popuptitle = "स्वीकृत अर्ज";
                     if (Session["v_code"] != null)
                     {
-                        ds = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application", "TRIM(CONCAT(applicant_fname,' ',applicant_mname,' ',applicant_lname,' ',applicant_topanname)) as applicant_name, application_id, to_char(application_date,'dd/MM/yyyy') as application_date, mut_name,  district_name, taluka_name, village_name, status_msg,remarks, mut_no, s_date, rej_reason,applicant_mob", "application_date >='" + DateTime.ParseExact(frmDate.ToString(), "dd/MM/yyyy", null).ToString("yyyy/MM/dd") + "' and application_date <= '" + DateTime.ParseExact(toDate.ToString(), "dd/MM/yyyy", null).ToString("yyyy/MM/dd") + "' and district_code='" + SqlText(Session["d_code"]) + "' and taluka_code='" + SqlText(Session["t_code"]) + "' and ccode='" + SqlText(Session["v_code"]) + "'and mut_no <> 0 ", "mut_name asc");
+                        ds = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application", "TRIM(CONCAT(applicant_fname,' ',applicant_mname,' ',applicant_lname,' ',applicant_topanname)) as applicant_name, application_id, to_char(application_date,'dd/MM/yyyy') as application_date, mut_name,  district_name, taluka_name, village_name, status_msg,remarks, mut_no, s_date, rej_reason,applicant_mob", DateFilter(frmDate, toDate) + " and district_code='" + SqlText(Session["d_code"]) + "' and taluka_code='" + SqlText(Session["t_code"]) + "' and ccode='" + SqlText(Session["v_code"]) + "'and mut_no <> 0 ", "mut_name asc");
                     }
                     if (Session["t_code"] != null && Session["v_code"] == null)
                     {
-                        ds = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application", "TRIM(CONCAT(applicant_fname,' ',applicant_mname,' ',applicant_lname,' ',applicant_topanname)) as applicant_name, application_id, to_char(application_date,'dd/MM/yyyy') as application_date, mut_name,  district_name, taluka_name, village_name, status_msg,remarks, mut_no, s_date, rej_reason,applicant_mob", "application_date >='" + DateTime.ParseExact(frmDate.ToString(), "dd/MM/yyyy", null).ToString("yyyy/MM/dd") + "' and application_date <= '" + DateTime.ParseExact(toDate.ToString(), "dd/MM/yyyy", null).ToString("yyyy/MM/dd") + "' and district_code='" + SqlText(Session["d_code"]) + "' and taluka_code='" + SqlText(Session["t_code"]) + "' and mut_no <> 0 ", "mut_name asc");
+                        ds = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application", "TRIM(CONCAT(applicant_fname,' ',applicant_mname,' ',applicant_lname,' ',applicant_topanname)) as applicant_name, application_id, to_char(application_date,'dd/MM/yyyy') as application_date, mut_name,  district_name, taluka_name, village_name, status_msg,remarks, mut_no, s_date, rej_reason,applicant_mob", DateFilter(frmDate, toDate) + " and district_code='" + SqlText(Session["d_code"]) + "' and taluka_code='" + SqlText(Session["t_code"]) + "' and mut_no <> 0 ", "mut_name asc");
                     }
                     if (Session["d_code"] != null && Session["t_code"] == null && Session["v_code"] == null)
                     {
-                        ds = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application", "TRIM(CONCAT(applicant_fname,' ',applicant_mname,' ',applicant_lname,' ',applicant_topanname)) as applicant_name, application_id, to_char(application_date,'dd/MM/yyyy') as application_date, mut_name,  district_name, taluka_name, village_name, status_msg,remarks, mut_no, s_date, rej_reason,applicant_mob", "application_date >='" + DateTime.ParseExact(frmDate.ToString(), "dd/MM/yyyy", null).ToString("yyyy/MM/dd") + "' and application_date <= '" + DateTime.ParseExact(toDate.ToString(), "dd/MM/yyyy", null).ToString("yyyy/MM/dd") + "' and district_code='" + SqlText(Session["d_code"]) + "' and mut_no <> 0 ", "mut_name asc");
+                        ds = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application", "TRIM(CONCAT(applicant_fname,' ',applicant_mname,' ',applicant_lname,' ',applicant_topanname)) as applicant_name, application_id, to_char(application_date,'dd/MM/yyyy') as application_date, mut_name,  district_name, taluka_name, village_name, status_msg,remarks, mut_no, s_date, rej_reason,applicant_mob", DateFilter(frmDate, toDate) + " and district_code='" + SqlText(Session["d_code"]) + "' and mut_no <> 0 ", "mut_name asc");
                     }
                     if (Session["division_code"] != null && Session["d_code"] == null && Session["t_code"] == null && Session["v_code"] == null)
                     {
-                        ds = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application a,rcis_uni.division_district_mapper b,rcis_uni.m_division_master c", "TRIM(CONCAT(applicant_fname,' ',applicant_mname,' ',applicant_lname,' ',applicant_topanname)) as applicant_name, application_id, to_char(application_date,'dd/MM/yyyy') as application_date, mut_name,  district_name, taluka_name, village_name, status_msg,remarks, mut_no, s_date, rej_reason,applicant_mob", "application_date >='" + DateTime.ParseExact(frmDate.ToString(), "dd/MM/yyyy", null).ToString("yyyy/MM/dd") + "' and application_date <= '" + DateTime.ParseExact(toDate.ToString(), "dd/MM/yyyy", null).ToString("yyyy/MM/dd") + "'" + "and a.district_code=b.district_code and b.div_code=c.div_code group by c.div_code,div_desc,mut_name,mut_type,a.applicant_fname,a.applicant_mname,a.applicant_lname,a.applicant_topanname ,a.application_id having c.div_code='" + SqlText(Session["division_code"]) + "' and mut_no <> 0 ", "mut_name asc");
+                        ds = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application a,rcis_uni.division_district_mapper b,rcis_uni.m_division_master c", "TRIM(CONCAT(applicant_fname,' ',applicant_mname,' ',applicant_lname,' ',applicant_topanname)) as applicant_name, application_id, to_char(application_date,'dd/MM/yyyy') as application_date, mut_name,  district_name, taluka_name, village_name, status_msg,remarks, mut_no, s_date, rej_reason,applicant_mob", DateFilter(frmDate, toDate) + "and a.district_code=b.district_code and b.div_code=c.div_code group by c.div_code,div_desc,mut_name,mut_type,a.applicant_fname,a.applicant_mname,a.applicant_lname,a.applicant_topanname ,a.application_id having c.div_code='" + SqlText(Session["division_code"]) + "' and mut_no <> 0 ", "mut_name asc");
                     }
 
                     DataTable dt = new DataTable();
@@ -439,19 +452,19 @@ namespace CalroMex
                     popuptitle = "ग्राम महसूल अधिकाऱ्याकडे प्रलंबित अर्ज";
                     if (Session["v_code"] != null)
                     {
-                        ds = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application", "TRIM(CONCAT(applicant_fname,' ',applicant_mname,' ',applicant_lname,' ',applicant_topanname)) as applicant_name, application_id, to_char(application_date,'dd/MM/yyyy') as application_date, mut_name,  district_name, taluka_name, village_name, status_msg,remarks, mut_no, s_date, rej_reason,applicant_mob", "application_date >='" + DateTime.ParseExact(frmDate.ToString(), "dd/MM/yyyy", null).ToString("yyyy/MM/dd") + "' and application_date <= '" + DateTime.ParseExact(toDate.ToString(), "dd/MM/yyyy", null).ToString("yyyy/MM/dd") + "' and district_code='" + SqlText(Session["d_code"]) + "' and taluka_code='" + SqlText(Session["t_code"]) + "' and ccode='" + SqlText(Session["v_code"]) + "'and status_code='1' ", "");
+                        ds = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application", "TRIM(CONCAT(applicant_fname,' ',applicant_mname,' ',applicant_lname,' ',applicant_topanname)) as applicant_name, application_id, to_char(application_date,'dd/MM/yyyy') as application_date, mut_name,  district_name, taluka_name, village_name, status_msg,remarks, mut_no, s_date, rej_reason,applicant_mob", DateFilter(frmDate, toDate) + " and district_code='" + SqlText(Session["d_code"]) + "' and taluka_code='" + SqlText(Session["t_code"]) + "' and ccode='" + SqlText(Session["v_code"]) + "'and status_code='1' ", "");
                     }
                     if (Session["t_code"] != null && Session["v_code"] == null)
                     {
-                        ds = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application", "TRIM(CONCAT(applicant_fname,' ',applicant_mname,' ',applicant_lname,' ',applicant_topanname)) as applicant_name, application_id, to_char(application_date,'dd/MM/yyyy') as application_date, mut_name,  district_name, taluka_name, village_name, status_msg,remarks, mut_no, s_date, rej_reason,applicant_mob", "application_date >='" + DateTime.ParseExact(frmDate.ToString(), "dd/MM/yyyy", null).ToString("yyyy/MM/dd") + "' and application_date <= '" + DateTime.ParseExact(toDate.ToString(), "dd/MM/yyyy", null).ToString("yyyy/MM/dd") + "' and district_code='" + SqlText(Session["d_code"]) + "' and taluka_code='" + SqlText(Session["t_code"]) + "' and status_code='1' ", "");
+                        ds = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application", "TRIM(CONCAT(applicant_fname,' ',applicant_mname,' ',applicant_lname,' ',applicant_topanname)) as applicant_name, application_id, to_char(application_date,'dd/MM/yyyy') as application_date, mut_name,  district_name, taluka_name, village_name, status_msg,remarks, mut_no, s_date, rej_reason,applicant_mob", DateFilter(frmDate, toDate) + " and district_code='" + SqlText(Session["d_code"]) + "' and taluka_code='" + SqlText(Session["t_code"]) + "' and status_code='1' ", "");
                     }
                     if (Session["d_code"] != null && Session["t_code"] == null && Session["v_code"] == null)
                     {
-                        ds = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application", "TRIM(CONCAT(applicant_fname,' ',applicant_mname,' ',applicant_lname,' ',applicant_topanname)) as applicant_name, application_id, to_char(application_date,'dd/MM/yyyy') as application_date, mut_name,  district_name, taluka_name, village_name, status_msg,remarks, mut_no, s_date, rej_reason,applicant_mob", "application_date >='" + DateTime.ParseExact(frmDate.ToString(), "dd/MM/yyyy", null).ToString("yyyy/MM/dd") + "' and application_date <= '" + DateTime.ParseExact(toDate.ToString(), "dd/MM/yyyy", null).ToString("yyyy/MM/dd") + "' and district_code='" + SqlText(Session["d_code"]) + "' and status_code='1' ", "");
+                        ds = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application", "TRIM(CONCAT(applicant_fname,' ',applicant_mname,' ',applicant_lname,' ',applicant_topanname)) as applicant_name, application_id, to_char(application_date,'dd/MM/yyyy') as application_date, mut_name,  district_name, taluka_name, village_name, status_msg,remarks, mut_no, s_date, rej_reason,applicant_mob", DateFilter(frmDate, toDate) + " and district_code='" + SqlText(Session["d_code"]) + "' and status_code='1' ", "");
                     }
-                    if (Session["division_code"] != null && Session["d_code"] != null && Session["t_code"] == null && Session["v_code"] == null)
+                    if (Session["division_code"] != null && Session["d_code"] == null && Session["t_code"] == null && Session["v_code"] == null)
                     {
-                        ds = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application a,rcis_uni.division_district_mapper b,rcis_uni.m_division_master c", "TRIM(CONCAT(applicant_fname,' ',applicant_mname,' ',applicant_lname,' ',applicant_topanname)) as applicant_name, application_id, to_char(application_date,'dd/MM/yyyy') as application_date, mut_name,  district_name, taluka_name, village_name, status_msg,remarks, mut_no, s_date, rej_reason,applicant_mob", "application_date >='" + DateTime.ParseExact(frmDate.ToString(), "dd/MM/yyyy", null).ToString("yyyy/MM/dd") + "' and application_date <= '" + DateTime.ParseExact(toDate.ToString(), "dd/MM/yyyy", null).ToString("yyyy/MM/dd") + "'" + "and a.district_code=b.district_code and b.div_code=c.div_code group by c.div_code,div_desc,mut_name,mut_type,a.applicant_fname,a.applicant_mname,a.applicant_lname,a.applicant_topanname ,a.application_id having c.div_code='" + SqlText(Session["division_code"]) + "' and status_code='1' ", "");
+                        ds = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application a,rcis_uni.division_district_mapper b,rcis_uni.m_division_master c", "TRIM(CONCAT(applicant_fname,' ',applicant_mname,' ',applicant_lname,' ',applicant_topanname)) as applicant_name, application_id, to_char(application_date,'dd/MM/yyyy') as application_date, mut_name,  district_name, taluka_name, village_name, status_msg,remarks, mut_no, s_date, rej_reason,applicant_mob", DateFilter(frmDate, toDate) + "and a.district_code=b.district_code and b.div_code=c.div_code group by c.div_code,div_desc,mut_name,mut_type,a.applicant_fname,a.applicant_mname,a.applicant_lname,a.applicant_topanname ,a.application_id having c.div_code='" + SqlText(Session["division_code"]) + "' and status_code='1' ", "");
                     }
                     DataTable dt = new DataTable();
                     dt = ds.Tables[0];
