@@ -78,7 +78,7 @@ namespace CalroMex
             }
             catch (Exception ex)
             {
-                string message = "<script language='javascript'>alert('" + Convert.ToString(ex.Message) + "');</script>";
+                string message = "<script language='javascript'>alert('" + HttpUtility.JavaScriptStringEncode(Convert.ToString(ex.Message)) + "');</script>";
                 ClientScript.RegisterStartupScript(this.GetType(), "PopupScript", message);
             }
         }
