@@ -125,7 +125,7 @@ namespace CalroMex
                 }
                 // Draft rows carry "D" and cannot be viewed; only the report window is opened for
                 // other rows.
-                if (Session["dashboardtype"].ToString() == "D")
+                if (Convert.ToString(Session["dashboardtype"]) == "D")
                 {
                     string errMsg = "<script type=\"text/javascript\">alert(' Incomplete फॉर्म आपणांस VIEW करता येणार नाही ');</script>";
                     ClientScript.RegisterClientScriptBlock(GetType(), "Alert", errMsg);
