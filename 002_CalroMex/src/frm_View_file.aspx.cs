@@ -10,7 +10,14 @@ namespace CalroMex
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            string baseDir = Session["url"].ToString();
+            object sessionUrl = Session["url"];
+            if (sessionUrl == null)
+            {
+                Response.StatusCode = 404;
+                Response.End();
+                return;
+            }
+            string baseDir = sessionUrl.ToString();
             string path = baseDir + Request.QueryString["FN"];
             if (!IsInsideBase(baseDir, path))
             {
