@@ -240,6 +240,8 @@ namespace Tests
         {
             Area("tpa3");
             Browser browser = new Browser();
+            browser.Get("frm_VillageSelection.aspx");
+            Assert.Equal("/frm_unAuthorizedAccess.aspx", browser.Location);
             string page = Entry("t_pagesa_user", "2");
             browser.Get(page);
             Assert.Equal(HttpStatusCode.OK, browser.Status);

@@ -96,6 +96,7 @@ namespace CalroMex
             if (Request.QueryString["LRPde"] == null)
             {
                 Session.Abandon();
+                Response.Redirect("~\\frm_unAuthorizedAccess.aspx");
             }
 
             if (!Page.IsPostBack)
@@ -131,7 +132,7 @@ namespace CalroMex
                 username = decrypturl.Split('&')[1];
                 roleid = decrypturl.Split('&')[3];
                 refkey = decrypturl.Split('&')[5];
-                if (decrypturl.Trim().ToString().Split('#').Length == 7)
+                if (decrypturl.Trim().ToString().Split('&').Length > 7)
                 {
                     igrsrevr = decrypturl.Split('&')[7];
                 }
@@ -603,10 +604,6 @@ namespace CalroMex
             Session["district_code"] = ddlDistrict.Text;           
             Session["taluka_code"] = ddlTaluka.Text;
             Session["ccode"] = ddlVillage.Text;
-            Response.Redirect("frm_varas.aspx");
-            Response.Redirect("frm_BojaForm.aspx");
-            Response.Redirect("frm_bojakamikarne.aspx");
-            Response.Redirect("frm_mayatnavkmikarne.aspx");
             
             switch (ddlMutname.SelectedValue.ToString())
             {
