@@ -103,7 +103,6 @@ namespace CalroMex
                 ,new ReportParameter("talname", t_name)
                 ,new ReportParameter("villagename", v_name)
                 ,new ReportParameter("applndate", Application_date)
-                ,new ReportParameter("apakdob", khatedar_birthdate)
                 ,new ReportParameter("applicant_name", applicantname)
                             };
                 rptApak.LocalReport.SetParameters(param);
