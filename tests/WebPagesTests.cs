@@ -231,7 +231,7 @@ namespace Tests
         /// <summary>The last message the SMS stand-in recorded (frm_print sends one when it opens).</summary>
         private static string LastSms()
         {
-            string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(Db.Root, "002_CalroMex", "App_Data", "sms_outbox.txt"));
+            string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(Db.Root, "CalroMex", "App_Data", "sms_outbox.txt"));
             return lines[lines.Length - 1].Split('\t')[2];
         }
 
