@@ -229,11 +229,11 @@ namespace TORTERIO.WebLMISLibrary
                 NewVarsTable = QuoteTextCells(NewVarsTable);
                 PinTable = QuoteTextCells(PinTable);
                 string usernamm = objclscommonedit.funReturnSingleValue(DataBaseName, SchemaName + ".m_officermast", "username", "ccode='" + ccode + "' and user_type='1'", "");
-                DataBaseHandler dbHandlerewtr = new DataBaseHandler(DataBaseName, "LRSRO Connection StringMutation");
+                DataBaseHandler dbHandlerNextMutNo = new DataBaseHandler(DataBaseName, "LRSRO Connection StringMutation");
                 string strqrymutregister = "select max(mut_no)+1 from " + SchemaName + ".m_village_census where ccode=@para_ccode";
-                DbCommand cmdewtr = dbHandlerewtr.SetCommandText(strqrymutregister, CommandType.Text);
-                dbHandlerewtr.SetInParameter(cmdewtr, "@para_ccode", DbType.String, ccode);
-                string mutno2 = dbHandlerewtr.ExecuteScalarstring(cmdewtr);
+                DbCommand cmdNextMutNo = dbHandlerNextMutNo.SetCommandText(strqrymutregister, CommandType.Text);
+                dbHandlerNextMutNo.SetInParameter(cmdNextMutNo, "@para_ccode", DbType.String, ccode);
+                string mutno2 = dbHandlerNextMutNo.ExecuteScalarstring(cmdNextMutNo);
 
                 mutno = mutno2;
                 int mainrow = 0;
@@ -387,7 +387,7 @@ namespace TORTERIO.WebLMISLibrary
                         dbHandlerMutnRestr.SetInParameter(cmdherswala, "@para_login_id", DbType.String, usernamm);
                         dbHandlerMutnRestr.SetInParameter(cmdherswala, "@para_app_name", DbType.String, "eMutation");
                         dbHandlerMutnRestr.ExecuteNonQuery(cmdherswala);
-                        cmdewtr.Parameters.Clear();
+                        cmdNextMutNo.Parameters.Clear();
                     }
                 }
                 catch
@@ -433,11 +433,11 @@ namespace TORTERIO.WebLMISLibrary
                 NewVarsTable = QuoteTextCells(NewVarsTable);
                 PinTable = QuoteTextCells(PinTable);
                 string usernamm = objclscommonedit.funReturnSingleValue(DataBaseName, SchemaName + ".m_officermast", "username", "ccode='" + ccode + "' and user_type='1'", "");
-                DataBaseHandler dbHandlerewtr = new DataBaseHandler(DataBaseName, "LRSRO Connection StringMutation");
+                DataBaseHandler dbHandlerNextMutNo = new DataBaseHandler(DataBaseName, "LRSRO Connection StringMutation");
                 string strqrymutregister = "select max(mut_no)+1 from " + SchemaName + ".m_village_census where ccode=@para_ccode";
-                DbCommand cmdewtr = dbHandlerewtr.SetCommandText(strqrymutregister, CommandType.Text);
-                dbHandlerewtr.SetInParameter(cmdewtr, "@para_ccode", DbType.String, ccode);
-                string mutno2 = dbHandlerewtr.ExecuteScalarstring(cmdewtr);
+                DbCommand cmdNextMutNo = dbHandlerNextMutNo.SetCommandText(strqrymutregister, CommandType.Text);
+                dbHandlerNextMutNo.SetInParameter(cmdNextMutNo, "@para_ccode", DbType.String, ccode);
+                string mutno2 = dbHandlerNextMutNo.ExecuteScalarstring(cmdNextMutNo);
 
                 mutno = mutno2;
                 int mainrow = 0;
@@ -590,7 +590,7 @@ namespace TORTERIO.WebLMISLibrary
                         dbHandlerMutnRestr.SetInParameter(cmdherswala, "@para_login_id", DbType.String, usernamm);
                         dbHandlerMutnRestr.SetInParameter(cmdherswala, "@para_app_name", DbType.String, "eMutation");
                         dbHandlerMutnRestr.ExecuteNonQuery(cmdherswala);
-                        cmdewtr.Parameters.Clear();
+                        cmdNextMutNo.Parameters.Clear();
                     }
                 }
                 catch
@@ -632,11 +632,11 @@ namespace TORTERIO.WebLMISLibrary
                 NewVarsTable = QuoteTextCells(NewVarsTable);
                 PinTable = QuoteTextCells(PinTable);
                 string usernamm = objclscommonedit.funReturnSingleValue(DataBaseName, SchemaName + ".m_officermast", "username", "ccode='" + ccode + "' and user_type='1'", "");
-                DataBaseHandler dbHandlerewtr = new DataBaseHandler(DataBaseName, "LRSRO Connection StringMutation");
+                DataBaseHandler dbHandlerNextMutNo = new DataBaseHandler(DataBaseName, "LRSRO Connection StringMutation");
                 string strqrymutregister = "select max(mut_no)+1 from " + SchemaName + ".m_village_census where ccode=@para_ccode";
-                DbCommand cmdewtr = dbHandlerewtr.SetCommandText(strqrymutregister, CommandType.Text);
-                dbHandlerewtr.SetInParameter(cmdewtr, "@para_ccode", DbType.String, ccode);
-                string mutno2 = dbHandlerewtr.ExecuteScalarstring(cmdewtr);
+                DbCommand cmdNextMutNo = dbHandlerNextMutNo.SetCommandText(strqrymutregister, CommandType.Text);
+                dbHandlerNextMutNo.SetInParameter(cmdNextMutNo, "@para_ccode", DbType.String, ccode);
+                string mutno2 = dbHandlerNextMutNo.ExecuteScalarstring(cmdNextMutNo);
 
                 mutno = mutno2;
                 int mainrow = 0;
@@ -777,11 +777,11 @@ namespace TORTERIO.WebLMISLibrary
                 deal = SqlText(deal);
                 NewVarsTable = QuoteTextCells(NewVarsTable);
                 PinTable = QuoteTextCells(PinTable);
-                DataBaseHandler dbHandlerewtr = new DataBaseHandler(DataBaseName, "LRSRO Connection StringMutation");
+                DataBaseHandler dbHandlerNextMutNo = new DataBaseHandler(DataBaseName, "LRSRO Connection StringMutation");
                 string strqrymutregister = "select max(mut_no)+1 from " + SchemaName + ".m_village_census where ccode=@para_ccode";
-                DbCommand cmdewtr = dbHandlerewtr.SetCommandText(strqrymutregister, CommandType.Text);
-                dbHandlerewtr.SetInParameter(cmdewtr, "@para_ccode", DbType.String, ccode);
-                string mutno2 = dbHandlerewtr.ExecuteScalarstring(cmdewtr);
+                DbCommand cmdNextMutNo = dbHandlerNextMutNo.SetCommandText(strqrymutregister, CommandType.Text);
+                dbHandlerNextMutNo.SetInParameter(cmdNextMutNo, "@para_ccode", DbType.String, ccode);
+                string mutno2 = dbHandlerNextMutNo.ExecuteScalarstring(cmdNextMutNo);
                 string usernamm = objclscommonedit.funReturnSingleValue(DataBaseName, SchemaName + ".m_officermast", "username", "ccode='" + ccode + "' and user_type='1'", "");
 
                 mutno = mutno2;
@@ -927,11 +927,11 @@ namespace TORTERIO.WebLMISLibrary
                 DataTblhak = QuoteTextCells(DataTblhak);
 
 
-                DataBaseHandler dbHandlerewtr = new DataBaseHandler(DataBaseName, "LRSRO Connection StringMutation");
+                DataBaseHandler dbHandlerNextMutNo = new DataBaseHandler(DataBaseName, "LRSRO Connection StringMutation");
                 string strqrymutregister = "select max(mut_no)+1 from " + SchemaName + ".m_village_census where ccode=@para_ccode";
-                DbCommand cmdewtr = dbHandlerewtr.SetCommandText(strqrymutregister, CommandType.Text);
-                dbHandlerewtr.SetInParameter(cmdewtr, "@para_ccode", DbType.String, ccode);
-                string mutno2 = dbHandlerewtr.ExecuteScalarstring(cmdewtr);
+                DbCommand cmdNextMutNo = dbHandlerNextMutNo.SetCommandText(strqrymutregister, CommandType.Text);
+                dbHandlerNextMutNo.SetInParameter(cmdNextMutNo, "@para_ccode", DbType.String, ccode);
+                string mutno2 = dbHandlerNextMutNo.ExecuteScalarstring(cmdNextMutNo);
                  string usernamm = objclscommonedit.funReturnSingleValue(DataBaseName, SchemaName + ".m_officermast", "username", "ccode='" + ccode + "' and user_type='1'", "");
 
                 mutno = mutno2;

@@ -48,12 +48,12 @@ namespace TORTERIO.WebLMISLibrary
                 dataBaseHandler1 = new DataBaseHandler(DataBaseName, "LRSRO Connection StringMutation");
 
                 string sSQL_4 = "select max(mut_no)+1 from " + SchemaName + ".m_village_census where ccode=@para_ccode";
-                DbCommand objDalladexDbCommand4;
-                objDalladexDbCommand4 = dataBaseHandler1.SetCommandText(sSQL_4, CommandType.Text);
+                DbCommand objDBCommand4;
+                objDBCommand4 = dataBaseHandler1.SetCommandText(sSQL_4, CommandType.Text);
 
-                dataBaseHandler1.SetInParameter(objDalladexDbCommand4, "@para_ccode", DbType.String,ccode );
+                dataBaseHandler1.SetInParameter(objDBCommand4, "@para_ccode", DbType.String,ccode );
 
-                ctrlno = dataBaseHandler1.ExecuteScalar(objDalladexDbCommand4);
+                ctrlno = dataBaseHandler1.ExecuteScalar(objDBCommand4);
 
                 string tablename;
                 tablename = "verify_mutregister";
@@ -62,12 +62,12 @@ namespace TORTERIO.WebLMISLibrary
                 values = values + funQuoteText(func.ConvertDateToMMddyyyyFormat(Convert.ToString(dr[6]))) + "','" + funQuoteText(func.ConvertDateToMMddyyyyFormat(Convert.ToString(dr[7]))) + "','" + funQuoteText(func.ConvertDateToMMddyyyyFormat(Convert.ToString(dr[8]))) + "',1,'" + funQuoteText(dr["user_name"]) + "'";// 1 mutation status  code for mut
 
                 DataBaseHandler dataBaseHandler5 = new DataBaseHandler(DataBaseName, "LRSRO Connection StringMutation");
-                DbCommand objDalladexDbCommand5 = dataBaseHandler5.SetCommandText(SchemaName + ".sptblmutregister_all", System.Data.CommandType.StoredProcedure);
-                dataBaseHandler5.SetInParameter(objDalladexDbCommand5, "@para_schema_name", DbType.String, SchemaName);
-                dataBaseHandler5.SetInParameter(objDalladexDbCommand5, "@para_table_name", DbType.String, tablename);
-                dataBaseHandler5.SetInParameter(objDalladexDbCommand5, "@para_column_name", DbType.String,head);
-                dataBaseHandler5.SetInParameter(objDalladexDbCommand5, "@para_column_value", DbType.String, values);
-                res = dataBaseHandler5.ExecuteNonQuery(objDalladexDbCommand5);
+                DbCommand objDBCommand5 = dataBaseHandler5.SetCommandText(SchemaName + ".sptblmutregister_all", System.Data.CommandType.StoredProcedure);
+                dataBaseHandler5.SetInParameter(objDBCommand5, "@para_schema_name", DbType.String, SchemaName);
+                dataBaseHandler5.SetInParameter(objDBCommand5, "@para_table_name", DbType.String, tablename);
+                dataBaseHandler5.SetInParameter(objDBCommand5, "@para_column_name", DbType.String,head);
+                dataBaseHandler5.SetInParameter(objDBCommand5, "@para_column_value", DbType.String, values);
+                res = dataBaseHandler5.ExecuteNonQuery(objDBCommand5);
 
                 foreach (DataRow dr1 in dtpintable.Rows)
                 {
@@ -76,12 +76,12 @@ namespace TORTERIO.WebLMISLibrary
                     values = values + "','" + funQuoteText(dr1[3]) + "','" + funQuoteText(dr1[4]) + "','" + funQuoteText(dr1[5]) + "','" + funQuoteText(dr1[6]) + "','" + funQuoteText(dr1[7]) + "','" + funQuoteText(dr1[8]) + "'";
 
                     tablename = "verify_mut_kharedi";
-                    objDalladexDbCommand5 = dataBaseHandler5.SetCommandText(SchemaName + ".sptblmutregister_all", System.Data.CommandType.StoredProcedure);
-                    dataBaseHandler5.SetInParameter(objDalladexDbCommand5, "@para_schema_name", DbType.String, SchemaName);
-                    dataBaseHandler5.SetInParameter(objDalladexDbCommand5, "@para_table_name", DbType.String, tablename);
-                    dataBaseHandler5.SetInParameter(objDalladexDbCommand5, "@para_column_name", DbType.String,head);
-                    dataBaseHandler5.SetInParameter(objDalladexDbCommand5, "@para_column_value", DbType.String, values);
-                    ress = dataBaseHandler5.ExecuteNonQuery(objDalladexDbCommand5);
+                    objDBCommand5 = dataBaseHandler5.SetCommandText(SchemaName + ".sptblmutregister_all", System.Data.CommandType.StoredProcedure);
+                    dataBaseHandler5.SetInParameter(objDBCommand5, "@para_schema_name", DbType.String, SchemaName);
+                    dataBaseHandler5.SetInParameter(objDBCommand5, "@para_table_name", DbType.String, tablename);
+                    dataBaseHandler5.SetInParameter(objDBCommand5, "@para_column_name", DbType.String,head);
+                    dataBaseHandler5.SetInParameter(objDBCommand5, "@para_column_value", DbType.String, values);
+                    ress = dataBaseHandler5.ExecuteNonQuery(objDBCommand5);
 
                 }
 
@@ -95,12 +95,12 @@ namespace TORTERIO.WebLMISLibrary
 
                     values = values + ",'" + funQuoteText(dr["seller_name"]) + "','" + funQuoteText(dr["fnameB"]) + "','" + funQuoteText(dr["bank_addr"]) + "'";
                     tablename = "verify_mut_kharedi_seller";
-                    objDalladexDbCommand5 = dataBaseHandler5.SetCommandText(SchemaName + ".sptblmutregister_all", System.Data.CommandType.StoredProcedure);
-                    dataBaseHandler5.SetInParameter(objDalladexDbCommand5, "@para_schema_name", DbType.String, SchemaName);
-                    dataBaseHandler5.SetInParameter(objDalladexDbCommand5, "@para_table_name", DbType.String, tablename);
-                    dataBaseHandler5.SetInParameter(objDalladexDbCommand5, "@para_column_name", DbType.String,head);
-                    dataBaseHandler5.SetInParameter(objDalladexDbCommand5, "@para_column_value", DbType.String, values);
-                    resdeal = dataBaseHandler5.ExecuteNonQuery(objDalladexDbCommand5);
+                    objDBCommand5 = dataBaseHandler5.SetCommandText(SchemaName + ".sptblmutregister_all", System.Data.CommandType.StoredProcedure);
+                    dataBaseHandler5.SetInParameter(objDBCommand5, "@para_schema_name", DbType.String, SchemaName);
+                    dataBaseHandler5.SetInParameter(objDBCommand5, "@para_table_name", DbType.String, tablename);
+                    dataBaseHandler5.SetInParameter(objDBCommand5, "@para_column_name", DbType.String,head);
+                    dataBaseHandler5.SetInParameter(objDBCommand5, "@para_column_value", DbType.String, values);
+                    resdeal = dataBaseHandler5.ExecuteNonQuery(objDBCommand5);
 
                 }
                 foreach (DataRow dr1 in dtpintable.Rows)
@@ -113,29 +113,29 @@ namespace TORTERIO.WebLMISLibrary
                     values = values + "','" + funQuoteText(dr1[6]) + "','" + funQuoteText(dr1[7]) + "','" + funQuoteText(dr1[8]) + "', 0";
                     values = values + ",'" + funQuoteText(dr["deal"]) + "'";
                     tablename = "verify_mut_kharedi_buyer";
-                    objDalladexDbCommand5 = dataBaseHandler5.SetCommandText(SchemaName + ".sptblmutregister_all", System.Data.CommandType.StoredProcedure);
-                    dataBaseHandler5.SetInParameter(objDalladexDbCommand5, "@para_schema_name", DbType.String, SchemaName);
-                    dataBaseHandler5.SetInParameter(objDalladexDbCommand5, "@para_table_name", DbType.String, tablename);
-                    dataBaseHandler5.SetInParameter(objDalladexDbCommand5, "@para_column_name", DbType.String,head);
-                    dataBaseHandler5.SetInParameter(objDalladexDbCommand5, "@para_column_value", DbType.String, values);
-                    resbuy = dataBaseHandler5.ExecuteNonQuery(objDalladexDbCommand5);
+                    objDBCommand5 = dataBaseHandler5.SetCommandText(SchemaName + ".sptblmutregister_all", System.Data.CommandType.StoredProcedure);
+                    dataBaseHandler5.SetInParameter(objDBCommand5, "@para_schema_name", DbType.String, SchemaName);
+                    dataBaseHandler5.SetInParameter(objDBCommand5, "@para_table_name", DbType.String, tablename);
+                    dataBaseHandler5.SetInParameter(objDBCommand5, "@para_column_name", DbType.String,head);
+                    dataBaseHandler5.SetInParameter(objDBCommand5, "@para_column_value", DbType.String, values);
+                    resbuy = dataBaseHandler5.ExecuteNonQuery(objDBCommand5);
 
                 }
                 foreach (DataRow dr1 in dtpintable.Rows)
                 {
 
 
-                    objDalladexDbCommand5 = dataBaseHandler5.SetCommandText(SchemaName + ".sptblmutregister_all", System.Data.CommandType.StoredProcedure);
-                    dataBaseHandler5.SetInParameter(objDalladexDbCommand5, "@para_schema_name", DbType.String, SchemaName);
-                    dataBaseHandler5.SetInParameter(objDalladexDbCommand5, "@para_table_name", DbType.String, "verify_mut_deal");
-                    dataBaseHandler5.SetInParameter(objDalladexDbCommand5, "@para_column_name", DbType.String, "ccode,pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8,mut_no,deal_text");
-                    dataBaseHandler5.SetInParameter(objDalladexDbCommand5, "@para_column_value", DbType.String, "'" + funQuoteText(dr["ccode"])
+                    objDBCommand5 = dataBaseHandler5.SetCommandText(SchemaName + ".sptblmutregister_all", System.Data.CommandType.StoredProcedure);
+                    dataBaseHandler5.SetInParameter(objDBCommand5, "@para_schema_name", DbType.String, SchemaName);
+                    dataBaseHandler5.SetInParameter(objDBCommand5, "@para_table_name", DbType.String, "verify_mut_deal");
+                    dataBaseHandler5.SetInParameter(objDBCommand5, "@para_column_name", DbType.String, "ccode,pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8,mut_no,deal_text");
+                    dataBaseHandler5.SetInParameter(objDBCommand5, "@para_column_value", DbType.String, "'" + funQuoteText(dr["ccode"])
                     + "','" + funQuoteText(dr1["pin"]) + "', '" + funQuoteText(dr1["pin1"])
                     + "','" + funQuoteText(dr1["pin2"]) + "' ,'" + funQuoteText(dr1["pin3"]) + "' ,'" + funQuoteText(dr1["pin4"])
                     + "' ,'" + funQuoteText(dr1["pin5"]) + "' ,'" + funQuoteText(dr1["pin6"]) + "' ,'" + funQuoteText(dr1["pin7"])
                     + "','" + funQuoteText(dr1["pin8"]) + "','" + Convert.ToInt32(ctrlno) + "','" + funQuoteText(dr["deal"]) + "'");
 
-                    resdeal = dataBaseHandler5.ExecuteNonQuery(objDalladexDbCommand5);
+                    resdeal = dataBaseHandler5.ExecuteNonQuery(objDBCommand5);
 
                 }
 
@@ -204,12 +204,12 @@ namespace TORTERIO.WebLMISLibrary
                 dataBaseHandler1 = new DataBaseHandler(DataBaseName, "LRSRO Connection StringMutation");
 
                 string sSQL_4 = "select max(mut_no)+1 from " + SchemaName + ".m_village_census where ccode=@para_ccode";
-                DbCommand objDalladexDbCommand4;
-                objDalladexDbCommand4 = dataBaseHandler1.SetCommandText(sSQL_4, CommandType.Text);
+                DbCommand objDBCommand4;
+                objDBCommand4 = dataBaseHandler1.SetCommandText(sSQL_4, CommandType.Text);
 
-                dataBaseHandler1.SetInParameter(objDalladexDbCommand4, "@para_ccode", DbType.String,ccode );
+                dataBaseHandler1.SetInParameter(objDBCommand4, "@para_ccode", DbType.String,ccode );
 
-                ctrlno = dataBaseHandler1.ExecuteScalar(objDalladexDbCommand4);
+                ctrlno = dataBaseHandler1.ExecuteScalar(objDBCommand4);
 
                 string tablename;
                 tablename = "mutregister";
@@ -218,12 +218,12 @@ namespace TORTERIO.WebLMISLibrary
                 values = values + funQuoteText(func.ConvertDateToMMddyyyyFormat(Convert.ToString(dr[6]))) + "','" + funQuoteText(func.ConvertDateToMMddyyyyFormat(Convert.ToString(dr[7]))) + "','" + funQuoteText(func.ConvertDateToMMddyyyyFormat(Convert.ToString(dr[8]))) + "',1,'" + funQuoteText(dr["user_name"]) + "'";// 1 mutation status  code for mut
 
                 DataBaseHandler dataBaseHandler5 = new DataBaseHandler(DataBaseName, "LRSRO Connection StringMutation");
-                DbCommand objDalladexDbCommand5 = dataBaseHandler5.SetCommandText(SchemaName + ".sptblmutregister_all", System.Data.CommandType.StoredProcedure);
-                dataBaseHandler5.SetInParameter(objDalladexDbCommand5, "@para_schema_name", DbType.String, SchemaName);
-                dataBaseHandler5.SetInParameter(objDalladexDbCommand5, "@para_table_name", DbType.String, tablename);
-                dataBaseHandler5.SetInParameter(objDalladexDbCommand5, "@para_column_name", DbType.String,head);
-                dataBaseHandler5.SetInParameter(objDalladexDbCommand5, "@para_column_value", DbType.String, values);
-                res = dataBaseHandler5.ExecuteNonQuery(objDalladexDbCommand5);
+                DbCommand objDBCommand5 = dataBaseHandler5.SetCommandText(SchemaName + ".sptblmutregister_all", System.Data.CommandType.StoredProcedure);
+                dataBaseHandler5.SetInParameter(objDBCommand5, "@para_schema_name", DbType.String, SchemaName);
+                dataBaseHandler5.SetInParameter(objDBCommand5, "@para_table_name", DbType.String, tablename);
+                dataBaseHandler5.SetInParameter(objDBCommand5, "@para_column_name", DbType.String,head);
+                dataBaseHandler5.SetInParameter(objDBCommand5, "@para_column_value", DbType.String, values);
+                res = dataBaseHandler5.ExecuteNonQuery(objDBCommand5);
 
                 foreach (DataRow dr1 in dtpintable.Rows)
                 {
@@ -232,12 +232,12 @@ namespace TORTERIO.WebLMISLibrary
                     values = values + "','" + funQuoteText(dr1[3]) + "','" + funQuoteText(dr1[4]) + "','" + funQuoteText(dr1[5]) + "','" + funQuoteText(dr1[6]) + "','" + funQuoteText(dr1[7]) + "','" + funQuoteText(dr1[8]) + "'";
 
                     tablename = "mut_kharedi";
-                    objDalladexDbCommand5 = dataBaseHandler5.SetCommandText(SchemaName + ".sptblmutregister_all", System.Data.CommandType.StoredProcedure);
-                    dataBaseHandler5.SetInParameter(objDalladexDbCommand5, "@para_schema_name", DbType.String, SchemaName);
-                    dataBaseHandler5.SetInParameter(objDalladexDbCommand5, "@para_table_name", DbType.String, tablename);
-                    dataBaseHandler5.SetInParameter(objDalladexDbCommand5, "@para_column_name", DbType.String,head);
-                    dataBaseHandler5.SetInParameter(objDalladexDbCommand5, "@para_column_value", DbType.String, values);
-                    ress = dataBaseHandler5.ExecuteNonQuery(objDalladexDbCommand5);
+                    objDBCommand5 = dataBaseHandler5.SetCommandText(SchemaName + ".sptblmutregister_all", System.Data.CommandType.StoredProcedure);
+                    dataBaseHandler5.SetInParameter(objDBCommand5, "@para_schema_name", DbType.String, SchemaName);
+                    dataBaseHandler5.SetInParameter(objDBCommand5, "@para_table_name", DbType.String, tablename);
+                    dataBaseHandler5.SetInParameter(objDBCommand5, "@para_column_name", DbType.String,head);
+                    dataBaseHandler5.SetInParameter(objDBCommand5, "@para_column_value", DbType.String, values);
+                    ress = dataBaseHandler5.ExecuteNonQuery(objDBCommand5);
                 }
 
 
@@ -251,12 +251,12 @@ namespace TORTERIO.WebLMISLibrary
 
                     values = values + ",'" + funQuoteText(dr["seller_name"]) + "'," + Convert.ToDecimal(dr["seller_anne"]) + ",'" + Convert.ToInt32(dr["seller_pai"]) + "','" + funQuoteText(dr["fnameB"]) + "','" + funQuoteText(dr["bank_addr"]) + "'";
                     tablename = "mut_kharedi_seller";
-                    objDalladexDbCommand5 = dataBaseHandler5.SetCommandText(SchemaName + ".sptblmutregister_all", System.Data.CommandType.StoredProcedure);
-                    dataBaseHandler5.SetInParameter(objDalladexDbCommand5, "@para_schema_name", DbType.String, SchemaName);
-                    dataBaseHandler5.SetInParameter(objDalladexDbCommand5, "@para_table_name", DbType.String, tablename);
-                    dataBaseHandler5.SetInParameter(objDalladexDbCommand5, "@para_column_name", DbType.String,head);
-                    dataBaseHandler5.SetInParameter(objDalladexDbCommand5, "@para_column_value", DbType.String, values);
-                    resdeal = dataBaseHandler5.ExecuteNonQuery(objDalladexDbCommand5);
+                    objDBCommand5 = dataBaseHandler5.SetCommandText(SchemaName + ".sptblmutregister_all", System.Data.CommandType.StoredProcedure);
+                    dataBaseHandler5.SetInParameter(objDBCommand5, "@para_schema_name", DbType.String, SchemaName);
+                    dataBaseHandler5.SetInParameter(objDBCommand5, "@para_table_name", DbType.String, tablename);
+                    dataBaseHandler5.SetInParameter(objDBCommand5, "@para_column_name", DbType.String,head);
+                    dataBaseHandler5.SetInParameter(objDBCommand5, "@para_column_value", DbType.String, values);
+                    resdeal = dataBaseHandler5.ExecuteNonQuery(objDBCommand5);
 
                 }
                 foreach (DataRow dr1 in dtpintable.Rows)
@@ -269,12 +269,12 @@ namespace TORTERIO.WebLMISLibrary
                     values = values + "','" + funQuoteText(dr1[6]) + "','" + funQuoteText(dr1[7]) + "','" + funQuoteText(dr1[8]) + "', 12";
                     values = values + ",'" + funQuoteText(dr["deal"]) + "'";
                     tablename = "mut_kharedi_buyer";
-                    objDalladexDbCommand5 = dataBaseHandler5.SetCommandText(SchemaName + ".sptblmutregister_all", System.Data.CommandType.StoredProcedure);
-                    dataBaseHandler5.SetInParameter(objDalladexDbCommand5, "@para_schema_name", DbType.String, SchemaName);
-                    dataBaseHandler5.SetInParameter(objDalladexDbCommand5, "@para_table_name", DbType.String, tablename);
-                    dataBaseHandler5.SetInParameter(objDalladexDbCommand5, "@para_column_name", DbType.String,head);
-                    dataBaseHandler5.SetInParameter(objDalladexDbCommand5, "@para_column_value", DbType.String, values);
-                    resbuy = dataBaseHandler5.ExecuteNonQuery(objDalladexDbCommand5);
+                    objDBCommand5 = dataBaseHandler5.SetCommandText(SchemaName + ".sptblmutregister_all", System.Data.CommandType.StoredProcedure);
+                    dataBaseHandler5.SetInParameter(objDBCommand5, "@para_schema_name", DbType.String, SchemaName);
+                    dataBaseHandler5.SetInParameter(objDBCommand5, "@para_table_name", DbType.String, tablename);
+                    dataBaseHandler5.SetInParameter(objDBCommand5, "@para_column_name", DbType.String,head);
+                    dataBaseHandler5.SetInParameter(objDBCommand5, "@para_column_value", DbType.String, values);
+                    resbuy = dataBaseHandler5.ExecuteNonQuery(objDBCommand5);
 
                 }
                 string[] pinColumns = { "pin", "pin1", "pin2", "pin3", "pin4", "pin5", "pin6", "pin7", "pin8" };
