@@ -105,16 +105,33 @@ namespace Tests
             AssertCertified("SUB1", 101);
         }
 
+        /// <summary>An owner who keeps no share (tenure 1, share 0): the khata is marked; a further owner's holding under a name with an apostrophe goes.</summary>
+        [Fact]
+        public void SubdivisionMarksTheKhataOfAnOwnerWhoKeepsNoShare()
+        {
+            Pending("SUB2", 102, "11");
+            Put712("form7_khata", "SUB2", "11", ",khata_no,usrno,fname,mut_no", ",'7',1,'Ram',50");
+            Put712("form7_khata", "SUB2", "12", ",khata_no,usrno,fname,mname,lname,topan_name", ",'8',1,'D''Souza','K','P',''");
+            Put("mut_kharedi_seller", "ccode,mut_no,seller_khata_no,usrno,seller_usrno,tenure_code,seller_anne," + PinCols, "'SUB2',102,'7',1,53,1,0," + Pins("11"));
+            Put("mut_kharedi_seller", "ccode,mut_no,seller_usrno,fname,mname,lname,topan_name," + PinCols, "'SUB2',102,91,'D''Souza','K','P',''," + Pins("12"));
+
+            Assert.Equal("true", InTransaction(cmd => new clsSubdivision().certifySub(Mutation("SUB2", 102, "11"), cmd)));
+
+            Assert.Equal("Y 102 50", One("SELECT marked||' '||mut_no||' '||old_mut_no FROM S.form7_khata WHERE ccode='SUB2' AND pin='11' AND khata_no='7'"));
+            Assert.Equal(0L, One("SELECT count(*) FROM S.form7_khata WHERE ccode='SUB2' AND pin='12'"));
+            AssertCertified("SUB2", 102);
+        }
+
         [Fact]
         public void AmalgamationDropsTheMergedSurveysHolderAndSetsTheJoinedArea()
         {
             Pending("AML1", 201, "20");
             Put712("form7_area", "AML1", "20", ",jirayat_area_h,mut_no", ",1.0,60");
-            Put712("form7_khata", "AML1", "21", ",khata_no,usrno,fname,mname,lname,topan_name,mut_no", ",'4',1,'Ram','K','P','',60");
+            Put712("form7_khata", "AML1", "21", ",khata_no,usrno,fname,mname,lname,topan_name,mut_no", ",'4',1,'D''Souza','K','P','',60");
             Put712("form7_khata", "AML1", "20", ",khata_no,usrno,fname,mname,lname,topan_name,mut_no", ",'6',1,'Ram','K','P','',60");
             Put("mut_kharedi_seller", "ccode,mut_no,seller_khata_no,usrno,seller_usrno,tenure_code,seller_area_tot,anne,pai,na_assessment,seller_area_pot," + PinCols,
                 "'AML1',201,'6',1,53,2,2.0,1,0,2,0," + Pins("20"));
-            Put("mut_kharedi_seller", "ccode,mut_no,seller_usrno,fname,mname,lname,topan_name," + PinCols, "'AML1',201,91,'Ram','K','P',''," + Pins("21"));
+            Put("mut_kharedi_seller", "ccode,mut_no,seller_usrno,fname,mname,lname,topan_name," + PinCols, "'AML1',201,91,'D''Souza','K','P',''," + Pins("21"));
             Put("mut_kharedi_buyer", "ccode,mut_no,buyer_doc_type1,jirayat_area_h,bagayat_area_h,tari_area_h,varkas_area_h,itar_area_h,buyer_area_culti,na_area_h,na_assessment,buyer_area_pot,buyer_area_pot2,judi,buyer_area_tot," + PinCols,
                 "'AML1',201,51,1.5,0,0,0,0,1.5,0,0,0,0,0,1.5," + Pins("20"));
             Put("mut_kharedi_buyer", "ccode,mut_no,buyer_doc_type1,tenure_code," + PinCols, "'AML1',201,61,2," + Pins("20/1"));
@@ -185,7 +202,7 @@ namespace Tests
             Put712("form7_area", ccode, "30", ",jirayat_area_h", ",1.25");
             Put712("form7_khata", ccode, "30", ",khata_no,fname", ",'3','Ram'");
             Put712("form7_mut_no", ccode, "30", ",mutation_no", ",70");
-            Put712("form7_orights", ccode, "30", ",tenant_name", ",'Bank'");
+            Put712("form7_orights", ccode, "30", ",tenant_name", ",'D''Souza Bank'");
             Put712("form7", ccode, "31", ",local_name,mut_no", ",'B',71");
             Put712("form7_khata", ccode, "31", ",khata_no,fname", ",'4','Shyam'");
         }
@@ -201,7 +218,7 @@ namespace Tests
             Assert.Equal("Shyam", One("SELECT fname FROM S.form7_khata WHERE ccode='EXC1' AND pin='30'"));
             Assert.Equal("Ram", One("SELECT fname FROM S.form7_khata WHERE ccode='EXC1' AND pin='31'"));
             Assert.Equal(1.25m, One("SELECT jirayat_area_h FROM S.form7_area WHERE ccode='EXC1' AND pin='31'"));
-            Assert.Equal("Bank", One("SELECT tenant_name FROM S.form7_orights WHERE ccode='EXC1' AND pin='31'"));
+            Assert.Equal("D'Souza Bank", One("SELECT tenant_name FROM S.form7_orights WHERE ccode='EXC1' AND pin='31'"));
             Assert.Equal("31 70", One("SELECT string_agg(pin||' '||mutation_no, ',') FROM S.form7_mut_no WHERE ccode='EXC1'"));
             Assert.Equal("301 tal1 A,B", One("SELECT min(hist_mut_no)||' '||min(hist_user)||' '||string_agg(local_name, ',' ORDER BY local_name) FROM S.form7_history WHERE ccode='EXC1'"));
             AssertCertified("EXC1", 301);
@@ -282,7 +299,7 @@ namespace Tests
         {
             Pending(ccode, mut, "40", 66);
             Put712("form7", ccode, "40", ",local_name", ",'A'");
-            Put(prefix + "mut_kharedi_buyer", "ccode,mut_no,buyer_doc_type1,tenure_code,tenure_sub_code,buyer_name,usrno," + PinCols, "'" + ccode + "'," + mut + ",57,5,1,'Bank',1," + Pins("40"));
+            Put(prefix + "mut_kharedi_buyer", "ccode,mut_no,buyer_doc_type1,tenure_code,tenure_sub_code,buyer_name,usrno," + PinCols, "'" + ccode + "'," + mut + ",57,5,1,'D''Souza Bank',1," + Pins("40"));
             if (prefix != "") Put(prefix + "mut_kharedi", "ccode,mut_no,or_code3," + PinCols, "'" + ccode + "'," + mut + ",66," + Pins("40"));
         }
 
@@ -293,7 +310,7 @@ namespace Tests
             Assert.Equal("true", InTransaction(cmd => new clsJapti().certifyJapti(Mutation("JAP1", 401, "40"), cmd)));
 
             DataRow right = Db.Query("SELECT * FROM " + S + ".form7_orights WHERE ccode='JAP1' AND pin='40'").Rows[0];
-            Assert.Equal(new object[] { "Bank", 5, 1, 401 }, new[] { right["tenant_name"], right["other_rights_code"], right["other_rights_sub_code"], right["mut_no"] });
+            Assert.Equal(new object[] { "D'Souza Bank", 5, 1, 401 }, new[] { right["tenant_name"], right["other_rights_code"], right["other_rights_sub_code"], right["mut_no"] });
             Assert.Equal("401 tal1", One("SELECT hist_mut_no||' '||hist_user FROM S.form7_history WHERE ccode='JAP1' AND local_name='A'"));
             AssertCertified("JAP1", 401);
         }
@@ -309,7 +326,7 @@ namespace Tests
             Assert.Equal("true", InTransaction(cmd => verified ? new clsJapti().talathi_certifyJapti(o, cmd) : new clsJapti().precertifyJapti(o, cmd)));
 
             DataRow right = Db.Query("SELECT * FROM " + S + ".pre_form7_orights WHERE ccode=@p0", ccode).Rows[0];
-            Assert.Equal(new object[] { "40", 40, "Bank", 5, 1, 402, 1 }, new[] { right["pin"], right["numeric_pin"], right["tenant_name"], right["other_rights_code"], right["other_rights_sub_code"], right["mut_no"], right["usrno"] });
+            Assert.Equal(new object[] { "40", 40, "D'Souza Bank", 5, 1, 402, 1 }, new[] { right["pin"], right["numeric_pin"], right["tenant_name"], right["other_rights_code"], right["other_rights_sub_code"], right["mut_no"], right["usrno"] });
             Assert.Equal(0L, One("SELECT count(*) FROM S.form7_orights WHERE ccode=@p0", ccode));
             Assert.Equal(0, One("SELECT or_code4 FROM S.mut_kharedi WHERE ccode=@p0", ccode));
         }
