@@ -189,10 +189,14 @@ namespace Tests
         [InlineData("funInsertInputEntry_boja_kami", "", "270123")]
         [InlineData("funInsertInputEntry_boja_kami_verify", "verify_", "270124")]
         [InlineData("funInsertInputEntry", "", "270125")]
+        [InlineData("funInsertUpdateDataInputEntry_boja", "", "270126")]
         public void EachEntryFormWritesRegisterSurveySellerAndBuyerUnderTheNextNumber(string method, string prefix, string ccode)
         {
             string cc = Village(s, ccode);
-            object[] args = { Db.Name, s, Pins("101"), Entry(cc, 5), new Label() };
+            DataTable e = Entry(cc, 5);
+            foreach (string c in "mut_name,bank_name,address,fname,mname,lname,topan_name,user_name,fnameB,buyer_name,information,information_old,information_new,information_original,seller_name,bank_addr,deal,deal_old,deal_new".Split(','))
+                e.Rows[0][c] = "D'" + e.Rows[0][c];   // names and texts as entered, with an apostrophe
+            object[] args = { Db.Name, s, Pins("101"), e, new Label() };
             typeof(clsCommonFunctionBoja).GetMethod(method).Invoke(boja, args);
 
             foreach (string t in new[] { "mutregister", "mut_kharedi", "mut_kharedi_seller", "mut_kharedi_buyer" })

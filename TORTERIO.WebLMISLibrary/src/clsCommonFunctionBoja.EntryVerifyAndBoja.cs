@@ -56,11 +56,11 @@ namespace TORTERIO.WebLMISLibrary
                 String str_column_value = "";
                 str_column_name = "ccode ,mut_no ,mut_type,mut_name,amount,ref_no1,ref_no2,ref_date1,ref_date2,mut_date,mut_info_date,mut_status_code,talathi_id";
                 str_column_value = "'" + Convert.ToString(drow[1]) + "'," + Convert.ToInt32(mut_no) + "," + Convert.ToInt32(drow[3])
-                    + ",'" + Convert.ToString(drow[4]) + "'," + Convert.ToDecimal(drow[5]) + ",'" + Convert.ToString("")
+                    + ",'" + funSqlText(drow[4]) + "'," + Convert.ToDecimal(drow[5]) + ",'" + Convert.ToString("")
                     + "','" + Convert.ToString("");
                 str_column_value = str_column_value + "','" + func.ConvertDateToMMddyyyyFormat(Convert.ToString(drow[8])) + "','" + func.ConvertDateToMMddyyyyFormat(Convert.ToString(drow[9]))
                     + "','" + func.ConvertDateToMMddyyyyFormat(Convert.ToString(drow[10])) + "','" + func.ConvertDateToMMddyyyyFormat(Convert.ToString(drow[11]))
-                    + "',1,'" + Convert.ToString(drow["user_name"]) + "'";
+                    + "',1,'" + funSqlText(drow["user_name"]) + "'";
                 DataBaseHandler dbhandlerORDetails = new DataBaseHandler(DataBaseName, "LRSRO Connection StringMutation");
 
                 DbCommand objDBCommandORDetails = dbhandlerORDetails.SetCommandText(SchemaName + ".sptblmutregister_all", CommandType.StoredProcedure);
@@ -201,11 +201,11 @@ namespace TORTERIO.WebLMISLibrary
                 String str_column_value = "";
                 str_column_name = "ccode ,mut_no ,mut_type,mut_name,amount,ref_no1,ref_no2,ref_date1,ref_date2,mut_date,mut_info_date,mut_status_code,talathi_id,table_name";
                 str_column_value = "'" + Convert.ToString(drow[1]) + "'," + Convert.ToInt32(mut_no) + "," + Convert.ToInt32(drow[3])
-                    + ",'" + Convert.ToString(drow[4]) + "'," + Convert.ToDecimal(drow[5]) + ",'" + Convert.ToString("")
+                    + ",'" + funSqlText(drow[4]) + "'," + Convert.ToDecimal(drow[5]) + ",'" + Convert.ToString("")
                     + "','" + Convert.ToString("");
                 str_column_value = str_column_value + "','" + func.ConvertDateToMMddyyyyFormat(Convert.ToString(drow[8])) + "','" + func.ConvertDateToMMddyyyyFormat(Convert.ToString(drow[9]))
                     + "','" + func.ConvertDateToMMddyyyyFormat(Convert.ToString(drow[10])) + "','" + func.ConvertDateToMMddyyyyFormat(Convert.ToString(drow[11]))
-                    + "',1,'" + Convert.ToString(drow["user_name"]) + "','Talathi'";
+                    + "',1,'" + funSqlText(drow["user_name"]) + "','Talathi'";
                 DataBaseHandler dbhandlerORDetails = new DataBaseHandler(DataBaseName, "LRSRO Connection StringMutation");
 
                 DbCommand objDBCommandORDetails = dbhandlerORDetails.SetCommandText(SchemaName + ".sptblmutregister_all_em", CommandType.StoredProcedure);

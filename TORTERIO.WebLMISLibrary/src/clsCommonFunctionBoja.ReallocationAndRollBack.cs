@@ -47,10 +47,10 @@ namespace TORTERIO.WebLMISLibrary
                 string columnname = "";
                 string columnvalue = "";
                 columnname = "ccode ,mut_no ,mut_type,mut_name,ref_no1,ref_no2,ref_date1,ref_date2,mut_date,mut_info_date,mut_status_code,talathi_id";
-                columnvalue = "'" + Convert.ToString(rowboja[1]) + "'," +
+                columnvalue = "'" + funSqlText(rowboja[1]) + "'," +
                     + Convert.ToInt32(mut_no) + "," +
                     + Convert.ToInt32(rowboja[3]) + ",'" +
-                    Convert.ToString(rowboja[4]) + "','" +
+                    funSqlText(rowboja[4]) + "','" +
                     Convert.ToString("") + "','" +
                     Convert.ToString("") + "','" +
                     func.ConvertDateToMMddyyyyFormat(Convert.ToString(rowboja[8])) + "','" +
@@ -58,7 +58,7 @@ namespace TORTERIO.WebLMISLibrary
                     func.ConvertDateToMMddyyyyFormat(Convert.ToString(rowboja[10])) + "','" +
                     func.ConvertDateToMMddyyyyFormat(Convert.ToString(rowboja[11])) + "'," +
                     "1,'" +
-                    Convert.ToString(rowboja["user_name"]) + "'";
+                    funSqlText(rowboja["user_name"]) + "'";
 
                 DataBaseHandler objDB = new DataBaseHandler(DataBaseName, "LRSRO Connection StringMutation");
 
@@ -76,19 +76,19 @@ namespace TORTERIO.WebLMISLibrary
                     {
                         {
                             columnname = "ccode ,mut_no,or_code3,remark,pin,pin1,pin2,pin3,pin4 ,pin5 ,pin6 ,pin7 ,pin8";
-                            columnvalue = "'" + Convert.ToString(rowboja[1]) + "'," +
+                            columnvalue = "'" + funSqlText(rowboja[1]) + "'," +
                                 +Convert.ToInt32(mut_no) + "," +
                                 + Convert.ToInt32(nondfa) + ",'" +
                                 Convert.ToString(registerType) + "','" +
-                                Convert.ToString(rowrecord[0]) + "','" +
-                                Convert.ToString(rowrecord[1]) + "','" +
-                                Convert.ToString(rowrecord[2]) + "','" +
-                                Convert.ToString(rowrecord[3]) + "','" +
-                                Convert.ToString(rowrecord[4]) + "','" +
-                                Convert.ToString(rowrecord[5]) + "','" +
-                                Convert.ToString(rowrecord[6]) + "','" +
-                                Convert.ToString(rowrecord[7]) + "','" +
-                                Convert.ToString(rowrecord[8]) + "'";
+                                funSqlText(rowrecord[0]) + "','" +
+                                funSqlText(rowrecord[1]) + "','" +
+                                funSqlText(rowrecord[2]) + "','" +
+                                funSqlText(rowrecord[3]) + "','" +
+                                funSqlText(rowrecord[4]) + "','" +
+                                funSqlText(rowrecord[5]) + "','" +
+                                funSqlText(rowrecord[6]) + "','" +
+                                funSqlText(rowrecord[7]) + "','" +
+                                funSqlText(rowrecord[8]) + "'";
                             tablename = "mut_kharedi";
                             cmd1 = objDB.SetCommandText(SchemaName + ".sptblmutregister_all_em", CommandType.StoredProcedure);
                             objDB.SetInParameter(cmd1, "@para_schema_name", DbType.String, SchemaName);
@@ -109,23 +109,23 @@ namespace TORTERIO.WebLMISLibrary
                     {
                         {
                             columnname = "ccode ,mut_no ,seller_khata_no,fname,mname,lname,topan_name,tenure_code,pin,pin1,pin2,pin3,pin4 ,pin5,pin6 ,pin7 ,pin8";
-                            columnvalue = "'" + Convert.ToString(rowboja[1]) + "'," +
+                            columnvalue = "'" + funSqlText(rowboja[1]) + "'," +
                                 +Convert.ToInt32(mut_no) + ",'" +
-                                Convert.ToString(rowboja[15]) + "','" +
-                                Convert.ToString(rowboja[16]) + "','" +
-                                Convert.ToString(rowboja[17]) + "','" +
-                                Convert.ToString(rowboja[18]) + "','" +
-                                Convert.ToString(rowboja[19]) + "'," +
+                                funSqlText(rowboja[15]) + "','" +
+                                funSqlText(rowboja[16]) + "','" +
+                                funSqlText(rowboja[17]) + "','" +
+                                funSqlText(rowboja[18]) + "','" +
+                                funSqlText(rowboja[19]) + "'," +
                                 + Convert.ToInt32(rowboja[20]) + "";
-                            columnvalue = columnvalue + ",'" + Convert.ToString(rowrecord[0]) + "','" +
-                                Convert.ToString(rowrecord[1]) + "','" +
-                                Convert.ToString(rowrecord[2]) + "','" +
-                                Convert.ToString(rowrecord[3]) + "','" +
-                                Convert.ToString(rowrecord[4]) + "','" +
-                                Convert.ToString(rowrecord[5]) + "','" +
-                                Convert.ToString(rowrecord[6]) + "','" +
-                                Convert.ToString(rowrecord[7]) + "','" +
-                                Convert.ToString(rowrecord[8]) + "'";
+                            columnvalue = columnvalue + ",'" + funSqlText(rowrecord[0]) + "','" +
+                                funSqlText(rowrecord[1]) + "','" +
+                                funSqlText(rowrecord[2]) + "','" +
+                                funSqlText(rowrecord[3]) + "','" +
+                                funSqlText(rowrecord[4]) + "','" +
+                                funSqlText(rowrecord[5]) + "','" +
+                                funSqlText(rowrecord[6]) + "','" +
+                                funSqlText(rowrecord[7]) + "','" +
+                                funSqlText(rowrecord[8]) + "'";
                             tablename = "mut_kharedi_seller";
                             cmd1 = objDB.SetCommandText(SchemaName + ".sptblmutregister_all_em", CommandType.StoredProcedure);
                             objDB.SetInParameter(cmd1, "@para_schema_name", DbType.String, SchemaName);
@@ -146,21 +146,21 @@ namespace TORTERIO.WebLMISLibrary
                         {
                             columnname = "ccode ,mut_no ,fname,khata_no,buyer_doc_type1,buyer_name,tenure_code,pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8";
 
-                            columnvalue = "'" + Convert.ToString(rowboja[1]) + "'," +
+                            columnvalue = "'" + funSqlText(rowboja[1]) + "'," +
                                 +Convert.ToInt32(mut_no) + ",'" +
-                                Convert.ToString(rowboja[12]) + "','" +
-                                Convert.ToString(rowboja[15]) + "'," +
+                                funSqlText(rowboja[12]) + "','" +
+                                funSqlText(rowboja[15]) + "'," +
                                 + Convert.ToInt32(varfa) + ",'पुनर्वसन कायद्यान्वये हस्तांतरणास बंदी.' ," +
                                 + Convert.ToInt32(rowboja[20]) + ",'" +
-                                Convert.ToString(rowrecord[0]) + "','" +
-                                Convert.ToString(rowrecord[1]) + "','" +
-                                Convert.ToString(rowrecord[2]) + "','" +
-                                Convert.ToString(rowrecord[3]) + "','" +
-                                Convert.ToString(rowrecord[4]) + "','" +
-                                Convert.ToString(rowrecord[5]) + "','" +
-                                Convert.ToString(rowrecord[6]) + "','" +
-                                Convert.ToString(rowrecord[7]) + "','" +
-                                Convert.ToString(rowrecord[8]) + "'";
+                                funSqlText(rowrecord[0]) + "','" +
+                                funSqlText(rowrecord[1]) + "','" +
+                                funSqlText(rowrecord[2]) + "','" +
+                                funSqlText(rowrecord[3]) + "','" +
+                                funSqlText(rowrecord[4]) + "','" +
+                                funSqlText(rowrecord[5]) + "','" +
+                                funSqlText(rowrecord[6]) + "','" +
+                                funSqlText(rowrecord[7]) + "','" +
+                                funSqlText(rowrecord[8]) + "'";
                             tablename = "mut_kharedi_buyer";
 
                             cmd1 = objDB.SetCommandText(SchemaName + ".sptblmutregister_all_em", CommandType.StoredProcedure);
@@ -180,18 +180,18 @@ namespace TORTERIO.WebLMISLibrary
                     {
                         {
                             columnname = "ccode ,mut_no ,deal_text,pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8";
-                            columnvalue = "'" + Convert.ToString(rowboja["ccode"]) + "'," +
+                            columnvalue = "'" + funSqlText(rowboja["ccode"]) + "'," +
                                 +Convert.ToInt32(mut_no) + ",'" +
-                                Convert.ToString(rowboja["information"]) + "','" +
-                                Convert.ToString(rowrecord[0]) + "','" +
-                                Convert.ToString(rowrecord[1]) + "','" +
-                                Convert.ToString(rowrecord[2]) + "','" +
-                                Convert.ToString(rowrecord[3]) + "','" +
-                                Convert.ToString(rowrecord[4]) + "','" +
-                                Convert.ToString(rowrecord[5]) + "','" +
-                                Convert.ToString(rowrecord[6]) + "','" +
-                                Convert.ToString(rowrecord[7]) + "','" +
-                                Convert.ToString(rowrecord[8]) + "'";
+                                funSqlText(rowboja["information"]) + "','" +
+                                funSqlText(rowrecord[0]) + "','" +
+                                funSqlText(rowrecord[1]) + "','" +
+                                funSqlText(rowrecord[2]) + "','" +
+                                funSqlText(rowrecord[3]) + "','" +
+                                funSqlText(rowrecord[4]) + "','" +
+                                funSqlText(rowrecord[5]) + "','" +
+                                funSqlText(rowrecord[6]) + "','" +
+                                funSqlText(rowrecord[7]) + "','" +
+                                funSqlText(rowrecord[8]) + "'";
                             tablename = "mut_deal";
 
                             cmd1 = objDB.SetCommandText(SchemaName + ".sptblmutregister_all_em", CommandType.StoredProcedure);
@@ -211,19 +211,19 @@ namespace TORTERIO.WebLMISLibrary
                     {
                         {
                             columnname = "ccode ,mutationno,numeric_pin,pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8,pending_mut_flag";
-                            columnvalue = "'" + Convert.ToString(rowboja["ccode"]) + "'," +
+                            columnvalue = "'" + funSqlText(rowboja["ccode"]) + "'," +
                                 +Convert.ToInt32(mut_no) + ",'" +
-                                Convert.ToString(rowrecord[0]) + "','" +
-                                Convert.ToString(rowrecord[0]) + "','" +
+                                funSqlText(rowrecord[0]) + "','" +
+                                funSqlText(rowrecord[0]) + "','" +
 
-                                Convert.ToString(rowrecord[1]) + "','" +
-                                Convert.ToString(rowrecord[2]) + "','" +
-                                Convert.ToString(rowrecord[3]) + "','" +
-                                Convert.ToString(rowrecord[4]) + "','" +
-                                Convert.ToString(rowrecord[5]) + "','" +
-                                Convert.ToString(rowrecord[6]) + "','" +
-                                Convert.ToString(rowrecord[7]) + "','" +
-                                Convert.ToString(rowrecord[8]) + "','T'";
+                                funSqlText(rowrecord[1]) + "','" +
+                                funSqlText(rowrecord[2]) + "','" +
+                                funSqlText(rowrecord[3]) + "','" +
+                                funSqlText(rowrecord[4]) + "','" +
+                                funSqlText(rowrecord[5]) + "','" +
+                                funSqlText(rowrecord[6]) + "','" +
+                                funSqlText(rowrecord[7]) + "','" +
+                                funSqlText(rowrecord[8]) + "','T'";
                             tablename = "tblrordetails";
 
                             cmd1 = objDB.SetCommandText(SchemaName + ".sptblmutregister_all_em", CommandType.StoredProcedure);
@@ -304,10 +304,10 @@ namespace TORTERIO.WebLMISLibrary
                 string columnname = "";
                 string columnvalue = "";
                 columnname = "ccode ,mut_no ,mut_type,mut_name,ref_no1,ref_no2,ref_date1,ref_date2,mut_date,mut_info_date,mut_status_code,talathi_id";
-                columnvalue = "'" + Convert.ToString(rowboja[1]) + "'," +
+                columnvalue = "'" + funSqlText(rowboja[1]) + "'," +
                     +Convert.ToInt32(mut_no) + "," +
                     +Convert.ToInt32(rowboja[3]) + ",'" +
-                    Convert.ToString(rowboja[4]) + "','" +
+                    funSqlText(rowboja[4]) + "','" +
                     Convert.ToString("") + "','" +
                     Convert.ToString("") + "','" +
                     func.ConvertDateToMMddyyyyFormat(Convert.ToString(rowboja[8])) + "','" +
@@ -315,7 +315,7 @@ namespace TORTERIO.WebLMISLibrary
                     func.ConvertDateToMMddyyyyFormat(Convert.ToString(rowboja[10])) + "','" +
                     func.ConvertDateToMMddyyyyFormat(Convert.ToString(rowboja[11])) + "'," +
                     "1,'" +
-                    Convert.ToString(rowboja["user_name"]) + "'";
+                    funSqlText(rowboja["user_name"]) + "'";
 
                 DataBaseHandler objDB = new DataBaseHandler(DataBaseName, "LRSRO Connection StringMutation");
 
@@ -330,19 +330,19 @@ namespace TORTERIO.WebLMISLibrary
                 {
                     {
                         columnname = "ccode ,mut_no,or_code3,remark,pin,pin1,pin2,pin3,pin4 ,pin5 ,pin6 ,pin7 ,pin8";
-                        columnvalue = "'" + Convert.ToString(rowboja[1]) + "'," +
+                        columnvalue = "'" + funSqlText(rowboja[1]) + "'," +
                             +Convert.ToInt32(mut_no) + "," +
                             +Convert.ToInt32(nondfa) + ",'" +
                             Convert.ToString(registerType) + "','" +
-                            Convert.ToString(rowrecord[0]) + "','" +
-                            Convert.ToString(rowrecord[1]) + "','" +
-                            Convert.ToString(rowrecord[2]) + "','" +
-                            Convert.ToString(rowrecord[3]) + "','" +
-                            Convert.ToString(rowrecord[4]) + "','" +
-                            Convert.ToString(rowrecord[5]) + "','" +
-                            Convert.ToString(rowrecord[6]) + "','" +
-                            Convert.ToString(rowrecord[7]) + "','" +
-                            Convert.ToString(rowrecord[8]) + "'";
+                            funSqlText(rowrecord[0]) + "','" +
+                            funSqlText(rowrecord[1]) + "','" +
+                            funSqlText(rowrecord[2]) + "','" +
+                            funSqlText(rowrecord[3]) + "','" +
+                            funSqlText(rowrecord[4]) + "','" +
+                            funSqlText(rowrecord[5]) + "','" +
+                            funSqlText(rowrecord[6]) + "','" +
+                            funSqlText(rowrecord[7]) + "','" +
+                            funSqlText(rowrecord[8]) + "'";
                         tablename = "verify_mut_kharedi";
                         cmd1 = objDB.SetCommandText(SchemaName + ".sptblmutregister_all", CommandType.StoredProcedure);
                         objDB.SetInParameter(cmd1, "@para_schema_name", DbType.String, SchemaName);
@@ -359,23 +359,23 @@ namespace TORTERIO.WebLMISLibrary
                 {
                     {
                         columnname = "ccode ,mut_no ,seller_khata_no,fname,mname,lname,topan_name,tenure_code,pin,pin1,pin2,pin3,pin4 ,pin5,pin6 ,pin7 ,pin8";
-                        columnvalue = "'" + Convert.ToString(rowboja[1]) + "'," +
+                        columnvalue = "'" + funSqlText(rowboja[1]) + "'," +
                             +Convert.ToInt32(mut_no) + ",'" +
-                            Convert.ToString(rowboja[15]) + "','" +
-                            Convert.ToString(rowboja[16]) + "','" +
-                            Convert.ToString(rowboja[17]) + "','" +
-                            Convert.ToString(rowboja[18]) + "','" +
-                            Convert.ToString(rowboja[19]) + "'," +
+                            funSqlText(rowboja[15]) + "','" +
+                            funSqlText(rowboja[16]) + "','" +
+                            funSqlText(rowboja[17]) + "','" +
+                            funSqlText(rowboja[18]) + "','" +
+                            funSqlText(rowboja[19]) + "'," +
                             +Convert.ToInt32(rowboja[20]) + "";
-                        columnvalue = columnvalue + ",'" + Convert.ToString(rowrecord[0]) + "','" +
-                            Convert.ToString(rowrecord[1]) + "','" +
-                            Convert.ToString(rowrecord[2]) + "','" +
-                            Convert.ToString(rowrecord[3]) + "','" +
-                            Convert.ToString(rowrecord[4]) + "','" +
-                            Convert.ToString(rowrecord[5]) + "','" +
-                            Convert.ToString(rowrecord[6]) + "','" +
-                            Convert.ToString(rowrecord[7]) + "','" +
-                            Convert.ToString(rowrecord[8]) + "'";
+                        columnvalue = columnvalue + ",'" + funSqlText(rowrecord[0]) + "','" +
+                            funSqlText(rowrecord[1]) + "','" +
+                            funSqlText(rowrecord[2]) + "','" +
+                            funSqlText(rowrecord[3]) + "','" +
+                            funSqlText(rowrecord[4]) + "','" +
+                            funSqlText(rowrecord[5]) + "','" +
+                            funSqlText(rowrecord[6]) + "','" +
+                            funSqlText(rowrecord[7]) + "','" +
+                            funSqlText(rowrecord[8]) + "'";
                         tablename = "verify_mut_kharedi_seller";
                         cmd1 = objDB.SetCommandText(SchemaName + ".sptblmutregister_all", CommandType.StoredProcedure);
                         objDB.SetInParameter(cmd1, "@para_schema_name", DbType.String, SchemaName);
@@ -392,21 +392,21 @@ namespace TORTERIO.WebLMISLibrary
                     {
                         columnname = "ccode ,mut_no ,fname,khata_no,buyer_doc_type1,buyer_name,tenure_code,pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8";
 
-                        columnvalue = "'" + Convert.ToString(rowboja[1]) + "'," +
+                        columnvalue = "'" + funSqlText(rowboja[1]) + "'," +
                             +Convert.ToInt32(mut_no) + ",'" +
-                            Convert.ToString(rowboja[12]) + "','" +
-                            Convert.ToString(rowboja[15]) + "'," +
+                            funSqlText(rowboja[12]) + "','" +
+                            funSqlText(rowboja[15]) + "'," +
                             +Convert.ToInt32(varfa) + ",'पुनर्वसन कायद्यान्वये हस्तांतरणास बंदी.' ," +
                             +Convert.ToInt32(rowboja[20]) + ",'" +
-                            Convert.ToString(rowrecord[0]) + "','" +
-                            Convert.ToString(rowrecord[1]) + "','" +
-                            Convert.ToString(rowrecord[2]) + "','" +
-                            Convert.ToString(rowrecord[3]) + "','" +
-                            Convert.ToString(rowrecord[4]) + "','" +
-                            Convert.ToString(rowrecord[5]) + "','" +
-                            Convert.ToString(rowrecord[6]) + "','" +
-                            Convert.ToString(rowrecord[7]) + "','" +
-                            Convert.ToString(rowrecord[8]) + "'";
+                            funSqlText(rowrecord[0]) + "','" +
+                            funSqlText(rowrecord[1]) + "','" +
+                            funSqlText(rowrecord[2]) + "','" +
+                            funSqlText(rowrecord[3]) + "','" +
+                            funSqlText(rowrecord[4]) + "','" +
+                            funSqlText(rowrecord[5]) + "','" +
+                            funSqlText(rowrecord[6]) + "','" +
+                            funSqlText(rowrecord[7]) + "','" +
+                            funSqlText(rowrecord[8]) + "'";
                         tablename = "verify_mut_kharedi_buyer";
 
                         cmd1 = objDB.SetCommandText(SchemaName + ".sptblmutregister_all", CommandType.StoredProcedure);
@@ -422,18 +422,18 @@ namespace TORTERIO.WebLMISLibrary
                 {
                     {
                         columnname = "ccode ,mut_no ,deal_text,pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8";
-                        columnvalue = "'" + Convert.ToString(rowboja["ccode"]) + "'," +
+                        columnvalue = "'" + funSqlText(rowboja["ccode"]) + "'," +
                             +Convert.ToInt32(mut_no) + ",'" +
-                            Convert.ToString(rowboja["information"]) + "','" +
-                            Convert.ToString(rowrecord[0]) + "','" +
-                            Convert.ToString(rowrecord[1]) + "','" +
-                            Convert.ToString(rowrecord[2]) + "','" +
-                            Convert.ToString(rowrecord[3]) + "','" +
-                            Convert.ToString(rowrecord[4]) + "','" +
-                            Convert.ToString(rowrecord[5]) + "','" +
-                            Convert.ToString(rowrecord[6]) + "','" +
-                            Convert.ToString(rowrecord[7]) + "','" +
-                            Convert.ToString(rowrecord[8]) + "'";
+                            funSqlText(rowboja["information"]) + "','" +
+                            funSqlText(rowrecord[0]) + "','" +
+                            funSqlText(rowrecord[1]) + "','" +
+                            funSqlText(rowrecord[2]) + "','" +
+                            funSqlText(rowrecord[3]) + "','" +
+                            funSqlText(rowrecord[4]) + "','" +
+                            funSqlText(rowrecord[5]) + "','" +
+                            funSqlText(rowrecord[6]) + "','" +
+                            funSqlText(rowrecord[7]) + "','" +
+                            funSqlText(rowrecord[8]) + "'";
                         tablename = "verify_mut_deal";
 
                         cmd1 = objDB.SetCommandText(SchemaName + ".sptblmutregister_all", CommandType.StoredProcedure);

@@ -57,8 +57,8 @@ namespace TORTERIO.WebLMISLibrary
                 string cln_value = "";
 
                 column_name = "ccode ,mut_no ,mut_type,mut_name,amount,ref_no1,ref_no2,ref_date1,ref_date2,mut_date,mut_info_date,mut_status_code,talathi_id";
-                cln_value = "'" + System.Convert.ToString(drboja[1]) + "'," + System.Convert.ToInt32(intMutation_No) + "," + System.Convert.ToInt32(drboja[3]) + ",'" + System.Convert.ToString(drboja[4]) + "'," + System.Convert.ToDecimal(drboja[5]) + ",'" + System.Convert.ToString("") + "','" + System.Convert.ToString("") + "'";
-                cln_value = cln_value + ",'" + func.ConvertDateToMMddyyyyFormat(System.Convert.ToString(drboja[8])) + "','" + func.ConvertDateToMMddyyyyFormat(System.Convert.ToString(drboja[9])) + "','" + func.ConvertDateToMMddyyyyFormat(System.Convert.ToString(drboja[10])) + "','" + func.ConvertDateToMMddyyyyFormat(System.Convert.ToString(drboja[11])) + "',1,'" + System.Convert.ToString(drboja["user_name"]) + "'";
+                cln_value = "'" + funSqlText(drboja[1]) + "'," + System.Convert.ToInt32(intMutation_No) + "," + System.Convert.ToInt32(drboja[3]) + ",'" + funSqlText(drboja[4]) + "'," + System.Convert.ToDecimal(drboja[5]) + ",'" + System.Convert.ToString("") + "','" + System.Convert.ToString("") + "'";
+                cln_value = cln_value + ",'" + func.ConvertDateToMMddyyyyFormat(System.Convert.ToString(drboja[8])) + "','" + func.ConvertDateToMMddyyyyFormat(System.Convert.ToString(drboja[9])) + "','" + func.ConvertDateToMMddyyyyFormat(System.Convert.ToString(drboja[10])) + "','" + func.ConvertDateToMMddyyyyFormat(System.Convert.ToString(drboja[11])) + "',1,'" + funSqlText(drboja["user_name"]) + "'";
                 DataBaseHandler objDBL1 = new DataBaseHandler(DataBaseName, "LRSRO Connection StringMutation");
                 DbCommand objCmd1_1 = objDBL1.SetCommandText(SchemaName + ".sptblmutregister_all", CommandType.StoredProcedure);
                 objDBL1.SetInParameter(objCmd1_1, "@para_schema_name", DbType.String, SchemaName);
@@ -71,7 +71,7 @@ namespace TORTERIO.WebLMISLibrary
                 foreach (DataRow dr in dtpintable.Rows)
                 {
                     column_name = "ccode ,mut_no,or_code3,remark,pin,pin1,pin2,pin3,pin4 ,pin5 ,pin6 ,pin7 ,pin8";
-                    cln_value = "'" + System.Convert.ToString(drboja[1]) + "'," + System.Convert.ToInt32(intMutation_No) + "," + System.Convert.ToInt32(or_code_of_mut_detail) + ",'" + System.Convert.ToString(strMutationType) + "','" + System.Convert.ToString(dr[0]) + "','" + System.Convert.ToString(dr[1]) + "','" + System.Convert.ToString(dr[2]) + "','" + System.Convert.ToString(dr[3]) + "','" + System.Convert.ToString(dr[4]) + "','" + System.Convert.ToString(dr[5]) + "','" + System.Convert.ToString(dr[6]) + "','" + System.Convert.ToString(dr[7]) + "','" + System.Convert.ToString(dr[8]) + "'";
+                    cln_value = "'" + funSqlText(drboja[1]) + "'," + System.Convert.ToInt32(intMutation_No) + "," + System.Convert.ToInt32(or_code_of_mut_detail) + ",'" + System.Convert.ToString(strMutationType) + "','" + funSqlText(dr[0]) + "','" + funSqlText(dr[1]) + "','" + funSqlText(dr[2]) + "','" + funSqlText(dr[3]) + "','" + funSqlText(dr[4]) + "','" + funSqlText(dr[5]) + "','" + funSqlText(dr[6]) + "','" + funSqlText(dr[7]) + "','" + funSqlText(dr[8]) + "'";
                     string tbl_name1 = "verify_mut_kharedi";
                     DbCommand objCmd1_2 = objDBL1.SetCommandText(SchemaName + ".sptblmutregister_all", CommandType.StoredProcedure);
                     objDBL1.SetInParameter(objCmd1_2, "@para_schema_name", DbType.String, SchemaName);
@@ -84,7 +84,7 @@ namespace TORTERIO.WebLMISLibrary
                 foreach (DataRow dr in dtpintable.Rows)
                 {
                     column_name = "ccode ,mut_no ,seller_khata_no,fname,mname,lname,topan_name,tenure_code,tenure_sub_code,pin,pin1,pin2,pin3,pin4 ,pin5,pin6 ,pin7 ,pin8";
-                    cln_value = "'" + System.Convert.ToString(drboja[1]) + "'," + System.Convert.ToInt32(intMutation_No) + ",'" + System.Convert.ToString(drboja[15]) + "','" + System.Convert.ToString(drboja[16]) + "','" + System.Convert.ToString(drboja[17]) + "','" + System.Convert.ToString(drboja[18]) + "','" + System.Convert.ToString(drboja[19]) + "'," + System.Convert.ToInt32(drboja[20]) + "," + System.Convert.ToInt32(drboja[21]) + ",'" + System.Convert.ToString(dr[0]) + "','" + System.Convert.ToString(dr[1]) + "','" + System.Convert.ToString(dr[2]) + "','" + System.Convert.ToString(dr[3]) + "','" + System.Convert.ToString(dr[4]) + "','" + System.Convert.ToString(dr[5]) + "','" + System.Convert.ToString(dr[6]) + "','" + System.Convert.ToString(dr[7]) + "','" + System.Convert.ToString(dr[8]) + "'";
+                    cln_value = "'" + funSqlText(drboja[1]) + "'," + System.Convert.ToInt32(intMutation_No) + ",'" + funSqlText(drboja[15]) + "','" + funSqlText(drboja[16]) + "','" + funSqlText(drboja[17]) + "','" + funSqlText(drboja[18]) + "','" + funSqlText(drboja[19]) + "'," + System.Convert.ToInt32(drboja[20]) + "," + System.Convert.ToInt32(drboja[21]) + ",'" + funSqlText(dr[0]) + "','" + funSqlText(dr[1]) + "','" + funSqlText(dr[2]) + "','" + funSqlText(dr[3]) + "','" + funSqlText(dr[4]) + "','" + funSqlText(dr[5]) + "','" + funSqlText(dr[6]) + "','" + funSqlText(dr[7]) + "','" + funSqlText(dr[8]) + "'";
                     string tbl_name2 = "verify_mut_kharedi_seller";
 
                     DbCommand objCmd1_3 = objDBL1.SetCommandText(SchemaName + ".sptblmutregister_all", CommandType.StoredProcedure);
@@ -97,7 +97,7 @@ namespace TORTERIO.WebLMISLibrary
                 foreach (DataRow dr in dtpintable.Rows)
                 {
                     column_name = "ccode ,mut_no ,fname,address,usrno,khata_no,buyer_doc_type1,buyer_name,tenure_code,tenure_sub_code,pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8";
-                    cln_value = "'" + System.Convert.ToString(drboja[1]) + "'," + System.Convert.ToInt32(intMutation_No) + ",'" + System.Convert.ToString(drboja[12]) + "','" + System.Convert.ToString(drboja[13]) + "','" + System.Convert.ToString(drboja[14]) + "','" + System.Convert.ToString(drboja[15]) + "'," + System.Convert.ToInt32(or_code_of_mut) + ",'श्री."	+ System.Convert.ToString(drboja["buyer_name"])	+ " यांची मिळकत " + System.Convert.ToString(drboja["fnameB"]) + " या संस्थेला तारण दिली .' ," + System.Convert.ToInt32(drboja[20]) + "," + System.Convert.ToInt32(drboja[21]) + ",'" + System.Convert.ToString(dr[0]) + "','" + System.Convert.ToString(dr[1]) + "','" + System.Convert.ToString(dr[2]) + "','" + System.Convert.ToString(dr[3]) + "','" + System.Convert.ToString(dr[4]) + "','" + System.Convert.ToString(dr[5]) + "','" + System.Convert.ToString(dr[6]) + "','" + System.Convert.ToString(dr[7]) + "','" + System.Convert.ToString(dr[8]) + "'";
+                    cln_value = "'" + funSqlText(drboja[1]) + "'," + System.Convert.ToInt32(intMutation_No) + ",'" + funSqlText(drboja[12]) + "','" + funSqlText(drboja[13]) + "','" + funSqlText(drboja[14]) + "','" + funSqlText(drboja[15]) + "'," + System.Convert.ToInt32(or_code_of_mut) + ",'श्री."	+ funSqlText(drboja["buyer_name"])	+ " यांची मिळकत " + funSqlText(drboja["fnameB"]) + " या संस्थेला तारण दिली .' ," + System.Convert.ToInt32(drboja[20]) + "," + System.Convert.ToInt32(drboja[21]) + ",'" + funSqlText(dr[0]) + "','" + funSqlText(dr[1]) + "','" + funSqlText(dr[2]) + "','" + funSqlText(dr[3]) + "','" + funSqlText(dr[4]) + "','" + funSqlText(dr[5]) + "','" + funSqlText(dr[6]) + "','" + funSqlText(dr[7]) + "','" + funSqlText(dr[8]) + "'";
                     string tbl_name3 = "verify_mut_kharedi_buyer";
 
                     DbCommand objCmd1_4 = objDBL1.SetCommandText(SchemaName + ".sptblmutregister_all", CommandType.StoredProcedure);
@@ -111,7 +111,7 @@ namespace TORTERIO.WebLMISLibrary
                 foreach (DataRow dr in dtpintable.Rows)
                 {
                     column_name = "ccode ,mut_no ,deal_text,pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8";
-                    cln_value = "'" + System.Convert.ToString(drboja["ccode"]) + "'," + System.Convert.ToInt32(intMutation_No) + ",'" + System.Convert.ToString(drboja["information"]) + "','" + System.Convert.ToString(dr[0]) + "','" + System.Convert.ToString(dr[1]) + "','" + System.Convert.ToString(dr[2]) + "','" + System.Convert.ToString(dr[3]) + "','"	+ System.Convert.ToString(dr[4]) + "','" + System.Convert.ToString(dr[5]) + "','" + System.Convert.ToString(dr[6]) + "','" + System.Convert.ToString(dr[7]) + "','" + System.Convert.ToString(dr[8]) + "'";
+                    cln_value = "'" + funSqlText(drboja["ccode"]) + "'," + System.Convert.ToInt32(intMutation_No) + ",'" + funSqlText(drboja["information"]) + "','" + funSqlText(dr[0]) + "','" + funSqlText(dr[1]) + "','" + funSqlText(dr[2]) + "','" + funSqlText(dr[3]) + "','"	+ funSqlText(dr[4]) + "','" + funSqlText(dr[5]) + "','" + funSqlText(dr[6]) + "','" + funSqlText(dr[7]) + "','" + funSqlText(dr[8]) + "'";
                     string tbl_name4 = "verify_mut_deal";
 
                     DbCommand objCmd1_4 = objDBL1.SetCommandText(SchemaName + ".sptblmutregister_all", CommandType.StoredProcedure);
@@ -187,8 +187,8 @@ namespace TORTERIO.WebLMISLibrary
                 string cln_value = "";
 
                 column_name = "ccode ,mut_no ,mut_type,mut_name,amount,ref_no1,ref_no2,ref_date1,ref_date2,mut_date,mut_info_date,mut_status_code,talathi_id";
-                cln_value = "'" + System.Convert.ToString(drboja[1]) + "'," + System.Convert.ToInt32(intMutation_No) + "," + System.Convert.ToInt32(drboja[3]) + ",'" + System.Convert.ToString(drboja[4]) + "'," + System.Convert.ToDecimal(drboja[5]) + ",'" + System.Convert.ToString("") + "','" + System.Convert.ToString("") + "'";
-                cln_value = cln_value + ",'" + func.ConvertDateToMMddyyyyFormat(System.Convert.ToString(drboja[8])) + "','" + func.ConvertDateToMMddyyyyFormat(System.Convert.ToString(drboja[9])) + "','" + func.ConvertDateToMMddyyyyFormat(System.Convert.ToString(drboja[10])) + "','" + func.ConvertDateToMMddyyyyFormat(System.Convert.ToString(drboja[11])) + "',1,'" + System.Convert.ToString(drboja["user_name"]) + "'";
+                cln_value = "'" + funSqlText(drboja[1]) + "'," + System.Convert.ToInt32(intMutation_No) + "," + System.Convert.ToInt32(drboja[3]) + ",'" + funSqlText(drboja[4]) + "'," + System.Convert.ToDecimal(drboja[5]) + ",'" + System.Convert.ToString("") + "','" + System.Convert.ToString("") + "'";
+                cln_value = cln_value + ",'" + func.ConvertDateToMMddyyyyFormat(System.Convert.ToString(drboja[8])) + "','" + func.ConvertDateToMMddyyyyFormat(System.Convert.ToString(drboja[9])) + "','" + func.ConvertDateToMMddyyyyFormat(System.Convert.ToString(drboja[10])) + "','" + func.ConvertDateToMMddyyyyFormat(System.Convert.ToString(drboja[11])) + "',1,'" + funSqlText(drboja["user_name"]) + "'";
                 DataBaseHandler objDBL1 = new DataBaseHandler(DataBaseName, "LRSRO Connection StringMutation");
                 DbCommand objCmd1_1 = objDBL1.SetCommandText(SchemaName + ".sptblmutregister_all", CommandType.StoredProcedure);
                 objDBL1.SetInParameter(objCmd1_1, "@para_schema_name", DbType.String, SchemaName);
@@ -201,7 +201,7 @@ namespace TORTERIO.WebLMISLibrary
                 foreach (DataRow dr in dtpintable.Rows)
                 {
                     column_name = "ccode ,mut_no,or_code3,remark,pin,pin1,pin2,pin3,pin4 ,pin5 ,pin6 ,pin7 ,pin8";
-                    cln_value = "'" + System.Convert.ToString(drboja[1]) + "'," + System.Convert.ToInt32(intMutation_No) + "," + System.Convert.ToInt32(or_code_of_mut_detail) + ",'" + System.Convert.ToString(strMutationType) + "','" + System.Convert.ToString(dr[0]) + "','" + System.Convert.ToString(dr[1]) + "','" + System.Convert.ToString(dr[2]) + "','" + System.Convert.ToString(dr[3]) + "','" + System.Convert.ToString(dr[4]) + "','" + System.Convert.ToString(dr[5]) + "','" + System.Convert.ToString(dr[6]) + "','" + System.Convert.ToString(dr[7]) + "','" + System.Convert.ToString(dr[8]) + "'";
+                    cln_value = "'" + funSqlText(drboja[1]) + "'," + System.Convert.ToInt32(intMutation_No) + "," + System.Convert.ToInt32(or_code_of_mut_detail) + ",'" + System.Convert.ToString(strMutationType) + "','" + funSqlText(dr[0]) + "','" + funSqlText(dr[1]) + "','" + funSqlText(dr[2]) + "','" + funSqlText(dr[3]) + "','" + funSqlText(dr[4]) + "','" + funSqlText(dr[5]) + "','" + funSqlText(dr[6]) + "','" + funSqlText(dr[7]) + "','" + funSqlText(dr[8]) + "'";
                     string tbl_name1 = "mut_kharedi";
                     DbCommand objCmd1_2 = objDBL1.SetCommandText(SchemaName + ".sptblmutregister_all", CommandType.StoredProcedure);
                     objDBL1.SetInParameter(objCmd1_2, "@para_schema_name", DbType.String, SchemaName);
@@ -214,7 +214,7 @@ namespace TORTERIO.WebLMISLibrary
                 foreach (DataRow dr in dtpintable.Rows)
                 {
                     column_name = "ccode ,mut_no ,seller_khata_no,fname,mname,lname,topan_name,tenure_code,tenure_sub_code,pin,pin1,pin2,pin3,pin4 ,pin5,pin6 ,pin7 ,pin8";
-                    cln_value = "'" + System.Convert.ToString(drboja[1]) + "'," + System.Convert.ToInt32(intMutation_No) + ",'" + System.Convert.ToString(drboja[15]) + "','" + System.Convert.ToString(drboja[16]) + "','" + System.Convert.ToString(drboja[17]) + "','" + System.Convert.ToString(drboja[18]) + "','" + System.Convert.ToString(drboja[19]) + "'," + System.Convert.ToInt32(drboja[20]) + "," + System.Convert.ToInt32(drboja[21]) + ",'" + System.Convert.ToString(dr[0]) + "','" + System.Convert.ToString(dr[1]) + "','" + System.Convert.ToString(dr[2]) + "','" + System.Convert.ToString(dr[3]) + "','" + System.Convert.ToString(dr[4]) + "','" + System.Convert.ToString(dr[5]) + "','" + System.Convert.ToString(dr[6]) + "','" + System.Convert.ToString(dr[7]) + "','" + System.Convert.ToString(dr[8]) + "'";
+                    cln_value = "'" + funSqlText(drboja[1]) + "'," + System.Convert.ToInt32(intMutation_No) + ",'" + funSqlText(drboja[15]) + "','" + funSqlText(drboja[16]) + "','" + funSqlText(drboja[17]) + "','" + funSqlText(drboja[18]) + "','" + funSqlText(drboja[19]) + "'," + System.Convert.ToInt32(drboja[20]) + "," + System.Convert.ToInt32(drboja[21]) + ",'" + funSqlText(dr[0]) + "','" + funSqlText(dr[1]) + "','" + funSqlText(dr[2]) + "','" + funSqlText(dr[3]) + "','" + funSqlText(dr[4]) + "','" + funSqlText(dr[5]) + "','" + funSqlText(dr[6]) + "','" + funSqlText(dr[7]) + "','" + funSqlText(dr[8]) + "'";
                     string tbl_name2 = "mut_kharedi_seller";
                     DbCommand objCmd1_3 = objDBL1.SetCommandText(SchemaName + ".sptblmutregister_all", CommandType.StoredProcedure);
                     objDBL1.SetInParameter(objCmd1_3, "@para_schema_name", DbType.String, SchemaName);
@@ -226,7 +226,7 @@ namespace TORTERIO.WebLMISLibrary
                 foreach (DataRow dr in dtpintable.Rows)
                 {
                     column_name = "ccode ,mut_no ,fname,address,usrno,khata_no,buyer_doc_type1,buyer_name,tenure_code,tenure_sub_code,pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8";
-                    cln_value = "'" + System.Convert.ToString(drboja[1]) + "'," + System.Convert.ToInt32(intMutation_No) + ",'" + System.Convert.ToString(drboja[12]) + "','" + System.Convert.ToString(drboja[13]) + "','" + System.Convert.ToString(drboja[14]) + "','" + System.Convert.ToString(drboja[15]) + "'," + System.Convert.ToInt32(or_code_of_mut) + ",'"	+ System.Convert.ToString(drboja["buyer_name"])	+ " यांनी "+ System.Convert.ToString(drboja[12]) + " "	+ System.Convert.ToString(drboja[13]) + " यांच्या कडुन र.रु. " + System.Convert.ToString(drboja[5]) + "/-कर्ज घेऊन गहाण खत करून दिले.' ," + System.Convert.ToInt32(drboja[20]) + "," + System.Convert.ToInt32(drboja[21]) + ",'" + System.Convert.ToString(dr[0]) + "','" + System.Convert.ToString(dr[1]) + "','" + System.Convert.ToString(dr[2]) + "','" + System.Convert.ToString(dr[3]) + "','" + System.Convert.ToString(dr[4]) + "','" + System.Convert.ToString(dr[5]) + "','" + System.Convert.ToString(dr[6]) + "','" + System.Convert.ToString(dr[7]) + "','" + System.Convert.ToString(dr[8]) + "'";
+                    cln_value = "'" + funSqlText(drboja[1]) + "'," + System.Convert.ToInt32(intMutation_No) + ",'" + funSqlText(drboja[12]) + "','" + funSqlText(drboja[13]) + "','" + funSqlText(drboja[14]) + "','" + funSqlText(drboja[15]) + "'," + System.Convert.ToInt32(or_code_of_mut) + ",'"	+ funSqlText(drboja["buyer_name"])	+ " यांनी "+ funSqlText(drboja[12]) + " "	+ funSqlText(drboja[13]) + " यांच्या कडुन र.रु. " + funSqlText(drboja[5]) + "/-कर्ज घेऊन गहाण खत करून दिले.' ," + System.Convert.ToInt32(drboja[20]) + "," + System.Convert.ToInt32(drboja[21]) + ",'" + funSqlText(dr[0]) + "','" + funSqlText(dr[1]) + "','" + funSqlText(dr[2]) + "','" + funSqlText(dr[3]) + "','" + funSqlText(dr[4]) + "','" + funSqlText(dr[5]) + "','" + funSqlText(dr[6]) + "','" + funSqlText(dr[7]) + "','" + funSqlText(dr[8]) + "'";
                     string tbl_name3 = "mut_kharedi_buyer";
                     DbCommand objCmd1_4 = objDBL1.SetCommandText(SchemaName + ".sptblmutregister_all", CommandType.StoredProcedure);
                     objDBL1.SetInParameter(objCmd1_4, "@para_schema_name", DbType.String, SchemaName);
@@ -239,7 +239,7 @@ namespace TORTERIO.WebLMISLibrary
                 foreach (DataRow dr in dtpintable.Rows)
                 {
                     column_name = "ccode ,mut_no ,deal_text,pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8";
-                    cln_value = "'" + System.Convert.ToString(drboja["ccode"]) + "'," + System.Convert.ToInt32(intMutation_No) + ",'" + System.Convert.ToString(drboja["information"]) + "','" + System.Convert.ToString(dr[0]) + "','" + System.Convert.ToString(dr[1]) + "','" + System.Convert.ToString(dr[2]) + "','" + System.Convert.ToString(dr[3]) + "','" + System.Convert.ToString(dr[4]) + "','" + System.Convert.ToString(dr[5]) + "','" + System.Convert.ToString(dr[6]) + "','" + System.Convert.ToString(dr[7]) + "','" + System.Convert.ToString(dr[8]) + "'";
+                    cln_value = "'" + funSqlText(drboja["ccode"]) + "'," + System.Convert.ToInt32(intMutation_No) + ",'" + funSqlText(drboja["information"]) + "','" + funSqlText(dr[0]) + "','" + funSqlText(dr[1]) + "','" + funSqlText(dr[2]) + "','" + funSqlText(dr[3]) + "','" + funSqlText(dr[4]) + "','" + funSqlText(dr[5]) + "','" + funSqlText(dr[6]) + "','" + funSqlText(dr[7]) + "','" + funSqlText(dr[8]) + "'";
                     string tbl_name4 = "mut_deal";
                     DbCommand objCmd1_4 = objDBL1.SetCommandText(SchemaName + ".sptblmutregister_all", CommandType.StoredProcedure);
                     objDBL1.SetInParameter(objCmd1_4, "@para_schema_name", DbType.String, SchemaName);
@@ -252,7 +252,7 @@ namespace TORTERIO.WebLMISLibrary
                 foreach (DataRow dr in dtpintable.Rows)
                 {
                     column_name = "ccode ,mutationno,pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8,pending_mut_flag";
-                    cln_value = "'" + System.Convert.ToString(drboja["ccode"]) + "'," + System.Convert.ToInt32(intMutation_No) + ",'" + System.Convert.ToString(dr[0]) + "','" + System.Convert.ToString(dr[1]) + "','" + System.Convert.ToString(dr[2]) + "','" + System.Convert.ToString(dr[3]) + "','" + System.Convert.ToString(dr[4]) + "','" + System.Convert.ToString(dr[5]) + "','" + System.Convert.ToString(dr[6]) + "','" + System.Convert.ToString(dr[7]) + "','" + System.Convert.ToString(dr[8]) + "','T'";
+                    cln_value = "'" + funSqlText(drboja["ccode"]) + "'," + System.Convert.ToInt32(intMutation_No) + ",'" + funSqlText(dr[0]) + "','" + funSqlText(dr[1]) + "','" + funSqlText(dr[2]) + "','" + funSqlText(dr[3]) + "','" + funSqlText(dr[4]) + "','" + funSqlText(dr[5]) + "','" + funSqlText(dr[6]) + "','" + funSqlText(dr[7]) + "','" + funSqlText(dr[8]) + "','T'";
                     string tbl_name5 = "tblrordetails";
                     DbCommand objCmd1_5 = objDBL1.SetCommandText(SchemaName + ".sptblmutregister_all", CommandType.StoredProcedure);
                     objDBL1.SetInParameter(objCmd1_5, "@para_schema_name", DbType.String, SchemaName);
