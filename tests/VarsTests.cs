@@ -36,10 +36,10 @@ namespace Tests
             string cc = BojaTests.Village(s, "270201");
             Label l = new Label();
             vars.funtblMutvarRgister(Db.Name, s, "talathi1", cc, "0", "", "3", "varas", "Ram", "Hari", "Patil", Heirs("Shyam", "Sita"),
-                BojaTests.Pins("201"), "12", d1, d2, "2024-02-03", "2024-02-04", "heirs entered", null, ref l);
+                BojaTests.Pins("201"), "12/2024", d1, d2, "2024-02-03", "2024-02-04", "heirs entered", null, ref l);
 
             Assert.Equal("माहिती साठवली फ़्रेरफ़ार क्रमांक .41", l.Text);
-            Assert.Equal(new object[] { 3, "varas", "talathi1", "12", d1, new DateTime(2024, 2, 3) },
+            Assert.Equal(new object[] { 3, "varas", "talathi1", "12/2024", d1, new DateTime(2024, 2, 3) },
                 Rows("SELECT mut_type, mut_name, talathi_id, ref_no1, ref_date1, mut_date FROM {s}.mutregister WHERE ccode=@p0 AND mut_no=41", cc).Rows[0].ItemArray);
             Assert.Equal(new object[] { "Ram", "201", 64, "Itar-M" },
                 Rows("SELECT s.fname, s.pin, k.or_code3, k.remark FROM {s}.mut_kharedi_seller s JOIN {s}.mut_kharedi k USING (ccode, mut_no, pin) WHERE ccode=@p0 AND mut_no=41", cc).Rows[0].ItemArray);

@@ -248,7 +248,7 @@ namespace TORTERIO.WebLMISLibrary
                 string setcolval = "";
                 setcol_val = "ccode,mut_no,mut_date,mut_info_date,mut_type,mut_name,talathi_id,ref_no1,ref_no2,ref_date1,ref_date2,amount,mut_status_code";
                 setcolval = "'" + Convert.ToString(ccode) + "'," + Convert.ToInt32(mutno) + ",'" + func.ConvertDateToMMddyyyyFormat(mutdate1) + "','" + func.ConvertDateToMMddyyyyFormat(mutdate2) + "'," + Convert.ToInt32(mutType) + ",'" + Convert.ToString(mutName) + "','" + Convert.ToString(loginid) + "'";
-                setcolval = setcolval + "," + refno + "," + Convert.ToString("''") + ",'" + func.ConvertDateToMMddyyyyFormat(date1.ToShortDateString()) + "','" + func.ConvertDateToMMddyyyyFormat(date2.ToShortDateString()) + "'," + Convert.ToDecimal("0") + ",1";
+                setcolval = setcolval + ",'" + SqlText(refno) + "'," + Convert.ToString("''") + ",'" + func.ConvertDateToMMddyyyyFormat(date1.ToShortDateString()) + "','" + func.ConvertDateToMMddyyyyFormat(date2.ToShortDateString()) + "'," + Convert.ToDecimal("0") + ",1";
                 DataBaseHandler dbHandlerMutnRestr = new DataBaseHandler(DataBaseName, "LRSRO Connection StringMutation");
 
                 DbCommand cmdMutnRestr = dbHandlerMutnRestr.SetCommandText(SchemaName + ".sptblmutregister_all_em", CommandType.StoredProcedure);
@@ -452,7 +452,7 @@ namespace TORTERIO.WebLMISLibrary
                 string setcolval = "";
                 setcol_val = "ccode,mut_no,mut_date,mut_info_date,mut_type,mut_name,talathi_id,ref_no1,ref_no2,ref_date1,ref_date2,amount,mut_status_code";
                 setcolval = "'" + Convert.ToString(ccode) + "'," + Convert.ToInt32(mutno) + ",'" + func.ConvertDateToMMddyyyyFormat(mutdate1) + "','" + func.ConvertDateToMMddyyyyFormat(mutdate2) + "'," + Convert.ToInt32(mutType) + ",'" + Convert.ToString(mutName) + "','" + Convert.ToString(loginid) + "'";
-                setcolval = setcolval + "," + refno + "," + Convert.ToString("''") + ",'" + func.ConvertDateToMMddyyyyFormat(date1.ToShortDateString()) + "','" + func.ConvertDateToMMddyyyyFormat(date2.ToShortDateString()) + "'," + Convert.ToDecimal("0") + ",1";
+                setcolval = setcolval + ",'" + SqlText(refno) + "'," + Convert.ToString("''") + ",'" + func.ConvertDateToMMddyyyyFormat(date1.ToShortDateString()) + "','" + func.ConvertDateToMMddyyyyFormat(date2.ToShortDateString()) + "'," + Convert.ToDecimal("0") + ",1";
                 DataBaseHandler dbHandlerMutnRestr = new DataBaseHandler(DataBaseName, "LRSRO Connection StringMutation");
 
                 DbCommand cmdMutnRestr = dbHandlerMutnRestr.SetCommandText(SchemaName + ".sptblmutregister_all_em", CommandType.StoredProcedure);
@@ -655,7 +655,7 @@ namespace TORTERIO.WebLMISLibrary
 
                 setcol_val = "ccode,mut_no,mut_date,mut_info_date,mut_type,mut_name,talathi_id,ref_no1,ref_no2,ref_date1,ref_date2,amount,mut_status_code";
                 setcolval = "'" + Convert.ToString(ccode) + "'," + Convert.ToInt32(mutno) + ",'" + func.ConvertDateToMMddyyyyFormat(mutdate1) + "','" + func.ConvertDateToMMddyyyyFormat(mutdate2) + "'," + Convert.ToInt32(mutType) + ",'" + Convert.ToString(mutName) + "','" + Convert.ToString(loginid) + "'";
-                setcolval = setcolval + "," + refno + "," + Convert.ToString("''") + ",'" + func.ConvertDateToMMddyyyyFormat(date1.ToShortDateString()) + "','" + func.ConvertDateToMMddyyyyFormat(date2.ToShortDateString()) + "'," + Convert.ToDecimal("0") + ",1";
+                setcolval = setcolval + ",'" + SqlText(refno) + "'," + Convert.ToString("''") + ",'" + func.ConvertDateToMMddyyyyFormat(date1.ToShortDateString()) + "','" + func.ConvertDateToMMddyyyyFormat(date2.ToShortDateString()) + "'," + Convert.ToDecimal("0") + ",1";
                 DataBaseHandler dbHandlerMutnRestr = new DataBaseHandler(DataBaseName, "LRSRO Connection StringMutation");
 
                 DbCommand cmdMutnRestr = dbHandlerMutnRestr.SetCommandText(SchemaName + ".sptblmutregister_all", CommandType.StoredProcedure);
@@ -801,7 +801,7 @@ namespace TORTERIO.WebLMISLibrary
 
                 setcol_val = "ccode,mut_no,mut_date,mut_info_date,mut_type,mut_name,talathi_id,ref_no1,ref_no2,ref_date1,ref_date2,amount,mut_status_code";
                 setcolval = "'" + Convert.ToString(ccode) + "'," + Convert.ToInt32(mutno) + ",'" + func.ConvertDateToMMddyyyyFormat(mutdate1) + "','" + func.ConvertDateToMMddyyyyFormat(mutdate2) + "'," + Convert.ToInt32(mutType) + ",'" + Convert.ToString(mutName) + "','" + Convert.ToString(loginid) + "'";
-                setcolval = setcolval + "," + refno + "," + Convert.ToString("''") + ",'" + func.ConvertDateToMMddyyyyFormat(date1.ToShortDateString()) + "','" + func.ConvertDateToMMddyyyyFormat(date2.ToShortDateString()) + "'," + Convert.ToDecimal("0") + ",1";
+                setcolval = setcolval + ",'" + SqlText(refno) + "'," + Convert.ToString("''") + ",'" + func.ConvertDateToMMddyyyyFormat(date1.ToShortDateString()) + "','" + func.ConvertDateToMMddyyyyFormat(date2.ToShortDateString()) + "'," + Convert.ToDecimal("0") + ",1";
                 DataBaseHandler dbHandlerMutnRestr = new DataBaseHandler(DataBaseName, "LRSRO Connection StringMutation");
 
                 DbCommand cmdMutnRestr = dbHandlerMutnRestr.SetCommandText(SchemaName + ".sptblmutregister_all", CommandType.StoredProcedure);
@@ -947,7 +947,7 @@ namespace TORTERIO.WebLMISLibrary
                 string setcolval = "";
                 setcol_val = "ccode,mut_no,mut_date,mut_info_date,mut_type,mut_name,talathi_id,ref_no1,ref_no2,ref_date1,ref_date2,amount,mut_status_code";
                 setcolval = "'" + Convert.ToString(ccode) + "'," + Convert.ToInt32(mutno) + ",'" + func.ConvertDateToMMddyyyyFormat(mutdate1) + "','" + func.ConvertDateToMMddyyyyFormat(mutdate2) + "'," + Convert.ToInt32(mutType) + ",'" + Convert.ToString(mutName) + "','" + Convert.ToString(loginid) + "'";
-                setcolval = setcolval + "," + refno + "," + Convert.ToString("''") + ",'" + func.ConvertDateToMMddyyyyFormat(date1.ToShortDateString()) + "','" + func.ConvertDateToMMddyyyyFormat(date2.ToShortDateString()) + "'," + Convert.ToDecimal("0") + ",1";
+                setcolval = setcolval + ",'" + SqlText(refno) + "'," + Convert.ToString("''") + ",'" + func.ConvertDateToMMddyyyyFormat(date1.ToShortDateString()) + "','" + func.ConvertDateToMMddyyyyFormat(date2.ToShortDateString()) + "'," + Convert.ToDecimal("0") + ",1";
                 DataBaseHandler dbHandlerMutnRestr = new DataBaseHandler(DataBaseName, "LRSRO Connection StringMutation");
 
                 DbCommand cmdMutnRestr = dbHandlerMutnRestr.SetCommandText(SchemaName + ".sptblmutregister_all_em", CommandType.StoredProcedure);
