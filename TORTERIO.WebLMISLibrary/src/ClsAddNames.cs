@@ -3,6 +3,7 @@ namespace TORTERIO.WebLMISLibrary
     using System;
     using System.Data;
     using System.Data.Common;
+    using static clscommonfunedit;
 
     public class ClsAddNames
     {
@@ -14,11 +15,6 @@ namespace TORTERIO.WebLMISLibrary
         private string userid = "";
         private DataSet flag = new DataSet();
         private DataSet dsexist = new DataSet();
-
-        private static string SqlText(object value)
-        {
-            return Convert.ToString(value).Replace("'", "''");
-        }
 
         public string certifyOldKhataNames(objCertify addNames, DbCommand dbCmd4)
         {

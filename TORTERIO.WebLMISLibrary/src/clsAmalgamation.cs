@@ -4,6 +4,7 @@ using System.Data.Common;
 using System.Linq;
 using TORTERIO.WebLMISLibrary;
 using System.Web.UI.WebControls;
+using static TORTERIO.WebLMISLibrary.clscommonfunedit;
 
 namespace TORTERIO.WebLMISLibrary
 {
@@ -23,11 +24,6 @@ namespace TORTERIO.WebLMISLibrary
         DataSet flag = new DataSet();
         DataTable dtform7_mut_no = new DataTable { Columns = { "ccode", "mut_no", "pin", "pin1", "pin2", "pin3", "pin4", "pin5", "pin6", "pin7", "pin8" } };
         private string loginid = string.Empty;
-
-        private static string SqlText(object value)
-        {
-            return Convert.ToString(value).Replace("'", "''");
-        }
       
        public string certifyAmal(objCertify Amal,DbCommand dbCmd4)
         {

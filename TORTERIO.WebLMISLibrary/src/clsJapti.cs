@@ -1,6 +1,7 @@
 using System;
 using System.Web;
 using System.Data;
+using static TORTERIO.WebLMISLibrary.clscommonfunedit;
 
 namespace TORTERIO.WebLMISLibrary
 {
@@ -17,11 +18,6 @@ namespace TORTERIO.WebLMISLibrary
         DataSet ds8a = new DataSet();
         DataSet flag = new DataSet();
         string userid = "";
-
-        private static string SqlText(object value)
-        {
-            return Convert.ToString(value).Replace("'", "''");
-        }
 
         public string certifyJapti(objCertify japti, System.Data.Common.DbCommand dbCmd4)
         { 

@@ -3,6 +3,7 @@ using System.Data;
 using System.Linq;
 using NpgsqlTypes;
 using System.Data.Common;
+using static TORTERIO.WebLMISLibrary.clscommonfunedit;
 
 namespace TORTERIO.WebLMISLibrary
 {
@@ -21,11 +22,6 @@ namespace TORTERIO.WebLMISLibrary
         DataSet flag = new DataSet();
         DataTable dtform7_mut_no = new DataTable { Columns = { "ccode", "mut_no", "pin", "pin1", "pin2", "pin3", "pin4", "pin5", "pin6", "pin7", "pin8" } };
         private string loginid = string.Empty;
-
-        private static string SqlText(object value)
-        {
-            return Convert.ToString(value).Replace("'", "''");
-        }
         public string certifySub(objCertify Sub,DbCommand dbCmd4)
         {
             Sub.Flag = "true";

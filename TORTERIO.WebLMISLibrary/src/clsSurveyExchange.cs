@@ -10,6 +10,7 @@ using System.Data.Common;
 using System.Security.Cryptography;
 
 using PdeClassLibrary;
+using static TORTERIO.WebLMISLibrary.clscommonfunedit;
 namespace TORTERIO.WebLMISLibrary
 {
 public class clsSurveyExchange
@@ -29,11 +30,6 @@ public class clsSurveyExchange
     DataSet dsMutKharediBuyer = new DataSet();
     DataSet dsMutOtherRights = new DataSet();
     String userid = "";
-
-    private static string SqlText(object value)
-    {
-        return Convert.ToString(value).Replace("'", "''");
-    }
 
     DataSet ds7 = new DataSet();
     DataSet ds7_area = new DataSet();

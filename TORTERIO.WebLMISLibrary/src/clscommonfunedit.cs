@@ -12,6 +12,12 @@ namespace TORTERIO.WebLMISLibrary
     {
         private const string ConnectionName = "LRSRO Connection StringMutation";
 
+        /// <summary>A value as it stands between quotes in the conditions and value lists these helpers take.</summary>
+        internal static string SqlText(object value)
+        {
+            return Convert.ToString(value).Replace("'", "''");
+        }
+
         private static string Procedure(string TableName, string name)
         {
             return TableName.Split('.')[0] + "." + name;
