@@ -74,7 +74,7 @@ namespace Tests
             Label lbl = new Label();
             entry.funInsertDataInputEntryMultipleProperty(Db.Name, schema, "sro1", 201, 2023, 5, 'R', "25", "06", "270001", "45/1", "45/1", 2, "45/1", 2.5m, false,
                 0, 1, 2, true, 90000m, new DateTime(2023, 5, 6), Purchasers.Copy(), Sellers.Copy(), null, null,
-                Properties("701|45/1|702|12|702|45/1|1|20|0|-", "701|46|702|3|702|46|1|50|0|road"), ref lbl, "H", "two fields");
+                Properties("701|45/1|702|12|702|45/1|1|20|0|-", "701|46|||702|46|1|50|0|road"), ref lbl, "H", "two fields");
             Assert.Equal("माहिती साठवली", lbl.Text);
 
             DataRow doc = entry.FillDocumentInfoMultipleProperty(Db.Name, schema, "sro1", 2023, 201).Tables[0].Rows.Cast<DataRow>().Single();
@@ -100,7 +100,7 @@ namespace Tests
             Label lbl = new Label();
             Single(301, Sellers.Copy(), lbl);
             entry.funUpdateDataInputEntry(Db.Name, schema, "sro1", 301, 2023, 5, 'R', "25", "06", "270001", "45/2", "45/2", 2, "45/2", 0.75m, false,
-                0, 1, 2, new DateTime(2023, 4, 9), Purchasers.Copy(), Parties("1|Gopal|N|More|Pune|411002|0|0.75|9|0.75|true|45/2|"), null, null,
+                0, 1, 2, new DateTime(2023, 4, 9), Purchasers.Copy(), Parties("1|Gopal|N|More|Pune|411002||0.75|9|0.75|true|45/2|"), null, null,
                 ref lbl, false, 1000m, "H", "corrected");
             Assert.Equal("माहिती साठवली", lbl.Text);
 
@@ -119,7 +119,7 @@ namespace Tests
             entry.funInsertDataInputEntryMultipleProperty(Db.Name, schema, "sro1", 302, 2023, 5, 'R', "25", "06", "270001", "45/1", "45/1", 2, "45/1", 2.5m, false,
                 0, 1, 2, true, 90000m, new DateTime(2023, 5, 6), Purchasers.Copy(), Sellers.Copy(), null, null, props, ref lbl, "H", "two fields");
             entry.funUpdateDataInputEntryMultipleProperty(Db.Name, schema, "sro1", 302, 2023, 5, 'R', "25", "06", "270001", "45/1", "45/1", 2, "45/1", 1m, false,
-                0, 1, 2, true, 90000m, new DateTime(2023, 5, 6), Parties("1|Ram|Hari|Patil|Pune|411001|1|0|12|1|true|46|"), Sellers.Copy(), null, null,
+                0, 1, 2, true, 90000m, new DateTime(2023, 5, 6), Parties("1|Ram|Hari|Patil|Pune|411001|1||12|1|true|46|"), Sellers.Copy(), null, null,
                 Properties("701|46|||||0|100|0|-"), ref lbl, "H", "one field");
             Assert.Equal("माहिती साठवली", lbl.Text);
 
@@ -146,6 +146,21 @@ namespace Tests
             entry.funInsertBasicMultipleProperty(Db.Name, schema, "sro1", 402, 2023, 5, 'R', "25", "06", "270001", "45/1", "45/1", 2, "45/1", 1.5m, true,
                 0, 1, 2, true, 5m, new DateTime(2023, 4, 3), null, null, null, null, null, ref lbl, "H", "draft");
             Assert.Equal("M", entry.GettypeSingleormultiple(Db.Name, schema, 2023, 402));
+        }
+
+        /// <summary>The parties' form over a basic entry, with a seller whose presence is neither true nor false: the form ends
+        /// with the error and leaves nothing of the document.</summary>
+        [Fact]
+        public void AFailedPartiesFormEndsAndLeavesNothingOfTheDocument()
+        {
+            Label lbl = new Label();
+            entry.funInsertBasicEntry(Db.Name, schema, "sro1", 403, 2023, 5, 'R', "25", "06", "270001", "45/1", "45/1", 2, "45/1", 1.5m, true,
+                0, 1, 2, new DateTime(2023, 4, 3), null, null, null, null, ref lbl, false, 250000m, "H", "well", "draft");
+            entry.funInsertSellerBuyerEntry(Db.Name, schema, "sro1", 403, 2023, 5, 'R', "25", "06", "270001", "45/1", "45/1", 2, "45/1", 1.5m, true,
+                0, 1, 2, new DateTime(2023, 4, 3), Purchasers.Copy(), Parties("1|Shyam|V|Jadhav|Baramati|413102|0|1|7|1|maybe|45/1|"), null, null,
+                ref lbl, false, 250000m, "H", "well", "sale deed");
+            Assert.StartsWith("Error : ", lbl.Text);
+            Assert.Equal(0, Rows("tblinputentry", 403) + Rows("tblpartydetails", 403));
         }
 
         [Theory]

@@ -852,6 +852,7 @@ namespace TORTERIO.WebLMISLibrary
                         }
                         catch (Exception Exp)
                         {
+                            tn.Rollback();
                             dbo = new DataBaseHandler(DataBaseName, "Tahsil Connection String");
                             string strQuery = "";
                             strQuery = strQuery + "delete FROM   " + SchemaName + ".tblinputentry ";
@@ -867,7 +868,6 @@ namespace TORTERIO.WebLMISLibrary
                             dbo.ExecuteNonQuery(cmd);
 
                             lblMessage.Text = "Error : " + Exp.Message;
-                            tn.Rollback();
                         }
                     }
                     cn.Close();
@@ -1079,7 +1079,10 @@ namespace TORTERIO.WebLMISLibrary
                                         dbo.SetInParameter(cmd, "@para_docyear", DbType.Int32, year);
                                         dbo.SetInParameter(cmd, "@para_sro_attributetype1", DbType.Int16, Convert.ToInt16(r["sroattributecode1"]));
                                         dbo.SetInParameter(cmd, "@para_sro_attributevalue1", DbType.String, Convert.ToString(r["sro_attributevalue1"]));
-                                        dbo.SetInParameter(cmd, "@para_sro_attributetype2", DbType.Int16, Convert.ToInt16(r["sroattributecode2"]));
+                                        if (Convert.ToString(r["sroattributecode2"]) == "")
+                                            dbo.SetInParameter(cmd, "@para_sro_attributetype2", DbType.Int16, DBNull.Value);
+                                        else
+                                            dbo.SetInParameter(cmd, "@para_sro_attributetype2", DbType.Int16, Convert.ToInt16(r["sroattributecode2"]));
                                         dbo.SetInParameter(cmd, "@para_sro_attributevalue2", DbType.String, Convert.ToString(r["sro_attributevalue2"]));
                                         dbo.SetInParameter(cmd, "@para_lr_attributetype1", DbType.Int16, Convert.ToInt16(r["lrattributecode1"]));
                                         dbo.SetInParameter(cmd, "@para_lr_attributevalue1", DbType.String, Convert.ToString(r["lr_attributevalue1"]));
@@ -1103,6 +1106,7 @@ namespace TORTERIO.WebLMISLibrary
                         }
                         catch (Exception Exp)
                         {
+                            tn.Rollback();
                             dbo = new DataBaseHandler(DataBaseName, "Tahsil Connection String");
                             string strQuery = "";
                             strQuery = strQuery + "delete FROM   " + SchemaName + ".tblinputentry ";
@@ -1124,7 +1128,6 @@ namespace TORTERIO.WebLMISLibrary
                             dbo.ExecuteNonQuery(cmd);
 
                             lblMessage.Text = "Error : " + Exp.Message;
-                            tn.Rollback();
                         }
                     }
                     cn.Close();
@@ -1329,7 +1332,11 @@ namespace TORTERIO.WebLMISLibrary
                                     dbo.SetInParameter(cmd, "@para_surname", DbType.String, Convert.ToString(r[3]));
                                     dbo.SetInParameter(cmd, "@para_address", DbType.String, Convert.ToString(r[4]));
                                     dbo.SetInParameter(cmd, "@para_pincode", DbType.String, Convert.ToString(r[5]));
+                                    if (r["nave_area"].ToString() == "")
+                                        r["nave_area"] = 0;
                                     dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToDecimal(r["nave_area"]));
+                                    if (r["vikri_area"].ToString() == "")
+                                        r["vikri_area"] = 0;
                                     dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToDecimal(r["vikri_area"]));
                                     dbo.SetInParameter(cmd, "@para_khatano", DbType.String, Convert.ToString(r["khata_no"]));
                                     dbo.SetInParameter(cmd, "@para_area", DbType.String, Convert.ToString(r[9]));
@@ -1354,7 +1361,11 @@ namespace TORTERIO.WebLMISLibrary
                                     dbo.SetInParameter(cmd, "@para_surname", DbType.String, Convert.ToString(r[3]));
                                     dbo.SetInParameter(cmd, "@para_address", DbType.String, Convert.ToString(r[4]));
                                     dbo.SetInParameter(cmd, "@para_pincode", DbType.String, Convert.ToString(r[5]));
+                                    if (r["nave_area"].ToString() == "")
+                                        r["nave_area"] = 0;
                                     dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToDecimal(r["nave_area"]));
+                                    if (r["vikri_area"].ToString() == "")
+                                        r["vikri_area"] = 0;
                                     dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToDecimal(r["vikri_area"]));
                                     dbo.SetInParameter(cmd, "@para_khatano", DbType.String, Convert.ToString(r["khata_no"]));
                                     dbo.SetInParameter(cmd, "@para_area", DbType.String, Convert.ToString(r[9]));
@@ -1546,7 +1557,11 @@ namespace TORTERIO.WebLMISLibrary
                                     dbo.SetInParameter(cmd, "@para_surname", DbType.String, Convert.ToString(r[3]));
                                     dbo.SetInParameter(cmd, "@para_address", DbType.String, Convert.ToString(r[4]));
                                     dbo.SetInParameter(cmd, "@para_pincode", DbType.String, Convert.ToString(r["pins"]));
+                                    if (r["nave_area"].ToString() == "")
+                                        r["nave_area"] = 0;
                                     dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToDecimal(r["nave_area"]));
+                                    if (r["vikri_area"].ToString() == "")
+                                        r["vikri_area"] = 0;
                                     dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToDecimal(r["vikri_area"]));
                                     dbo.SetInParameter(cmd, "@para_khatano", DbType.String, Convert.ToString(r["khata_no"]));
                                     dbo.SetInParameter(cmd, "@para_area", DbType.String, Convert.ToString(r[9]));
@@ -1572,7 +1587,11 @@ namespace TORTERIO.WebLMISLibrary
                                     dbo.SetInParameter(cmd, "@para_surname", DbType.String, Convert.ToString(r[3]));
                                     dbo.SetInParameter(cmd, "@para_address", DbType.String, Convert.ToString(r[4]));
                                     dbo.SetInParameter(cmd, "@para_pincode", DbType.String, Convert.ToString(r["pins"]));
+                                    if (r["nave_area"].ToString() == "")
+                                        r["nave_area"] = 0;
                                     dbo.SetInParameter(cmd, "@para_navearea", DbType.Decimal, Convert.ToDecimal(r["nave_area"]));
+                                    if (r["vikri_area"].ToString() == "")
+                                        r["vikri_area"] = 0;
                                     dbo.SetInParameter(cmd, "@para_vikri", DbType.Decimal, Convert.ToDecimal(r["vikri_area"]));
                                     dbo.SetInParameter(cmd, "@para_khatano", DbType.String, Convert.ToString(r["khata_no"]));
                                     dbo.SetInParameter(cmd, "@para_area", DbType.String, Convert.ToString(r[9]));
