@@ -47,7 +47,7 @@ namespace Tests
                 + " ON o.ccode = b.ccode AND o.mut_no = b.mut_no AND o.firstname = b.fname WHERE b.ccode=@p0 AND b.mut_no=41 ORDER BY b.usrno", cc);
             Assert.Equal(new object[] { 2m, "Sita", 30, "son", "Sita" }, heirs.Rows[1].ItemArray);
             Assert.Equal("heirs entered", Rows("SELECT deal_text FROM {s}.mut_deal WHERE ccode=@p0 AND mut_no=41", cc).Rows[0][0]);
-            Assert.Equal(2, Rows("SELECT * FROM {s}.tblrordetails WHERE ccode=@p0 AND mutationno=41 AND pending_mut_flag='T'", cc).Rows.Count);
+            Assert.Equal(1, Rows("SELECT * FROM {s}.tblrordetails WHERE ccode=@p0 AND mutationno=41 AND pending_mut_flag='T'", cc).Rows.Count);
         }
 
         [Fact]
@@ -84,12 +84,14 @@ namespace Tests
             string cc = BojaTests.Village(s, verify ? "270205" : "270204");
             string v = verify ? "verify_" : "";
             Label l = new Label();
+            DataTable hak = Heirs("Gita");
+            hak.Rows[0]["buyer_age"] = "";
             if (verify)
                 vars.funtblMutvarRgister_apk_verify(Db.Name, s, "talathi1", cc, "0", "", "3", "varas", "Ram", "Hari", "Patil", "Old", "Holder", "Apk",
                     Heirs("Shyam"), BojaTests.Pins("201"), "12", d1, d2, "2024-02-03", "2024-02-04", "deal", null, ref l);
             else
                 vars.funtblMutvarRgister_apk(Db.Name, s, "talathi1", cc, "0", "", "3", "varas", "Ram", "Hari", "Patil", "Old", "Holder", "Apk",
-                    Heirs("Shyam"), BojaTests.Pins("201"), "12", d1, d2, "2024-02-03", "2024-02-04", "deal", Heirs("Gita"), ref l);
+                    Heirs("Shyam"), BojaTests.Pins("201"), "12", d1, d2, "2024-02-03", "2024-02-04", "deal", hak, ref l);
 
             Assert.Equal(new object[] { "Old", "Apk", "Shyam" }, Rows("SELECT s.fname, s.lname, b.fname FROM {s}." + v + "mut_kharedi_seller s"
                 + " JOIN {s}." + v + "mut_kharedi_buyer b USING (ccode, mut_no, pin) WHERE ccode=@p0 AND mut_no=41", cc).Rows[0].ItemArray);
@@ -104,7 +106,9 @@ namespace Tests
             Label l = new Label();
             vars.funtblMutvarRgister(Db.Name, s, "talathi1", cc, "0", "", "3", "varas", "Ram", "Hari", "Patil", Heirs("Shyam", "Sita"),
                 BojaTests.Pins("201"), "12", d1, d2, "2024-02-03", "2024-02-04", "heirs entered", null, ref l);
-            vars.funtblupdateMutvarRgister(Db.Name, s, "talathi1", cc, "41", d1, "3", "varas", "Ram", "Hari", "Patil", Heirs("Geeta"),
+            DataTable heirs = Heirs("Geeta");
+            heirs.Rows[0]["buyer_age"] = "";
+            vars.funtblupdateMutvarRgister(Db.Name, s, "talathi1", cc, "41", d1, "3", "varas", "Ram", "Hari", "Patil", heirs,
                 BojaTests.Pins("201"), "heir corrected", ref l);
 
             Assert.Equal("माहिती दुरुस्त झाली.", l.Text);

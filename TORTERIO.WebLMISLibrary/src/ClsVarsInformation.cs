@@ -354,21 +354,18 @@ namespace TORTERIO.WebLMISLibrary
 
                 foreach (DataRow pindatarow in PinTable.Rows)
                 {
-                    foreach (DataRow newvarrow in NewVarsTable.Rows)
-                    {
-                        setcol_val = "ccode,mutationno,pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8,pending_mut_flag";
-                        setcolval = "'" + Convert.ToString(ccode) + "'," + Convert.ToInt32(mutno);
-                        setcolval = setcolval + ",'" + Convert.ToString(pindatarow["pin"]) + "','" + Convert.ToString(pindatarow["pin1"]) + "','" + Convert.ToString(pindatarow["pin2"]) + "','" + Convert.ToString(pindatarow["pin3"]) + "','" + Convert.ToString(pindatarow["pin4"]) + "','" + Convert.ToString(pindatarow["pin5"]) + "','" + Convert.ToString(pindatarow["pin6"]) + "','" + Convert.ToString(pindatarow["pin7"]) + "','" + Convert.ToString(pindatarow["pin8"]) + "','T'";
-                        tablename = "tblrordetails";
-                        DbCommand cmdrordetails = dbHandlerMutnRestr.SetCommandText(SchemaName + ".sptblmutregister_all_em", CommandType.StoredProcedure);
-                        dbHandlerMutnRestr.SetInParameter(cmdrordetails, "@para_schema_name", DbType.String, SchemaName);
-                        dbHandlerMutnRestr.SetInParameter(cmdrordetails, "@para_table_name", DbType.String, tablename);
-                        dbHandlerMutnRestr.SetInParameter(cmdrordetails, "@para_column_name", DbType.String, setcol_val);
-                        dbHandlerMutnRestr.SetInParameter(cmdrordetails, "@para_column_value", DbType.String, setcolval);
-                        dbHandlerMutnRestr.SetInParameter(cmdrordetails, "@para_login_id", DbType.String, usernamm);
-                        dbHandlerMutnRestr.SetInParameter(cmdrordetails, "@para_app_name", DbType.String, "eMutation");
-                        dbHandlerMutnRestr.ExecuteNonQuery(cmdrordetails);
-                    }
+                    setcol_val = "ccode,mutationno,pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8,pending_mut_flag";
+                    setcolval = "'" + Convert.ToString(ccode) + "'," + Convert.ToInt32(mutno);
+                    setcolval = setcolval + ",'" + Convert.ToString(pindatarow["pin"]) + "','" + Convert.ToString(pindatarow["pin1"]) + "','" + Convert.ToString(pindatarow["pin2"]) + "','" + Convert.ToString(pindatarow["pin3"]) + "','" + Convert.ToString(pindatarow["pin4"]) + "','" + Convert.ToString(pindatarow["pin5"]) + "','" + Convert.ToString(pindatarow["pin6"]) + "','" + Convert.ToString(pindatarow["pin7"]) + "','" + Convert.ToString(pindatarow["pin8"]) + "','T'";
+                    tablename = "tblrordetails";
+                    DbCommand cmdrordetails = dbHandlerMutnRestr.SetCommandText(SchemaName + ".sptblmutregister_all_em", CommandType.StoredProcedure);
+                    dbHandlerMutnRestr.SetInParameter(cmdrordetails, "@para_schema_name", DbType.String, SchemaName);
+                    dbHandlerMutnRestr.SetInParameter(cmdrordetails, "@para_table_name", DbType.String, tablename);
+                    dbHandlerMutnRestr.SetInParameter(cmdrordetails, "@para_column_name", DbType.String, setcol_val);
+                    dbHandlerMutnRestr.SetInParameter(cmdrordetails, "@para_column_value", DbType.String, setcolval);
+                    dbHandlerMutnRestr.SetInParameter(cmdrordetails, "@para_login_id", DbType.String, usernamm);
+                    dbHandlerMutnRestr.SetInParameter(cmdrordetails, "@para_app_name", DbType.String, "eMutation");
+                    dbHandlerMutnRestr.ExecuteNonQuery(cmdrordetails);
                 }
                 try
                 {
@@ -557,21 +554,18 @@ namespace TORTERIO.WebLMISLibrary
 
                 foreach (DataRow pindatarow in PinTable.Rows)
                 {
-                    foreach (DataRow newvarrow in NewVarsTable.Rows)
-                    {
-                        setcol_val = "ccode,mutationno,pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8,pending_mut_flag";
-                        setcolval = "'" + Convert.ToString(ccode) + "'," + Convert.ToInt32(mutno);
-                        setcolval = setcolval + ",'" + Convert.ToString(pindatarow["pin"]) + "','" + Convert.ToString(pindatarow["pin1"]) + "','" + Convert.ToString(pindatarow["pin2"]) + "','" + Convert.ToString(pindatarow["pin3"]) + "','" + Convert.ToString(pindatarow["pin4"]) + "','" + Convert.ToString(pindatarow["pin5"]) + "','" + Convert.ToString(pindatarow["pin6"]) + "','" + Convert.ToString(pindatarow["pin7"]) + "','" + Convert.ToString(pindatarow["pin8"]) + "','T'";
-                        tablename = "tblrordetails";
-                        DbCommand cmdrordetails = dbHandlerMutnRestr.SetCommandText(SchemaName + ".sptblmutregister_all_em", CommandType.StoredProcedure);
-                        dbHandlerMutnRestr.SetInParameter(cmdrordetails, "@para_schema_name", DbType.String, SchemaName);
-                        dbHandlerMutnRestr.SetInParameter(cmdrordetails, "@para_table_name", DbType.String, tablename);
-                        dbHandlerMutnRestr.SetInParameter(cmdrordetails, "@para_column_name", DbType.String, setcol_val);
-                        dbHandlerMutnRestr.SetInParameter(cmdrordetails, "@para_column_value", DbType.String, setcolval);
-                        dbHandlerMutnRestr.SetInParameter(cmdrordetails, "@para_login_id", DbType.String, usernamm);
-                        dbHandlerMutnRestr.SetInParameter(cmdrordetails, "@para_app_name", DbType.String, "eMutation");
-                        dbHandlerMutnRestr.ExecuteNonQuery(cmdrordetails);
-                    }
+                    setcol_val = "ccode,mutationno,pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8,pending_mut_flag";
+                    setcolval = "'" + Convert.ToString(ccode) + "'," + Convert.ToInt32(mutno);
+                    setcolval = setcolval + ",'" + Convert.ToString(pindatarow["pin"]) + "','" + Convert.ToString(pindatarow["pin1"]) + "','" + Convert.ToString(pindatarow["pin2"]) + "','" + Convert.ToString(pindatarow["pin3"]) + "','" + Convert.ToString(pindatarow["pin4"]) + "','" + Convert.ToString(pindatarow["pin5"]) + "','" + Convert.ToString(pindatarow["pin6"]) + "','" + Convert.ToString(pindatarow["pin7"]) + "','" + Convert.ToString(pindatarow["pin8"]) + "','T'";
+                    tablename = "tblrordetails";
+                    DbCommand cmdrordetails = dbHandlerMutnRestr.SetCommandText(SchemaName + ".sptblmutregister_all_em", CommandType.StoredProcedure);
+                    dbHandlerMutnRestr.SetInParameter(cmdrordetails, "@para_schema_name", DbType.String, SchemaName);
+                    dbHandlerMutnRestr.SetInParameter(cmdrordetails, "@para_table_name", DbType.String, tablename);
+                    dbHandlerMutnRestr.SetInParameter(cmdrordetails, "@para_column_name", DbType.String, setcol_val);
+                    dbHandlerMutnRestr.SetInParameter(cmdrordetails, "@para_column_value", DbType.String, setcolval);
+                    dbHandlerMutnRestr.SetInParameter(cmdrordetails, "@para_login_id", DbType.String, usernamm);
+                    dbHandlerMutnRestr.SetInParameter(cmdrordetails, "@para_app_name", DbType.String, "eMutation");
+                    dbHandlerMutnRestr.ExecuteNonQuery(cmdrordetails);
                 }
                 try
                 {
@@ -1056,7 +1050,7 @@ namespace TORTERIO.WebLMISLibrary
 
                                 setcol_val = "ccode,mut_no,fname,mname,lname,buyer_age,buyer_relation,buyer_apk,usrno,pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8";
 
-                                setcolval = "'" + Convert.ToString(ccode) + "'," + Convert.ToInt32(mutno) + ",'" + Convert.ToString(newvarrow[2]) + "','" + Convert.ToString(newvarrow[3]) + "','" + Convert.ToString(newvarrow[4]) + "'," + Convert.ToString(newvarrow[6]) + ",'" + Convert.ToString(newvarrow[7]) + "','" + Convert.ToString(newvarrow[8]) + "'";
+                                setcolval = "'" + Convert.ToString(ccode) + "'," + Convert.ToInt32(mutno) + ",'" + Convert.ToString(newvarrow[2]) + "','" + Convert.ToString(newvarrow[3]) + "','" + Convert.ToString(newvarrow[4]) + "'," + (Convert.ToString(newvarrow[6]) == "" ? "0" : Convert.ToString(newvarrow[6])) + ",'" + Convert.ToString(newvarrow[7]) + "','" + Convert.ToString(newvarrow[8]) + "'";
                                 setcolval = setcolval + "," + Convert.ToString(newvarrow[0]) + ",'" + Convert.ToString(pindatarow[0]) + "','" + Convert.ToString(pindatarow[1]) + "','" + Convert.ToString(pindatarow[2]) + "','" + Convert.ToString(pindatarow[3]) + "','" + Convert.ToString(pindatarow[4]) + "','" + Convert.ToString(pindatarow[5]) + "','" + Convert.ToString(pindatarow[6]) + "','" + Convert.ToString(pindatarow[7]) + "','" + Convert.ToString(pindatarow[8]) + "'";
                                 tablename = "mut_kharedi_hak_sod_seller";
                                 DbCommand cmdMutnhak = dbHandlerMutnRestr.SetCommandText(SchemaName + ".sptblmutregister_all_em", CommandType.StoredProcedure);
@@ -1099,21 +1093,18 @@ namespace TORTERIO.WebLMISLibrary
                 
                 foreach (DataRow pindatarow in PinTable.Rows)
                 {
-                    foreach (DataRow newvarrow in NewVarsTable.Rows)
-                    {
-                        setcol_val = "ccode,mutationno,pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8,pending_mut_flag";
-                        setcolval = "'" + Convert.ToString(ccode) + "'," + Convert.ToInt32(mutno);
-                        setcolval = setcolval + ",'" + Convert.ToString(pindatarow["pin"]) + "','" + Convert.ToString(pindatarow["pin1"]) + "','" + Convert.ToString(pindatarow["pin2"]) + "','" + Convert.ToString(pindatarow["pin3"]) + "','" + Convert.ToString(pindatarow["pin4"]) + "','" + Convert.ToString(pindatarow["pin5"]) + "','" + Convert.ToString(pindatarow["pin6"]) + "','" + Convert.ToString(pindatarow["pin7"]) + "','" + Convert.ToString(pindatarow["pin8"]) + "','T'";
-                        tablename = "tblrordetails";
-                        DbCommand cmdrordetails = dbHandlerMutnRestr.SetCommandText(SchemaName + ".sptblmutregister_all_em", CommandType.StoredProcedure);
-                        dbHandlerMutnRestr.SetInParameter(cmdrordetails, "@para_schema_name", DbType.String, SchemaName);
-                        dbHandlerMutnRestr.SetInParameter(cmdrordetails, "@para_table_name", DbType.String, tablename);
-                        dbHandlerMutnRestr.SetInParameter(cmdrordetails, "@para_column_name", DbType.String, setcol_val);
-                        dbHandlerMutnRestr.SetInParameter(cmdrordetails, "@para_column_value", DbType.String, setcolval);
-                        dbHandlerMutnRestr.SetInParameter(cmdrordetails, "@para_login_id", DbType.String, usernamm);
-                        dbHandlerMutnRestr.SetInParameter(cmdrordetails, "@para_app_name", DbType.String, "eMutation");
-                        dbHandlerMutnRestr.ExecuteNonQuery(cmdrordetails);
-                    }
+                    setcol_val = "ccode,mutationno,pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8,pending_mut_flag";
+                    setcolval = "'" + Convert.ToString(ccode) + "'," + Convert.ToInt32(mutno);
+                    setcolval = setcolval + ",'" + Convert.ToString(pindatarow["pin"]) + "','" + Convert.ToString(pindatarow["pin1"]) + "','" + Convert.ToString(pindatarow["pin2"]) + "','" + Convert.ToString(pindatarow["pin3"]) + "','" + Convert.ToString(pindatarow["pin4"]) + "','" + Convert.ToString(pindatarow["pin5"]) + "','" + Convert.ToString(pindatarow["pin6"]) + "','" + Convert.ToString(pindatarow["pin7"]) + "','" + Convert.ToString(pindatarow["pin8"]) + "','T'";
+                    tablename = "tblrordetails";
+                    DbCommand cmdrordetails = dbHandlerMutnRestr.SetCommandText(SchemaName + ".sptblmutregister_all_em", CommandType.StoredProcedure);
+                    dbHandlerMutnRestr.SetInParameter(cmdrordetails, "@para_schema_name", DbType.String, SchemaName);
+                    dbHandlerMutnRestr.SetInParameter(cmdrordetails, "@para_table_name", DbType.String, tablename);
+                    dbHandlerMutnRestr.SetInParameter(cmdrordetails, "@para_column_name", DbType.String, setcol_val);
+                    dbHandlerMutnRestr.SetInParameter(cmdrordetails, "@para_column_value", DbType.String, setcolval);
+                    dbHandlerMutnRestr.SetInParameter(cmdrordetails, "@para_login_id", DbType.String, usernamm);
+                    dbHandlerMutnRestr.SetInParameter(cmdrordetails, "@para_app_name", DbType.String, "eMutation");
+                    dbHandlerMutnRestr.ExecuteNonQuery(cmdrordetails);
                 }
 
                 if (mainrow == 0 || Purchsrrow == 0 || SellerRow == 0 || BuyerRow == 0)
@@ -1233,7 +1224,7 @@ namespace TORTERIO.WebLMISLibrary
                             setcolval = "'" + Convert.ToString(ccode) + "'," + Convert.ToInt32(mutno) + ",'" + Convert.ToString(buyerow["usrno"])
                                 + "','" + Convert.ToString(buyerow["fname"]) + "','" + Convert.ToString(buyerow["mname"])
                                 + "','" + Convert.ToString(buyerow["lname"]) + "','" + Convert.ToString(buyerow["topan_name"]) + "',"
-                                + Convert.ToString(buyerow["buyer_age"]) + ",'" + Convert.ToString(buyerow["buyer_relation"]);
+                                + (Convert.ToString(buyerow["buyer_age"]) == "" ? "0" : Convert.ToString(buyerow["buyer_age"])) + ",'" + Convert.ToString(buyerow["buyer_relation"]);
                             setcolval = setcolval + "','" + Convert.ToString(buyerow["buyer_apk"]) + "'," + Convert.ToInt32("64") + ",'" + Convert.ToString(dpinrow[0]) + "','" + Convert.ToString(dpinrow[1]) + "','" + Convert.ToString(dpinrow[2]) + "','" + Convert.ToString(dpinrow[3]) + "','" + Convert.ToString(dpinrow[4]) + "','" + Convert.ToString(dpinrow[5]) + "','" + Convert.ToString(dpinrow[6]) + "','" + Convert.ToString(dpinrow[7]) + "','" + Convert.ToString(dpinrow[8]) + "'";
                             tablename = "mut_kharedi_buyer";
                             DbCommand cmdnewupdatebuyer = dbHandlerDeletebuyer.SetCommandText(SchemaName + ".sptblmutregister_all_em", CommandType.StoredProcedure);
