@@ -397,17 +397,47 @@ namespace Tests
             Assert.Equal(reentry ? 1 : 0, Count("preview_comments", cc, 41));
         }
 
-        [Fact]
-        public void CommonRollBackRemovesTheMutation()
+        [Theory]
+        [InlineData(false, "270156")]
+        [InlineData(true, "270162")]
+        public void CommonRollBackRemovesTheMutation(bool bojaRollBack, string ccode)
         {
-            string cc = Village(s, "270156");
+            string cc = Village(s, ccode);
             DataTable e = Entry(cc, 0);
             Label l = new Label();
             boja.funInsertUpdateDataInputEntry_boja(Db.Name, s, Pins("101"), ref e, ref l);
-            new clsCommonFunc().funcRollBackEntry(Db.Name, s, cc, 41);
+            if (bojaRollBack)
+                boja.funcRollBackEntry(Db.Name, s, cc, 41);
+            else
+                new clsCommonFunc().funcRollBackEntry(Db.Name, s, cc, 41);
 
-            foreach (string t in new[] { "mutregister", "mut_kharedi", "mut_kharedi_seller", "mut_kharedi_buyer" })
+            foreach (string t in new[] { "mutregister", "mut_kharedi", "mut_kharedi_seller", "mut_kharedi_buyer", "mut_deal", "tblrordetails" })
                 Assert.Equal(0, Count(t, cc, 41));
+        }
+
+        /// <summary>An entry form given no survey number saves nothing, and takes back the register row it wrote.</summary>
+        [Theory]
+        [InlineData("reallocation_verify", "verify_", "270158")]
+        [InlineData("common", "", "270159")]
+        [InlineData("sevarth", "", "270160")]
+        [InlineData("sevarth_verify", "verify_", "270161")]
+        public void AnEntryWithoutSurveyNumbersIsNotSavedAndLeavesNoRegisterRow(string form, string prefix, string ccode)
+        {
+            string cc = Village(s, ccode);
+            DataTable e = Entry(cc, 5);
+            Label l = new Label();
+            clsCommonFunc common = new clsCommonFunc();
+            if (form == "reallocation_verify")
+                boja.funInsertUpdateDataInputEntryreallocation_verify(Db.Name, s, Pins(), ref e, ref l);
+            else if (form == "common")
+                common.funInsertUpdateDataInputEntry(Db.Name, s, Pins(), ref e, ref l);
+            else if (form == "sevarth")
+                common.funInsertUpdateDataInputEntrySevarthID(Db.Name, s, Pins(), ref e, "sevarth1", ref l);
+            else
+                common.funInsertUpdateDataInputEntrySevarthID_verify(Db.Name, s, Pins(), ref e, "sevarth1", ref l);
+
+            Assert.Equal("माहिती साठवली नाही", l.Text);
+            Assert.Equal(0, Count(prefix + "mutregister", cc, 41));
         }
 
         [Fact]

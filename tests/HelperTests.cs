@@ -330,6 +330,7 @@ namespace Tests
             Assert.Equal(ddmm, new clscommonfunfaq().ConvertDateToddMMyyyyFormat(input));
             Assert.Equal(dmy, new clsCommonFunctions().DMYstring(input));
             Assert.Equal(new DateTime(2020, 12, 25), new clscommonfunfaq().ConvertDateToMMddyyyyFormat("25/12/2020"));
+            Assert.Equal(new DateTime(2020, 12, 25), new clsCommonFunc().convertToMMDDYYY("2020-12-25"));
         }
 
         [Fact]

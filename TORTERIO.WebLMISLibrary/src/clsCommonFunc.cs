@@ -47,7 +47,7 @@ public DateTime convertToMMDDYYY(String strDate)
             if (DateTime.TryParseExact(tempDate, "dd/MM/yyyy", null, System.Globalization.DateTimeStyles.None, out DT))
                 tempDate = DT.ToString("MM/dd/yyyy");
             else
-                DT = Convert.ToDateTime(DT);
+                DT = Convert.ToDateTime(strDate);
 
             return DT;
         }
@@ -277,6 +277,7 @@ public void funInsertUpdateDataInputEntry(string DataBaseName, string SchemaName
 
                     lblMessage.Text = "माहिती साठवली नाही";
 
+                    funcRollBackEntry(DataBaseName, SchemaName, ccode, Convert.ToInt32(Mut));
                     return;
                 }
                 else
@@ -495,6 +496,7 @@ public void funInsertUpdateDataInputEntry(string DataBaseName, string SchemaName
 
                     lblMessage.Text = "माहिती साठवली नाही";
 
+                    funcRollBackEntry(DataBaseName, SchemaName, ccode, Convert.ToInt32(Mut));
                     return;
                 }
                 else
@@ -676,6 +678,7 @@ public void funInsertUpdateDataInputEntry(string DataBaseName, string SchemaName
 
                     lblMessage.Text = "माहिती साठवली नाही";
 
+                    funcRollBackEntry_verify(DataBaseName, SchemaName, ccode, Convert.ToString(Mut));
                     return;
                 }
 
@@ -683,14 +686,14 @@ public void funInsertUpdateDataInputEntry(string DataBaseName, string SchemaName
             catch (NpgsqlException npge)
             {
                 lblMessage.Text = "समस्या :";
-                funcRollBackEntry(DataBaseName, SchemaName, ccode, Convert.ToInt32(Mut));
+                funcRollBackEntry_verify(DataBaseName, SchemaName, ccode, Convert.ToString(Mut));
                 lblMessage.Text = "माहिती साठवली नाही";
                 throw npge;
             }
             catch (Exception ex)
             {
                 lblMessage.Text = "समस्या :";
-                funcRollBackEntry(DataBaseName, SchemaName, ccode, Convert.ToInt32(Mut));
+                funcRollBackEntry_verify(DataBaseName, SchemaName, ccode, Convert.ToString(Mut));
                 lblMessage.Text = "माहिती साठवली नाही";
                 throw ex;
             }
@@ -722,13 +725,15 @@ public void funcRollBackEntry(string DataBaseName, string SchemaName, string cco
             string[] tablename = new string[]{   "mutregister" ,                                      
                                                 "mut_kharedi" ,
                                                 "mut_kharedi_seller" ,
-                                                "mut_kharedi_buyer"
+                                                "mut_kharedi_buyer",
+                                                "mut_deal",
+                                                "tblrordetails"
                                                 };
             for (int i = 0; i <= tablename.Length - 1; i++)
             {
                 DbCommand dbcmd = dbHandlerObj.SetCommandText(SchemaName + ".sp_delete_em", CommandType.StoredProcedure);
                 dbHandlerObj.SetInParameter(dbcmd, "@para_table_name", DbType.String, SchemaName + "." + tablename[i]);
-                dbHandlerObj.SetInParameter(dbcmd, "@para_condition_column", DbType.String, "ccode='" + SqlText(ccode) + "' and mut_no=" + mut_no + "");
+                dbHandlerObj.SetInParameter(dbcmd, "@para_condition_column", DbType.String, "ccode='" + SqlText(ccode) + "' and " + (tablename[i] == "tblrordetails" ? "mutationno=" : "mut_no=") + mut_no + "");
                 dbHandlerObj.SetInParameter(dbcmd, "@para_login_id", DbType.String, loginid);
                 dbHandlerObj.SetInParameter(dbcmd, "@para_app_name", DbType.String, "eMutation");
                 dbHandlerObj.SetOutParameter(dbcmd, "@para_id", DbType.Int32, 0);
@@ -746,6 +751,7 @@ public void funcRollBackEntry(string DataBaseName, string SchemaName, string cco
                                                 "verify_mut_kharedi_buyer",
                                                 "verify_mut_kharedi_buyer_khata" ,
                                                 "verify_mut_kharedi_seller_khata",
+                                                "verify_mut_deal",
                                                 "preview_comments"
                                                 };
             for (int i = 0; i <= tablename.Length - 1; i++)

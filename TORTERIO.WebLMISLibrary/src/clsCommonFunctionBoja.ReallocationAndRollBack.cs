@@ -447,14 +447,14 @@ namespace TORTERIO.WebLMISLibrary
                 if (retamut == 0 || retbmut == 0 || retcmut == 0 || retdmut == 0)
                 {
                     lblMessage.Text = "माहिती साठवली नाही";
-                    funcRollBackEntry(DataBaseName, SchemaName, ccode, mut_no);
+                    func.funcRollBackEntry_verify(DataBaseName, SchemaName, ccode, Convert.ToString(mut_no));
                     return;
                 }
             }
             catch (NpgsqlException exnpsql)
             {
                 lblMessage.Text = "समस्या :";
-                funcRollBackEntry(DataBaseName, SchemaName, ccode, mut_no);
+                func.funcRollBackEntry_verify(DataBaseName, SchemaName, ccode, Convert.ToString(mut_no));
 
                 lblMessage.Text = "माहिती साठवली नाही";
 
@@ -463,7 +463,7 @@ namespace TORTERIO.WebLMISLibrary
             catch (Exception ex)
             {
                 lblMessage.Text = "समस्या :";
-                funcRollBackEntry(DataBaseName, SchemaName, ccode, mut_no);
+                func.funcRollBackEntry_verify(DataBaseName, SchemaName, ccode, Convert.ToString(mut_no));
 
                 lblMessage.Text = "माहिती साठवली नाही";
 
@@ -479,13 +479,13 @@ namespace TORTERIO.WebLMISLibrary
             string sLogin_Id = objclscommonfunc.funReturnSingleValue(DataBaseName, SchemaName + ".m_officermast", "username", "ccode='" + safeCcode + "' and user_type='1'", "");
             DataBaseHandler objDB = new DataBaseHandler(DataBaseName, "LRSRO Connection StringMutation");
 
-            string[] row = new string[] { "mut_kharedi", "mut_kharedi_seller", "mut_kharedi_buyer", "mutregister", "mut_deal" };
+            string[] row = new string[] { "mut_kharedi", "mut_kharedi_seller", "mut_kharedi_buyer", "mutregister", "mut_deal", "tblrordetails" };
 
-            for (int i = 0; i <= 4; i++)
+            for (int i = 0; i <= 5; i++)
             {
                 DbCommand dtDeleteCommand = objDB.SetCommandText(SchemaName + ".sp_delete_em", CommandType.StoredProcedure);
                 objDB.SetInParameter(dtDeleteCommand, "@para_table_name", DbType.String, SchemaName + "." + row[i]);
-                objDB.SetInParameter(dtDeleteCommand, "@para_condition_column", DbType.String, "ccode='" + safeCcode + "' and mut_no=" + mut_no);
+                objDB.SetInParameter(dtDeleteCommand, "@para_condition_column", DbType.String, "ccode='" + safeCcode + "' and " + (row[i] == "tblrordetails" ? "mutationno=" : "mut_no=") + mut_no);
                 objDB.SetInParameter(dtDeleteCommand, "@para_login_id", DbType.String, sLogin_Id);
                 objDB.SetInParameter(dtDeleteCommand, "@para_app_name", DbType.String, "eMutation");
                 int retCtrl = objDB.ExecuteNonQuery(dtDeleteCommand);
