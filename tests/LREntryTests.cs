@@ -57,10 +57,12 @@ namespace Tests
         {
             Document("270901", 101, false, "45/1", new[] { "7|Shyam" }, "7|Shyam|10");
             Label lbl = new Label();
-            lr.funInsertRORPartyEntryWithPIN(Db.Name, schema, "tal1", 101, 2023, 3, "45/1", "mutation", Holders("Shyam"), 'B', ref lbl);
+            DataTable holders = Holders("Shyam", "Bank");
+            holders.Rows[1]["PartyType"] = "सह. इतर";
+            lr.funInsertRORPartyEntryWithPIN(Db.Name, schema, "tal1", 101, 2023, 3, "45/1", "mutation", holders, 'B', ref lbl);
             Assert.Equal("माहिती साठवली", lbl.Text);
-            DataRow party = lr.FillPartyDetailsOnRORWithPin(Db.Name, schema, 101, 2023, new GridView()).Tables[0].Rows.Cast<DataRow>().Single();
-            Assert.Equal(("Shyam", "45/1"), ((string)party["fname"], (string)party["partytype"]));
+            Assert.Equal(new[] { "Shyam|45/1", "Bank|सह. इतर" }, lr.FillPartyDetailsOnRORWithPin(Db.Name, schema, 101, 2023, new GridView()).Tables[0].Rows.Cast<DataRow>()
+                .Select(r => (string)r["fname"] + "|" + (string)r["partytype"]));
             Assert.Equal("B|45/1|3", Db.Scalar("SELECT statusflag || '|' || lr_surveypin || '|' || mut_type FROM " + schema + ".tblinputentry WHERE documentnumber=101"));
 
             Assert.Equal(1, lr.funInsertRORDetails(Db.Name, schema, "tal1", 101, 2023, 55, "45/1", ref lbl, "S"));
@@ -123,12 +125,14 @@ namespace Tests
             Document("270910", 110, false, "45/1", new[] { "7|Shyam" });
             Label lbl = new Label();
             lr.funInsertRORPartyEntry(Db.Name, schema, "tal10", 110, 2023, 3, "45/1", "first", Holders("Ram", "Shyam"), 'B', ref lbl);
-            lr.funInsertRORPartyEntry(Db.Name, schema, "tal10", 110, 2023, 3, "45/1", "second", Holders("Gopal"), 'B', ref lbl);
+            DataTable holders = Holders("Gopal", "Bank");
+            holders.Rows[1]["PartyType"] = "इतर";
+            lr.funInsertRORPartyEntry(Db.Name, schema, "tal10", 110, 2023, 3, "45/1", "second", holders, 'B', ref lbl);
             Assert.Equal("माहिती साठवली", lbl.Text);
-            DataRow holder = lr.FillPartyDetailsOnROR(Db.Name, schema, 110, 2023, new GridView()).Tables[0].Rows.Cast<DataRow>().Single();
-            Assert.Equal(("Gopal", "7/12 नावे"), ((string)holder["fname"], (string)holder["partytype"]));
+            Assert.Equal(new[] { "Gopal|7/12 नावे", "Bank|इतर" }, lr.FillPartyDetailsOnROR(Db.Name, schema, 110, 2023, new GridView()).Tables[0].Rows.Cast<DataRow>()
+                .Select(r => (string)r["fname"] + "|" + (string)r["partytype"]));
             Assert.Equal("second", Db.Scalar("SELECT otherinfo FROM " + schema + ".tblinputentry WHERE documentnumber=110"));
-            Assert.Equal(7L, Db.Scalar("SELECT count(*) FROM " + schema + ".em_log WHERE login_id='tal10'"));
+            Assert.Equal(8L, Db.Scalar("SELECT count(*) FROM " + schema + ".em_log WHERE login_id='tal10'"));
         }
 
         [Fact]
@@ -155,6 +159,8 @@ namespace Tests
             gv = new GridView();
             lr.FillSurveyNoByCensesCode(Db.Name, schema, "270911", "45/1", gv);
             Assert.Equal("1", ((DataView)gv.DataSource).Cast<DataRowView>().Single()["pin1"]);
+            lr.FillSurveyNoByCensesCode(Db.Name, schema, "270911", "अ/1", gv);
+            Assert.Empty((DataView)gv.DataSource);
             Assert.Equal("Shyam", lr.FillPartyDetailsOnSelectedPIN(Db.Name, schema, "45/1", "ccode='270911' and pin='45' and pin1='1'", gv).Tables[0].Rows[0]["fname"]);
 
             Label lbl = new Label();

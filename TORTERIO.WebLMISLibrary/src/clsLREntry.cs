@@ -115,10 +115,11 @@ namespace TORTERIO.WebLMISLibrary
                 return;
             string SQLString = "SELECT pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8 ";
             SQLString = SQLString + " FROM " + SchemaName + ".form7 ";
-            SQLString = SQLString + " WHERE CCODE = @para_ccode and NUMERIC_PIN = " + String.Join(null, Regex.Split(collection[0], "[^\\d]"));
+            SQLString = SQLString + " WHERE CCODE = @para_ccode and NUMERIC_PIN = CAST(NULLIF(@para_numeric_pin, '') AS numeric)";
             DataBaseHandler bin = new DataBaseHandler(DataBaseName, "Tahsil Connection String");
             System.Data.Common.DbCommand com = bin.SetCommandText(SQLString, CommandType.Text);
             bin.SetInParameter(com, "@para_ccode", DbType.String, CCode ?? "");
+            bin.SetInParameter(com, "@para_numeric_pin", DbType.String, String.Join(null, Regex.Split(collection[0], "[^\\d]")));
             DataSet ds = null;
             ds = bin.FillDataset(com);
             gv.DataSource = ds.Tables[0].DefaultView;
@@ -188,6 +189,7 @@ namespace TORTERIO.WebLMISLibrary
                     foreach (DataRow PartyItem in dtParty.Rows)
                     {
                         partycount = partycount + 1;
+                        PartyTypeName = Convert.ToString(PartyItem["PartyType"]);
                         if (PartyTypeName == "इतर")
                             ptype = "O";
                         else if (PartyTypeName == "सह. इतर")
@@ -255,6 +257,7 @@ namespace TORTERIO.WebLMISLibrary
                     foreach (DataRow PartyItem in dtParty.Rows)
                     {
                         partycount = partycount + 1;
+                        PartyTypeName = Convert.ToString(PartyItem["PartyType"]);
                         if (PartyTypeName == "इतर")
                         {
                             ptype = "O";
