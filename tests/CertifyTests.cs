@@ -84,6 +84,7 @@ namespace Tests
         public void SubdivisionMovesTheSellersRestAndTheNewSurveyIntoTheSevenTwelve()
         {
             Pending("SUB1", 101, "10");
+            Db.Exec("UPDATE " + S + ".mutregister SET muktiar = NULL WHERE ccode='SUB1'");   // as the entry forms write the register
             Put712("form7_khata", "SUB1", "10", ",khata_no,usrno,fname,total_area_h,mut_no", ",'7',1,'Ram',1.0,50");
             Put712("form8a", "SUB1", "10", ",khata_no,usrno,total_area_h", ",'7',1,1.0");
             Put("mut_kharedi_seller", "ccode,mut_no,seller_khata_no,usrno,seller_usrno,tenure_code,seller_area_tot,anne,pai,na_assessment,seller_area_pot," + PinCols,

@@ -134,7 +134,7 @@ namespace TORTERIO.WebLMISLibrary
                                 {
                                     if (Convert.ToInt32((ds.Tables[0].Rows[i][2]).ToString().Trim()) > 0)
                                     {
-                                        funForm7_MutEntry(Amal.Val, Convert.ToString(ds.Tables[0].Rows[i]["anne"]), Convert.ToString(ds.Tables[0].Rows[i]["pin"]), Convert.ToString(ds.Tables[0].Rows[i]["pin1"]), Convert.ToString(ds.Tables[0].Rows[i]["pin2"]), Convert.ToString(ds.Tables[0].Rows[i]["pin3"]), Convert.ToString(ds.Tables[0].Rows[i]["pin4"]), Convert.ToString(ds.Tables[0].Rows[i]["pin5"]), Convert.ToString(ds.Tables[0].Rows[i]["pin6"]), Convert.ToString(ds.Tables[0].Rows[i]["pin7"]), Convert.ToString(ds.Tables[0].Rows[i]["pin8"]));
+                                        funForm7_MutEntry(Amal.Ccode, Convert.ToString(ds.Tables[0].Rows[i]["anne"]), Convert.ToString(ds.Tables[0].Rows[i]["pin"]), Convert.ToString(ds.Tables[0].Rows[i]["pin1"]), Convert.ToString(ds.Tables[0].Rows[i]["pin2"]), Convert.ToString(ds.Tables[0].Rows[i]["pin3"]), Convert.ToString(ds.Tables[0].Rows[i]["pin4"]), Convert.ToString(ds.Tables[0].Rows[i]["pin5"]), Convert.ToString(ds.Tables[0].Rows[i]["pin6"]), Convert.ToString(ds.Tables[0].Rows[i]["pin7"]), Convert.ToString(ds.Tables[0].Rows[i]["pin8"]));
                                     }
                                 }
                             }

@@ -214,7 +214,7 @@ namespace TORTERIO.WebLMISLibrary
                         {
                             if (Convert.ToInt32(ds.Tables[0].Rows[i][2].ToString().Trim()) > 0)
                             {
-                                funForm7_MutEntry(Sub.Val, Convert.ToString(
+                                funForm7_MutEntry(Sub.Ccode, Convert.ToString(
                                     ds.Tables[0].Rows[i]["anne"]),
                                     Convert.ToString(ds.Tables[0].Rows[i]["pin"]), Convert.ToString(ds.Tables[0].Rows[i]["pin1"]),
                                     Convert.ToString(ds.Tables[0].Rows[i]["pin2"]), Convert.ToString(ds.Tables[0].Rows[i]["pin3"]),
@@ -229,7 +229,7 @@ namespace TORTERIO.WebLMISLibrary
             }
             //for Buyer
             string NukasanMasik = "";
-            if (!(str1.Split(' ')[0] == "1" || str1.Split(' ')[1] == "2"))
+            if (!(str1.Split(' ')[0] == "1" || (str1 + " ").Split(' ')[1] == "2"))
             {
                 ds = objclscommonfunedit.funReturnDataSet(Sub.Database, Sub.Schema + ".mut_kharedi_buyer", "ccode, pin, pin1, pin2, pin3, pin4,pin5, pin6, pin7, pin8,fname,mname,lname,topan_name,buyer_khata_no as khata_no,usrno, buyer_area_tot,na_assessment,buyer_anne,buyer_pai,buyer_area_pot,mut_no,buyer_khata_type", "mut_no=" + Convert.ToInt32(Sub.Val) + " and ccode = '" + SqlText(Sub.Ccode) + "' and buyer_doc_type1=53", "");
                 if (ds.Tables[0].Rows.Count > 0)
