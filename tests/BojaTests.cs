@@ -421,6 +421,7 @@ namespace Tests
         [InlineData("common", "", "270159")]
         [InlineData("sevarth", "", "270160")]
         [InlineData("sevarth_verify", "verify_", "270161")]
+        [InlineData("lease_verify", "verify_", "270163")]
         public void AnEntryWithoutSurveyNumbersIsNotSavedAndLeavesNoRegisterRow(string form, string prefix, string ccode)
         {
             string cc = Village(s, ccode);
@@ -429,6 +430,8 @@ namespace Tests
             clsCommonFunc common = new clsCommonFunc();
             if (form == "reallocation_verify")
                 boja.funInsertUpdateDataInputEntryreallocation_verify(Db.Name, s, Pins(), ref e, ref l);
+            else if (form == "lease_verify")
+                boja.funInsertUpdateDataInputEntry_Lease_verify(Db.Name, s, Pins(), ref e, ref l);
             else if (form == "common")
                 common.funInsertUpdateDataInputEntry(Db.Name, s, Pins(), ref e, ref l);
             else if (form == "sevarth")

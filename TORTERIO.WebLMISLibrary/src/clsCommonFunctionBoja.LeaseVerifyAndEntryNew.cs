@@ -165,12 +165,13 @@ namespace TORTERIO.WebLMISLibrary
 
 
                 // An empty dtpintable leaves introws1, introws2 and introws3 at 0, so this branch
-                // fires even when the register row was written. Each counter holds only the count
-                // from the last pass of its loop. introws3 ends up holding the deal-row count,
-                // because the deal loop writes it after the buyer loop.
+                // fires even when the register row was written; the verify rows written are taken
+                // back. Each counter holds only the count from the last pass of its loop. introws3
+                // ends up holding the deal-row count, because the deal loop writes it after the buyer loop.
                 if ((introws == 0) || (introws1 == 0) || (introws2 == 0) || (introws3 == 0))
                 {
                     lblMessage.Text = "माहिती साठवली नाही";
+                    func.funcRollBackEntry_verify(DataBaseName, SchemaName, strSubstituteSchemaName, Convert.ToString(intMutationNo));
                 }
 
 
@@ -178,16 +179,16 @@ namespace TORTERIO.WebLMISLibrary
             catch (NpgsqlException ex)
             {
                 lblMessage.Text = "समस्या :";
-                funcRollBackEntry(DataBaseName, SchemaName, strSubstituteSchemaName, intMutationNo);
+                func.funcRollBackEntry_verify(DataBaseName, SchemaName, strSubstituteSchemaName, Convert.ToString(intMutationNo));
                 lblMessage.Text = "माहिती साठवली नाही";
                 throw ex;
             }
             catch (Exception ex)
             {
                 lblMessage.Text = "समस्या :";
-                // This path rolls back by ccode and mutation number before rethrowing, so partial rows
-                // from this mutation are removed. The label keeps only the last message.
-                funcRollBackEntry(DataBaseName, SchemaName, strSubstituteSchemaName, intMutationNo);
+                // This path rolls back the verify tables by ccode and mutation number before rethrowing,
+                // so partial rows from this mutation are removed. The label keeps only the last message.
+                func.funcRollBackEntry_verify(DataBaseName, SchemaName, strSubstituteSchemaName, Convert.ToString(intMutationNo));
                 lblMessage.Text = "माहिती साठवली नाही";
                 throw ex;
 
