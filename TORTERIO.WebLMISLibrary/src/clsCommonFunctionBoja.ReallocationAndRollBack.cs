@@ -481,7 +481,7 @@ namespace TORTERIO.WebLMISLibrary
 
             string[] row = new string[] { "mut_kharedi", "mut_kharedi_seller", "mut_kharedi_buyer", "mutregister", "mut_deal", "tblrordetails" };
 
-            for (int i = 0; i <= 5; i++)
+            for (int i = 0; i < row.Length; i++)
             {
                 DbCommand dtDeleteCommand = objDB.SetCommandText(SchemaName + ".sp_delete_em", CommandType.StoredProcedure);
                 objDB.SetInParameter(dtDeleteCommand, "@para_table_name", DbType.String, SchemaName + "." + row[i]);
